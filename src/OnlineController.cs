@@ -1,0 +1,467 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using fastJSON;
+
+/// <summary>
+/// Singleton that runs online requests as coroutines and reports each result through one pending
+/// callback.
+/// </summary>
+public class OnlineController : MonoBehaviour
+{
+    /// <summary>
+    /// Positive codes come from the client side; negative codes are results returned by the match
+    /// server.
+    /// </summary>
+    public enum Error
+    {
+        SUCCESS = 0,
+        SERVER_ERROR = 1,
+        NETWORK_ERROR = 2,
+        COIN_LACK_ERROR = 3, // coin left is not enough
+
+        RECODE_FILE_NO_EXIT = 4,
+
+        RESULT_INVALID_USERID = -2,
+        RESULT_INVALID_MATCHID = -3,
+        RESULT_MATCH_FINISHED = -4,
+        RESULT_NO_MATCH = -5,
+        RESULT_ALREADY_AWARD = -6,
+        RESULT_BLACK = -1,
+    }
+
+    enum InterfaceEnum
+    {
+        user,
+        userQuery,
+        record,
+        recordQuery,
+        update,
+        match,
+        matchNewUser,
+        getAward,
+        matchStart,
+        matchFinish,
+        matchRank,
+        smsSupport,
+    }
+
+    private static fastJSON.JSONParameters jsonParam;
+    private static OnlineController instance;
+    /// <summary>
+    /// Only one request callback is held at a time; starting another request overwrites it, so the
+    /// earlier caller is never notified.
+    /// </summary>
+    private static Constant.VoidObjectDelegate currentRequestCallback;
+    /// <summary>
+    /// Holds at most one waiter; a second RequestQueue call while busy replaces the first waiter.
+    /// </summary>
+    private static Constant.VoidVoidDelegate queueCallback;
+    private string imei;
+    private string imsi;
+    private string mac;
+    private string gsm;
+    private int version;
+    private string fileName;
+    private string PLAYBACK_UPLOAD_FILE_NAME = "recode.z7";
+    private string PLAYBACK_UPLOAD_FILE_HEAD = "recode";
+    private static string SERVER_PRE = "http://203.0.113.10:9813/d2/";
+    private static string POST_URL_RECODE = "http://203.0.113.10/projects/replay?matchId={0}&userId={1}&fileName={2}";
+    private static string GET_URL_RECODE = "http://203.0.113.10/replay/{0}/{1}";
+
+    /// <summary>
+    /// Assigns the static instance and keeps the object across scene loads, so Instance is null
+    /// until this has run once.
+    /// </summary>
+    public void Awake()
+    {
+        instance = this;
+        DontDestroyOnLoad(gameObject);
+    }
+
+    public static OnlineController Instance
+    {
+        get { return instance; }
+    }
+
+    public void UpdateAll()
+    {
+    }
+
+    /// <summary>
+    /// Runs the callback now if nothing is pending, otherwise defers it until FireCallback delivers
+    /// the current result.
+    /// </summary>
+    public void RequestQueue(Constant.VoidVoidDelegate onFinishCallback)
+    {
+        if (currentRequestCallback != null)
+        {
+            queueCallback = onFinishCallback;
+        }
+        else
+        {
+            onFinishCallback();
+        }
+    }
+
+    public void GetMatchStartInfo(Constant.VoidObjectDelegate onRequestCallback)
+    {
+    }
+
+    public void GetReplayFile(string filename, int filesize, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        StartCoroutine(doDownLoad(filename, filesize, onRequestCallback));
+    }
+
+    /// <summary>
+    /// Downloads the replay up to three times, waiting three seconds after each failed try, and
+    /// checks the received byte count against the expected size.
+    /// </summary>
+    private IEnumerator doDownLoad(string name, int filesize, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        // Set before the first yield so that RequestQueue sees this download as pending.
+        currentRequestCallback = onRequestCallback;
+        int matchId = (int)AwardRankManager.CurrentEntity.matchId;
+        string url = string.Format(GET_URL_RECODE, matchId, name);
+        Debug.Log("file url:" + url);
+        for (int i = 0; i < 3; i++)
+        {
+            WWW www = new WWW(url);
+            yield return www;
+            if (www.error != null)
+            {
+                // The error is reported only on the third try; the earlier failures retry
+                // silently.
+                if (i == 2)
+                {
+                    FireCallback(null, null, Error.NETWORK_ERROR);
+                }
+                Debug.Log("error0 : " + www.error + "         " + (i + 1));
+                yield return new WaitForSeconds(3f);
+                continue;
+            }
+            else
+            {
+                Debug.Log("error1 : " + www.size + "         " + (i + 1));
+            }
+            // A size mismatch is treated as a truncated or wrong file and retried; after the third
+            // mismatch it is reported as a server error.
+            if (www.size != filesize)
+            {
+                if (i == 2)
+                {
+                    FireCallback(null, null, Error.SERVER_ERROR);
+                }
+                // On the last try this still waits before the loop ends, although the callback has
+                // already fired.
+                yield return new WaitForSeconds(3f);
+                continue;
+            }
+            else
+            {
+                bool s = WriteReplayFile(www.bytes, www.size);
+                if (!s)
+                    FireCallback(null, null, Error.SERVER_ERROR);
+                else
+                    FireCallback(null, null, Error.SUCCESS);
+                // Stops retrying after the first correctly sized file, whether or not the write
+                // succeeded.
+                break;
+            }
+        }
+    }
+
+    public void OnUpdateUserInfoCallback(object req, object res)
+    {
+    }
+
+    public void OnUpdateAllCallback(object req, object res, int error)
+    {
+        //nop
+    }
+
+    /// <summary>
+    /// Refreshes the stored request from current game state and returns true if any field changed.
+    /// </summary>
+    private bool UserUpdateRequestHasChanged(RequestUserUpdate request)
+    {
+        request.Load();
+        // A null id means no earlier submission, so the one-time platform fields are filled only
+        // then.
+        if (request.id == null) // first commit
+        {
+            request.sign = PlatformUtil.Instance.Sys_GetSign();
+            request.wmChannel = PlatformUtil.Instance.Pay_GetWMChannelID();
+            request.umengChannel = PlatformUtil.Instance.Pay_GetUMengChannelID();
+        }
+        // Non-short-circuit | is used so every Change call runs and updates its field, even after
+        // an earlier one reported a change.
+        bool r = request.ChangeName(GameSettings.HeroName) | request.ChangeIcon(GameSettings.AvatarIndex);
+        r |= request.ChangeCoinCount(GameSettings.CountCoin);
+        r |= request.ChangeN2OCount(GameSettings.CountN2O);
+        r |= request.ChangeExamPassCount(ArchiveInfoManager.PassCount);
+        r |= request.ChangeIMEI(imei);
+        r |= request.ChangeIMSI(imsi);
+        r |= request.ChangeSkillPoint(ArchiveInfoManager.SkillPoint);
+        r |= request.ChangeStarCount(LevelInfoManager.StarCount);
+        r |= request.ChangeSMSPay(Payment.CurrencyPayedBySMS);
+        r |= request.ChangeThirdPay(Payment.CurrencyPayedBy3RD);
+        r |= request.ChangeCarIDs(CarInfoManager.GetUnlockCars());
+        r |= request.ChangePaintIDs(PaintInfoManager.GetUnlockedPaints());
+        r |= request.ChangeMac(mac);
+        r |= request.ChangeGsm(gsm);
+        r |= request.ChangeVersion(version);
+        // Wealth is recomputed right before it is compared, so the value sent is current.
+        WealthManager.UpdateWealth();
+        r |= request.ChangeWealth(WealthManager.Wealth);
+        return r;
+    }
+
+    public void QuerySmsSupport(object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        StartCoroutine(RequestServerEnumerator<ResponseSmsSupport>(InterfaceEnum.smsSupport, request, onRequestCallback));
+    }
+
+    /// <summary>
+    /// Posts the request as JSON to SERVER_PRE plus the action name, e.g. ".../d2/smsSupport", and
+    /// parses the reply as TypeResponse.
+    /// </summary>
+    private IEnumerator RequestServerEnumerator<TypeResponse>(InterfaceEnum action, object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        currentRequestCallback = onRequestCallback;
+        string param = fastJSON.JSON.ToJSON(request, JSONParam);
+
+        WWW www = new WWW(SERVER_PRE+action, Utils.ConvertString2Bytes(param, true));
+        yield return www;
+        if (www.error != null)
+        {
+            Debug.Log("request User info fail : " + www.error);
+            FireCallback(request, null, Error.NETWORK_ERROR);
+        }
+        else
+        {
+            // A reply that cannot be parsed into TypeResponse counts as SERVER_ERROR, not
+            // NETWORK_ERROR.
+            try
+            {
+                string str = Utils.ConvertBytes2String(www.bytes, true);
+                TypeResponse response;
+                response = fastJSON.JSON.ToObject<TypeResponse>(str, JSONParam);
+                FireCallback(request, response, Error.SUCCESS);
+            }
+            catch (Exception e)
+            {
+                Debug.Log("JSON.ToObject Exception:" + e.Message);
+                FireCallback(request, null, Error.SERVER_ERROR);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Created lazily and shared; extensions and null values are left out of the JSON.
+    /// </summary>
+    private static fastJSON.JSONParameters JSONParam
+    {
+        get
+        {
+            if (jsonParam == null)
+            {
+                jsonParam = new fastJSON.JSONParameters();
+                jsonParam.UseExtensions = false;
+                jsonParam.SerializeNullValues = false;
+            }
+            return jsonParam;
+        }
+    }
+
+    public void ListRecords(object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void ListUsers(object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void ListMatchRank(object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void ListAwardRank(Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void ListAwardRankUpdate(Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void UpdateRecord(object request, Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void UpdateUserInfo(Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void UploadGetAwardInfo(Constant.VoidObjectDelegate onRequestCallback)
+    {
+        //nop
+    }
+
+    public void UploadMatchRecode(Constant.VoidObjectDelegate onRequestCallback, int n2oCount, int crashCount, float recode)
+    {
+        //nop
+    }
+
+    public void UploadRecodeFile(Constant.VoidObjectDelegate onRequestCallback, string filename)
+    {
+        //nop
+    }
+
+    private IEnumerator doUpload()
+    {
+        yield return new WaitForEndOfFrame();
+    }
+
+    /// <summary>
+    /// Clears the pending callback before invoking it, so the callback can start a new request; the
+    /// queued waiter runs afterwards, once only.
+    /// </summary>
+    private void FireCallback(object request, object response, Error errorCode)
+    {
+        // Does nothing when nothing is pending, so a second result for the same request is
+        // dropped.
+        if (currentRequestCallback != null)
+        {
+            Constant.VoidObjectDelegate callback = currentRequestCallback;
+            currentRequestCallback = null;
+            callback(request, response, (int)errorCode);
+            if (queueCallback != null)
+            {
+                queueCallback();
+                queueCallback = null;
+            }
+        }
+    }
+
+    private bool HasUnfinishedRequest()
+    {
+        return currentRequestCallback != null;
+    }
+
+    /// <summary>
+    /// Maps error codes to localized text; unknown codes, SUCCESS and RECODE_FILE_NO_EXIT included,
+    /// get the generic message.
+    /// </summary>
+    public string GetOnlineErrorMsg(int error)
+    {
+        if (error == (int)Error.RESULT_ALREADY_AWARD)
+            return i18n.GetString(196);
+        else if (error == (int)Error.RESULT_NO_MATCH)
+            return i18n.GetString(197);
+        else if (error == (int)Error.RESULT_MATCH_FINISHED)
+            return i18n.GetString(198);
+        else if (error == (int)Error.RESULT_INVALID_MATCHID)
+            return i18n.GetString(199);
+        else if (error == (int)Error.RESULT_INVALID_USERID)
+            return i18n.GetString(200);
+        else if (error == (int)Error.RESULT_BLACK)
+            return i18n.GetString(201);
+        else if (error == (int)Error.SERVER_ERROR)
+            return i18n.GetString(26);
+        else if (error == (int)Error.NETWORK_ERROR)
+            return i18n.GetString(25);
+        else if (error == (int)Error.COIN_LACK_ERROR)
+            return i18n.GetString(202);
+        else
+            return i18n.GetString(203);
+    }
+
+    public string GetOnlineErrorTitle(int error)
+    {
+        if (error == (int)Error.SERVER_ERROR)
+            return i18n.GetString(24);
+        else if (error == (int)Error.NETWORK_ERROR)
+            return i18n.GetString(23);
+        else
+            return i18n.GetString(42);
+    }
+
+    /// <summary>
+    /// Shows a retry dialog for server and network errors, and a plain alert that only closes for
+    /// every other code.
+    /// </summary>
+    public void ShowErrorMessage(int error, GameObject parent, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    {
+        string msg = "Retry?";
+        string title = "Error";
+        msg = Instance.GetOnlineErrorMsg(error);
+        title = Instance.GetOnlineErrorTitle(error);
+
+        // Retrying cannot help with server result codes, so confirm is dropped and the alert
+        // branch is used.
+        if (error != (int)Error.SERVER_ERROR && error != (int)Error.NETWORK_ERROR)
+        {
+            confirm = null;
+        }
+
+		if (confirm == null)
+		{
+        	AbstractController controller = parent.gameObject.GetComponent<AbstractController>();
+        	// Both alert buttons run cancel, since no retry is offered.
+        	ComponentConstant.CreateAlert(null,controller,title,msg, cancel, cancel).GetComponent<UIPanel>().depth = 3;
+		}
+		else
+		{
+        	ComponentConstant.CreateDialog((CommonController)null, parent, null, title, msg, confirm, cancel).SetDepth(3);
+		}
+    }
+
+    /// <summary>
+    /// Writes the compressed download to the upload path, unpacks it into the playback file, then
+    /// removes the compressed copy. Always returns true once the file is created.
+    /// </summary>
+    bool WriteReplayFile(byte[] data,int length)
+    {
+        System.IO.Stream fp = null;
+        //write original recode b file
+        FileInfo originalRecodeB = new FileInfo(Playback.UploadPath);
+        // Any old file is deleted first so Create starts from an empty file.
+        if (originalRecodeB.Exists)
+        {
+            originalRecodeB.Delete();
+        }
+        fp = originalRecodeB.Create();
+        if (fp == null)
+        {
+            return false;
+        }
+        fp.Write(data, 0, length);
+        fp.Flush();
+        fp.Close();
+        fp.Dispose();
+
+        // The old playback file is removed before decompression writes the new one.
+        FileInfo originalRecodeBB = new FileInfo(Playback.Filepath);
+        if (originalRecodeBB.Exists)
+        {
+            originalRecodeBB.Delete();
+        }
+        CompressAndDecompress.DecompressFileLZMA(Playback.UploadPath, Playback.Filepath);
+        originalRecodeBB = new FileInfo(Playback.UploadPath);
+        if (originalRecodeBB.Exists)
+        {
+            originalRecodeBB.Delete();
+        }
+        return true;
+    }
+}

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Holds what a race needs: laps, track model, direction, the level and the computer opponents.
+/// </summary>
+public class RaceConfig
+{
+    public int circles;
+
+    public string roadName;
+
+    public RaceConst.RoadDirection direction;
+
+    public VehicleInfo[] AIs = null;
+
+    public LevelInfo info = null;
+
+
+    /// <summary>
+    /// The mode parameter is accepted but not stored.
+    /// </summary>
+    public RaceConfig(LevelInfo info, int mode, int circles, string roadName,
+        RaceConst.RoadDirection direction, VehicleInfo[] ais)
+    {
+        this.info = info;
+        this.circles = circles;
+        this.roadName = roadName;
+        this.direction = direction;
+        this.AIs = ais;
+    }
+
+    /// <summary>
+    /// Returns zero when no opponents were given.
+    /// </summary>
+    public int GetAICount()
+    {
+        if (this.AIs == null)
+        {
+            return 0;
+        }
+        return this.AIs.Length;
+    }
+
+    public static RaceConfig GetLevelConfig(LevelInfo info, VehicleInfo car)
+    {
+        List<VehicleInfo> aiList = new List<VehicleInfo>();
+        int levelId =  info.Id;
+        // Only level ids up to 63 get opponents from the table; higher ids race with none.
+        if (levelId <= 63)
+        {
+            AIInfo[] aiInfos = AIInfoManager.GetAIInfosByLevelId(levelId);
+            if (aiInfos != null)
+            {
+                int aiCount = aiInfos.Length;
+                // Opponents are added in reverse of the table order.
+                for (int i = aiCount - 1; i >= 0; i--)
+                {
+                    aiList.Add(new VehicleInfo(aiInfos[i], car));
+                }
+            }
+        }
+
+        VehicleInfo[] ais = aiList.ToArray();
+
+        // IsReverse true maps to Positive and false to Reverse; IsRacingReverse relies on the
+        // direction stored here.
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais);
+    }
+
+    public static RaceConfig GetLevelConfig(LevelInfoMatch info, VehicleInfo car, ResponseAIInfo ais, EntityAwardRank match)
+    {
+        List<VehicleInfo> aiList = new List<VehicleInfo>();
+        // Opponent entries are looked up by list index, so ids must match positions 0 to count
+        // minus 1.
+        for (int i = 0; i < ais.aiList.Count; i++)
+        {
+            AIInfoMatch ai = ais.GetAIInfoMatchById(i);
+            RoleInfoMatch temp = new RoleInfoMatch();
+            temp.SetName(ais.aiList[i].aiName);
+            ai.SetRoleInfo(temp);
+            aiList.Add(new VehicleInfo(ai, car));
+        }
+
+        VehicleInfo[] ais2 = aiList.ToArray();
+
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais2);
+    }
+
+    /// <summary>
+    /// Builds opponents from parallel lists; each list must hold at least aiCount entries of the
+    /// cast types, or the cast or index fails.
+    /// </summary>
+    public static RaceConfig GetLevelConfig(LevelInfoMatch info, VehicleInfo car, EntityAwardRank match, int aiCount, System.Collections.ArrayList pbBrand, System.Collections.ArrayList pbPaint, System.Collections.ArrayList pbName, System.Collections.ArrayList pbTopSpeed)
+    {
+        List<VehicleInfo> aiList = new List<VehicleInfo>();
+        for (int i = 0; i < aiCount; i++)
+        {
+            // Ids and car-info ids are numbered consecutively from fixed bases, one per opponent.
+            int id = 441 + i;
+            int carInfoId = 23442 + i;
+            int name = 0;
+            int sex = 8;
+            int carId = CarInfoManager.GetCarIdByGID((int)pbBrand[i]);
+            int paintId = (int)pbPaint[i];
+            int level = 0;
+            int score = -1;
+            string pilotStyle = "Lead";
+            int pilotSN = 3;
+            int pet = 0;
+            int resource = 0;
+
+            int puls = 0;
+            int tempo = 0;
+            int lvlType = 0;
+            int use = 0;
+
+            AIInfoMatch ai = new AIInfoMatch(id, carInfoId, name, sex, carId,
+                paintId, level, score, pilotSN, pet,
+                pilotStyle, resource, puls, tempo, lvlType, use);
+            RoleInfoMatch temp = new RoleInfoMatch();
+            temp.SetName((string)  pbName[i]);
+            ai.SetRoleInfo(temp);
+            aiList.Add(new VehicleInfo(ai, car));
+        }
+
+        VehicleInfo[] ais2 = aiList.ToArray();
+
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais2);
+    }
+
+    public bool IsRacingReverse()
+    {
+        return this.direction == RaceConst.RoadDirection.Reverse;
+    }
+}

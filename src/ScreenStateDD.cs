@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class ScreenStateDD : ScreenStateD
+{
+    public ScreenStateDD(AbstractDriver driver) : base(driver, AbstractDriver.DriverState.DD)
+    {
+    }
+
+    public override bool Check(float currentTime)
+    {
+        int steerPressed = base.userInput.CarSteerPressed;
+
+        // No button pressed keeps the decay going.
+        if (steerPressed != 0)
+        {
+            // Pressing against the slide, or with the angle at zero, restarts the drift entry.
+            if ((steerPressed * this.wmh1_0.BodyRotationAngle) <= 0f)
+            {
+                base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
+                return true;
+            }
+            // Pressing the same way while under 40° re-enters DI to build the angle up again.
+            if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 40f)
+            {
+                base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public override void OnEnter(AbstractDriver.DriverState stateFrom, float decSpeed, float arg2, float arg3)
+    {
+        // The step points against the current angle, so the body swings back towards zero.
+        base.SetStepChangedInformation(-Mathf.Sign(base.wmh1_0.BodyRotationAngle) * decSpeed, 0.1f);
+    }
+
+    public override void Update(float moveStep)
+    {
+        this.wmh1_0.BodyRotationAngle += moveStep;
+        
+        // Matches DRIFT_STOP_ANGLE.
+        if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 10f)
+        {
+            base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
+        }
+    }
+}

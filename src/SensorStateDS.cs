@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class SensorStateDS : AbstractDriverState
+{
+    private float startAngle;
+    private float stopDuration;
+
+    public SensorStateDS(AbstractDriver driver) : base(driver, AbstractDriver.DriverState.DS)
+    {
+    }
+
+    public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
+    {
+        this.wmh1_0.driftStopTime = 0f;
+        this.startAngle = this.wmh1_0.BodyRotationAngle;
+        // Unwind time scales with the angle: 12° takes 0.3 s, 24° takes 0.6 s. An angle of 0 gives
+        // zero duration.
+        this.stopDuration = (Mathf.Abs(this.startAngle) / 12f) * 0.3f;
+    }
+
+    public override void OnLeave(AbstractDriver.DriverState stateTo)
+    {
+        this.wmh1_0.StopDrift();
+    }
+
+    public override void Update(float currentTime)
+    {
+        // currentTime here is the driver time, not reset on entering this state.
+        this.wmh1_0.driftStopTime = currentTime;
+        if (currentTime > this.stopDuration)
+        {
+            base.Switch2State(AbstractDriver.DriverState.LF, 0f, 0f, 0f);
+        }
+        else
+        {
+            // Linear unwind from startAngle to zero over stopDuration.
+            this.wmh1_0.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(currentTime, this.startAngle, -this.startAngle, this.stopDuration);
+        }
+    }
+}
