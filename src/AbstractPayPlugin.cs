@@ -1,5 +1,4 @@
 using System;
-using UmengSDK;
 
 public abstract class AbstractPayPlugin
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Com.Proletariat.Race.Protocol;
 
 public class MatchDataProvider : TableDataProvider {
 
