@@ -72,7 +72,7 @@ public class AwardRankController : AbstractController
 			commonController.HideCarView();
 		if (rankView != null)
 		{
-			rankView.Init();
+			StartCoroutine(rankView.Init());
 		}
 	}
 
@@ -162,6 +162,7 @@ public class AwardRankController : AbstractController
 	
 	private void BackFromRankView(GameObject go, bool need)
 	{
+		awardRankView = null;
 		if (need)
 		{
 			StartCoroutine(rankView.Init());
@@ -320,7 +321,7 @@ public class AwardRankController : AbstractController
 	{
         AwardRankManager.CurrentEntity = AwardRankManager.Instance.GetCurrentEntity();
 		rankView.IsMoveable = false;
-		ViewAwardRankOnline.Show(this, rankView.panMain, AwardRankManager.Instance.CurrentItem, BackFromRankView);
+		awardRankView = ViewAwardRankOnline.Show(this, rankView.panMain, AwardRankManager.Instance.CurrentItem, BackFromRankView);
 	}
 	
 	/**

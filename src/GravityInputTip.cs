@@ -28,9 +28,9 @@ public class GravityInputTip : MonoBehaviour {
 		float time = Time.realtimeSinceStartup - startTime;
 		Debug.Log("shakeTime:"+ time);
 		if(time > ROTATION_INTERVAL){
-			// Reverses direction every half second; startTime is not reset here, so after the
-			// first swing time keeps exceeding the interval and only the direction flips.
+			// Reverses direction every half second and starts the next swing's clock.
 			time = shakeTime = 0;
+			startTime = Time.realtimeSinceStartup;
 			direction = -direction;
 		}
 		else{

@@ -10,8 +10,8 @@ public class Logo : MonoBehaviour {
 
     IEnumerator LoadNextLevel()
 	{
-		// The argument to WaitForSeconds is in seconds, so the scene load waits that long.
-		yield return new WaitForSeconds(5000);
+		// Waits five seconds before the scene load.
+		yield return new WaitForSeconds(5);
 
 		Application.LoadLevel("TestScene");
 	}

@@ -54,7 +54,6 @@ public class NewItemLevelWidget : AbstractWidget
         this.delShowCarSelect = delShowCarSelect;
         this.controller = controller;
         this.commonController = commonController;
-        AdaptView();
         ShowInfo(info);
         return this;
     }

@@ -335,6 +335,7 @@ public class NewResultController : AbstractController
             // IsRated is set at the same time as the reward is paid, which keeps both the reward
             // and the rating dialog from appearing again.
             GameSettings.IsRated = 1;
+            savedRateTime = 0;
 
             ToastWidget.Toast(resultView.parentPan, "add 10000 coins and 10 nitros");
 
@@ -420,6 +421,7 @@ public class NewResultController : AbstractController
         this.resultView.delContinue = Continue;
         this.resultView.delReturnToLevel = ReturnToLevel;
         this.resultView.delViewOnline = ShowOnlineView;
+        this.delBack = ReturnToLevel;
 
     }
 

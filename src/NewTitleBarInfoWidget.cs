@@ -47,14 +47,8 @@ public class NewTitleBarInfoWidget : AbstractWidget
 
     public AudioClip soundMenu;   
 
-    /// <summary>
-    /// Awake runs before Create calls Init, so parentController is still null when the shop items
-    /// receive it here.
-    /// </summary>
     void Awake ()
 	{
-        InitCoin();
-        InitN2O();
         InitArchivement();
     }
 
@@ -177,6 +171,9 @@ public class NewTitleBarInfoWidget : AbstractWidget
     public void Init(AbstractController abstractController, CommonController commonController)
     {
         SetNeededController(abstractController,commonController);
+        // The shop items are built here, once parentController is set.
+        InitCoin();
+        InitN2O();
     }
 
     private void InitArchivement()

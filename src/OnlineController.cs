@@ -80,6 +80,11 @@ public class OnlineController : MonoBehaviour
     {
         instance = this;
         DontDestroyOnLoad(gameObject);
+        imei = PlatformUtil.Instance.Sys_GetIMEI();
+        imsi = PlatformUtil.Instance.Sys_GetIMSI();
+        mac = PlatformUtil.Instance.Sys_GetMAC();
+        gsm = PlatformUtil.Instance.Sys_GetGSM();
+        int.TryParse(PlatformUtil.Instance.Sys_GetVersionName().Replace(".", ""), out version);
     }
 
     public static OnlineController Instance
@@ -89,6 +94,22 @@ public class OnlineController : MonoBehaviour
 
     public void UpdateAll()
     {
+        // Sends the profile's changed fields and the selected level's record once it is new.
+        RequestUpdate request = new RequestUpdate();
+        request.user = new RequestUserUpdate();
+        bool changed = UserUpdateRequestHasChanged(request.user);
+        LevelInfo level = LevelInfoManager.GetSelectedLevelInfo();
+        int time = level == null ? 0 : (int)System.Math.Round(level.RecordTime * 100);
+        if (time > 0 && PlayerPrefs.GetInt("OL_RECORD_" + level.Id, 0) != time)
+        {
+            request.records = new EntityRecord[] { new EntityRecord { lid = level.Id, t = time, cid = CarInfoManager.GetCurrentCarInfo().GID,
+                name = GameSettings.HeroName, icon = GameSettings.AvatarIndex, skill = ArchiveInfoManager.SkillPoint } };
+        }
+        if (changed || request.records != null)
+        {
+            // Waits for a pending request (e.g. Preload's SMS check), whose answer would else reach this callback.
+            RequestQueue(() => StartCoroutine(RequestServerEnumerator<ResponseUpdate>(InterfaceEnum.update, request, OnUpdateAllCallback)));
+        }
     }
 
     /// <summary>
@@ -109,6 +130,11 @@ public class OnlineController : MonoBehaviour
 
     public void GetMatchStartInfo(Constant.VoidObjectDelegate onRequestCallback)
     {
+        RequestAIInfoQuery request = new RequestAIInfoQuery();
+        request.matchId = AwardRankManager.CurrentEntity.matchId;
+        request.protocolVer = GameSettings.ProtocolVer;
+        request.userId = OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERID);
+        StartCoroutine(RequestServerEnumerator<ResponseAIInfo>(InterfaceEnum.matchStart, request, onRequestCallback));
     }
 
     public void GetReplayFile(string filename, int filesize, Constant.VoidObjectDelegate onRequestCallback)
@@ -174,13 +200,42 @@ public class OnlineController : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Keeps the user's status (black list) and, once the server took the update, the user id and
+    /// the sent fields, so that only later changes are sent again.
+    /// </summary>
     public void OnUpdateUserInfoCallback(object req, object res)
     {
+        RequestUserUpdate request = req as RequestUserUpdate;
+        ResponseUserUpdate response = res as ResponseUserUpdate;
+        if (request == null || response == null)
+        {
+            return;
+        }
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_USER_STATUS, response.status);
+        if (response.status == (int)Error.SUCCESS)
+        {
+            request.id = response.userId;
+            request.Save();
+        }
     }
 
     public void OnUpdateAllCallback(object req, object res, int error)
     {
-        //nop
+        ResponseUpdate response = res as ResponseUpdate;
+        RequestUpdate request = (RequestUpdate)req;
+        if (response == null)
+        {
+            return;
+        }
+        OnUpdateUserInfoCallback(request.user, response.user);
+        for (int i = 0; request.records != null && response.records != null && i < response.records.Length; i++)
+        {
+            if (response.records[i].status == (int)Error.SUCCESS)
+            {
+                PlayerPrefs.SetInt("OL_RECORD_" + request.records[i].lid, request.records[i].t.Value);
+            }
+        }
     }
 
     /// <summary>
@@ -233,6 +288,7 @@ public class OnlineController : MonoBehaviour
     {
         currentRequestCallback = onRequestCallback;
         string param = fastJSON.JSON.ToJSON(request, JSONParam);
+        Debug.Log("DBG " + action + " " + param);
 
         WWW www = new WWW(SERVER_PRE+action, Utils.ConvertString2Bytes(param, true));
         yield return www;
@@ -279,57 +335,125 @@ public class OnlineController : MonoBehaviour
 
     public void ListRecords(object request, Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        StartCoroutine(RequestServerEnumerator<ResponseRecordQuery>(InterfaceEnum.recordQuery, request, onRequestCallback));
     }
 
     public void ListUsers(object request, Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        StartCoroutine(RequestServerEnumerator<ResponseUserQuery>(InterfaceEnum.userQuery, request, onRequestCallback));
     }
 
     public void ListMatchRank(object request, Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        StartCoroutine(RequestServerEnumerator<ResponseAwarkRankQuery>(InterfaceEnum.matchRank, request, onRequestCallback));
     }
 
     public void ListAwardRank(Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        StartCoroutine(RequestServerEnumerator<ResponseAwardRank>(InterfaceEnum.match, AwardRankQuery(), onRequestCallback));
     }
 
+    /// <summary>
+    /// For a user without an id: the match list and the profile in one request.
+    /// </summary>
     public void ListAwardRankUpdate(Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        RequestAwardRankUpdate request = new RequestAwardRankUpdate();
+        request.matchQueryReq = AwardRankQuery();
+        request.userUpdateReq = new RequestUserUpdate();
+        UserUpdateRequestHasChanged(request.userUpdateReq);
+        StartCoroutine(RequestServerEnumerator<ResponseAwardRankUpdate>(InterfaceEnum.matchNewUser, request, onRequestCallback));
+    }
+
+    private RequestAwardRankQuery AwardRankQuery()
+    {
+        RequestAwardRankQuery request = new RequestAwardRankQuery();
+        int channel;
+        request.protocolVer = GameSettings.ProtocolVer;
+        request.userId = OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERID);
+        request.wmChannel = int.TryParse(PlatformUtil.Instance.Pay_GetWMChannelID(), out channel) ? channel : (int?)null;
+        return request;
     }
 
     public void UpdateRecord(object request, Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        StartCoroutine(RequestServerEnumerator<ResponseRecordUpdate>(InterfaceEnum.record, request, onRequestCallback));
     }
 
+    /// <summary>
+    /// Sends the profile only when a field changed; the answer's id and status are kept before the
+    /// callback runs.
+    /// </summary>
     public void UpdateUserInfo(Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        RequestUserUpdate request = new RequestUserUpdate();
+        if (UserUpdateRequestHasChanged(request))
+        {
+            StartCoroutine(RequestServerEnumerator<ResponseUserUpdate>(InterfaceEnum.user, request, (req, res, error) => {
+                OnUpdateUserInfoCallback(req, res);
+                onRequestCallback(req, res, error);
+            }));
+        }
     }
 
+    /// <summary>
+    /// The prize claim of the current match, with the name, real name and phone from GameSettings.
+    /// </summary>
     public void UploadGetAwardInfo(Constant.VoidObjectDelegate onRequestCallback)
     {
-        //nop
+        RequestGetAwardQuery request = new RequestGetAwardQuery();
+        request.matchId = AwardRankManager.CurrentEntity.matchId;
+        request.protocolVer = GameSettings.ProtocolVer;
+        request.userId = OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERID);
+        request.userName = GameSettings.HeroName;
+        request.realName = GameSettings.RealName;
+        request.phoneNum = GameSettings.PhoneNumber;
+        StartCoroutine(RequestServerEnumerator<ResponseQueryBase>(InterfaceEnum.getAward, request, onRequestCallback));
     }
 
+    /// <summary>
+    /// The result of an award-rank race; recode is the race time in seconds, sent in hundredths.
+    /// </summary>
     public void UploadMatchRecode(Constant.VoidObjectDelegate onRequestCallback, int n2oCount, int crashCount, float recode)
     {
-        //nop
+        RequestUploadAwardRankRecode request = new RequestUploadAwardRankRecode();
+        request.matchId = AwardRankManager.CurrentEntity.matchId;
+        request.protocolVer = GameSettings.ProtocolVer;
+        request.userId = OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERID);
+        request.userName = GameSettings.HeroName;
+        request.realName = GameSettings.RealName;
+        request.phoneNum = GameSettings.PhoneNumber;
+        request.carId = CarInfoManager.GetCurrentCarInfo().GID;
+        request.n2oCount = n2oCount;
+        request.crashCount = crashCount;
+        request.matchTime = (int)(recode * 100);
+        StartCoroutine(RequestServerEnumerator<ResponseAwardRankRecode>(InterfaceEnum.matchFinish, request, onRequestCallback));
     }
 
     public void UploadRecodeFile(Constant.VoidObjectDelegate onRequestCallback, string filename)
     {
-        //nop
+        currentRequestCallback = onRequestCallback;
+        fileName = filename;
+        StartCoroutine(doUpload());
     }
 
+    /// <summary>
+    /// The mirror of doDownLoad: packs Playback.Filepath into Playback.UploadPath and posts it under
+    /// the match, the user and fileName.
+    /// </summary>
     private IEnumerator doUpload()
     {
         yield return new WaitForEndOfFrame();
+        if (!File.Exists(Playback.Filepath))
+        {
+            FireCallback(null, null, Error.RECODE_FILE_NO_EXIT);
+            yield break;
+        }
+        CompressAndDecompress.CompressFileLZMA(Playback.Filepath, Playback.UploadPath);
+        string url = string.Format(POST_URL_RECODE, AwardRankManager.CurrentEntity.matchId, OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERID), fileName);
+        WWW www = new WWW(url, File.ReadAllBytes(Playback.UploadPath));
+        yield return www;
+        FireCallback(fileName, www.error == null ? www.text : null, www.error == null ? Error.SUCCESS : Error.NETWORK_ERROR);
     }
 
     /// <summary>
@@ -400,7 +524,7 @@ public class OnlineController : MonoBehaviour
     /// Shows a retry dialog for server and network errors, and a plain alert that only closes for
     /// every other code.
     /// </summary>
-    public void ShowErrorMessage(int error, GameObject parent, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    public void ShowErrorMessage(int error, GameObject parent, UIEventListener.VoidDelegate confirm = null, UIEventListener.VoidDelegate cancel = null)
     {
         string msg = "Retry?";
         string title = "Error";

@@ -128,8 +128,8 @@ public class PaintInfo
         if (delUpdateUI == null)
         {
             delUpdateUI = delAfterSuccess;
-            // mShopInfo is only assigned by the ShopInfo getter, which runs when BuyInfo is read.
-            BuyInfoModel.Buy(mShopInfo.BuyInfo, parent, UnlockPaintImmediately, UnlockFail, false);
+            // The ShopInfo getter builds the good, named after this car and paint.
+            BuyInfoModel.Buy(ShopInfo.BuyInfo, parent, UnlockPaintImmediately, UnlockFail, false);
         }
     }
 

@@ -118,7 +118,8 @@ public class PreloadController : AbstractController
     private void Start()
     {
         // First launch time is stored once as total seconds since tick zero, for example
-        // 63800000000.5 as a string.
+        // 63800000000.5 as a string. It is read once the saved data is loaded.
+        GameSettings.LoadData();
         if (string.IsNullOrEmpty(GameSettings.FirstLaunchTime))
         {
             System.TimeSpan t = new System.TimeSpan(System.DateTime.Now.Ticks);

@@ -63,9 +63,8 @@ public class RaceConfig
 
         VehicleInfo[] ais = aiList.ToArray();
 
-        // IsReverse true maps to Positive and false to Reverse; IsRacingReverse relies on the
-        // direction stored here.
-        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais);
+        // IsRacingReverse relies on the direction stored here.
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, ais);
     }
 
     public static RaceConfig GetLevelConfig(LevelInfoMatch info, VehicleInfo car, ResponseAIInfo ais, EntityAwardRank match)
@@ -84,7 +83,7 @@ public class RaceConfig
 
         VehicleInfo[] ais2 = aiList.ToArray();
 
-        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais2);
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, ais2);
     }
 
     /// <summary>
@@ -126,7 +125,7 @@ public class RaceConfig
 
         VehicleInfo[] ais2 = aiList.ToArray();
 
-        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse, ais2);
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, ais2);
     }
 
     public bool IsRacingReverse()

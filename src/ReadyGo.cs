@@ -56,7 +56,7 @@ public class ReadyGo : MonoBehaviour
 			this.currentNum = num;
 			if (this.currentNum == 0)
 			{
-				this.Hide();
+				this.StartCoroutine(this.HideGo());
 			}
 		}
 	}

@@ -74,7 +74,7 @@ public class ScreenStateDI : ScreenStateD
                 base.Switch2State(AbstractDriver.DriverState.DD, 0.3f, 0f, 0f);
             }
         }
-        else if (Mathf.Abs(this.wmh1_0.BodyRotationAngle + moveStep) < this.targetAngle)
+        else if (Mathf.Abs(this.wmh1_0.BodyRotationAngle + moveStep) < Mathf.Abs(this.targetAngle))
         {
             this.wmh1_0.BodyRotationAngle += moveStep;
         }

@@ -174,12 +174,11 @@ public class WMCar_Hero : WMCar
 
 	protected override void OnFireNitro(int nitroID, bool fire)
 	{
-		raceMgr.carCamera.OnHeroNitroFired(fire);
-		// raceMgr is already used on the line above, so this check does not guard that call.
 		if (!(raceMgr != null))
 		{
 			return;
 		}
+		raceMgr.carCamera.OnHeroNitroFired(fire);
 		// Nitro ID 2 is the stocked nitro, 4 the drift nitro; any other ID only plays or stops the
 		// temporary nitro sound.
 		if (nitroID == 2)
@@ -194,7 +193,10 @@ public class WMCar_Hero : WMCar
 			else
 			{
 				raceMgr.OnHeroEvent(StrategyManager.HeroEvent.FireNitroEnd);
-				driftNitro.FireProp();
+				if (driftNitro != null)
+				{
+					driftNitro.FireProp();
+				}
 			}
 			return;
 		}
@@ -206,7 +208,7 @@ public class WMCar_Hero : WMCar
 				{
 					raceMgr.OnHeroEvent(StrategyManager.HeroEvent.DriftNitro);
 				}
-				else
+				else if (driftNitro != null)
 				{
 					driftNitro.EndProp();
 				}

@@ -1,0 +1,72 @@
+using UnityEngine;
+
+/// <summary>
+/// The result screen: passed or not, the hero's place, time and medals, each racer's place and
+/// time, and the buttons to retry, continue, go to the garage, go to the levels or see the online
+/// ranking.
+/// </summary>
+public class NewResultView : AbstractView
+{
+	public GameObject parentPan;
+
+	public GameObject btnRetry;
+
+	public GameObject btnContinue;
+
+	public GameObject btnBackToCarView;
+
+	public GameObject btnReturnToLevel;
+
+	public GameObject btnViewOnline;
+
+	public UILabel labelResult;
+
+	public UILabel labelStanding;
+
+	public UILabel labelTime;
+
+	public UILabel labelMedal;
+
+	public UILabel labelRacers;
+
+	public GameObject widgetUnlock;
+
+	public UIEventListener.VoidDelegate delBackToCarView;
+
+	public UIEventListener.VoidDelegate delContinue;
+
+	public UIEventListener.VoidDelegate delRetry;
+
+	public UIEventListener.VoidDelegate delReturnToLevel;
+
+	public UIEventListener.VoidDelegate delViewOnline;
+
+	private void Start()
+	{
+		UIEventListener.Get(btnRetry).onClick = delRetry;
+		UIEventListener.Get(btnContinue).onClick = delContinue;
+		UIEventListener.Get(btnBackToCarView).onClick = delBackToCarView;
+		UIEventListener.Get(btnReturnToLevel).onClick = delReturnToLevel;
+		UIEventListener.Get(btnViewOnline).onClick = delViewOnline;
+	}
+
+	public void UpdateResult(bool isPass, int standing, RaceRegister hero, RaceRegister[] registers, bool isUnlock, int medalCount)
+	{
+		labelResult.text = isPass ? "PASS" : "FAIL";
+		labelStanding.text = standing.ToString();
+		labelTime.text = FormatTime(hero.totalTime);
+		labelMedal.text = medalCount.ToString();
+		widgetUnlock.SetActive(isUnlock);
+		string racers = string.Empty;
+		foreach (RaceRegister register in registers)
+		{
+			racers += string.Format("{0} {1}{2}\n", register.standing + 1, FormatTime(register.totalTime), register.vehicle.isHero ? " *" : string.Empty);
+		}
+		labelRacers.text = racers;
+	}
+
+	private static string FormatTime(float time)
+	{
+		return string.Format("{0}:{1:00.00}", (int)time / 60, time % 60f);
+	}
+}

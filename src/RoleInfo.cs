@@ -1,0 +1,12 @@
+/// <summary>
+/// The person behind an opponent's car; only the name is kept.
+/// </summary>
+public class RoleInfo
+{
+	protected string mName;
+
+	public string Name
+	{
+		get { return mName; }
+	}
+}

@@ -1,0 +1,584 @@
+// The boot and menu jobs (issue #3: jobs 1-9, 12-15) through the player's start, scenes, views and taps.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class MenuTests
+{
+	// Boots through the preload to the main menu; the sign-in date decides whether the daily dialog comes up.
+	static MainView ToMenu(string signInDate = null)
+	{
+		GameSettings.isLoaded = false;
+		typeof(MainController).GetField("isFirstIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+		Harness.Start("PreloadScene");
+		Harness.Frames(1);
+		GameSettings.SignInDataTime = signInDate ?? DateTime.Now.ToString();
+		Harness.Frames(2);
+		Assert.Equal("MainScene", Application.loadedLevelName);
+		return Find<MainView>();
+	}
+
+	static T Find<T>() where T : Component
+	{
+		return Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+	}
+
+	static string Text(string name) { return Engine.Find(name).GetComponent<UILabel>().text; }
+	static string Label(string button) { return Engine.Find(button).GetComponent<LabelButtonWidget>().label.text; }
+	static string Toast() { return Find<ToastWidget>()?.label.text; }
+
+	// The player's tap on this very object (several views share button names).
+	static void Tap(Component c)
+	{
+		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
+		c.transform.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		UIEventListener l = c.GetComponent<UIEventListener>();
+		if (l != null && l.onClick != null) l.onClick(c.gameObject);
+	}
+
+	static void Key(KeyCode key)
+	{
+		Input.keysUp.Add(key);
+		Harness.Frames(1);
+	}
+
+	static T Make<T>(string name, Component parent = null) where T : Component
+	{
+		var g = new GameObject(name);
+		if (parent != null) g.transform.parent = parent.transform;
+		return g.AddComponent<T>();
+	}
+
+	[Fact]
+	public void LogoLoadsTheTestSceneAfterFiveSeconds()
+	{
+		Harness.Start("LogoScene");
+		Harness.Frames(245);
+		Assert.Equal("LogoScene", Application.loadedLevelName);
+		Harness.Frames(10);
+		Assert.Equal("TestScene", Application.loadedLevelName);
+		Assert.Empty(Engine.Objects);
+	}
+
+	[Fact]
+	public void WelcomeLabelsSetsRatiosAndGoesToPreload()
+	{
+		Harness.Start("WelcomeScene");
+		Assert.Equal(i18n.GetString(44), Text("labelComp"));
+		Assert.True(Engine.Find("sound").GetComponent<AudioSource>().enabled);
+		Screen.width = 2400;
+		try
+		{
+			Harness.Frames(1);
+			Assert.Equal(1f, Constant.ratioWidth);
+			Assert.Equal(0.8f, Constant.ratioHeight, 4);
+			Assert.Equal(Constant.ratioHeight, Constant.ratioChanged);
+		}
+		finally { Screen.width = 1920; }
+		Assert.Equal("PreloadScene", Application.loadedLevelName);
+		Assert.Equal("YOUR_UNITY_ADS_GAME_ID", typeof(Advertisement).GetField("gameId", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+		Assert.True(Payment.IsRIAChannel());
+		Assert.Empty(Engine.Errors);
+		// A saved sound switch of 0 mutes the welcome sound.
+		PlayerPrefs.SetInt("sound_switch", 0);
+		Engine.LoadScene("WelcomeScene");
+		Assert.False(Engine.Find("sound").GetComponent<AudioSource>().enabled);
+	}
+
+	[Fact]
+	public void PreloadLoadsDataChecksSmsOnceADayAndOpensTheMenu()
+	{
+		GameSettings.isLoaded = false;
+		Harness.Start("PreloadScene");
+		UILabel progress = Engine.Find("labelProgress").GetComponent<UILabel>();
+		Harness.Frames(1);
+		Assert.Equal("0%", progress.text);
+		Assert.True(GameSettings.isLoaded);
+		Assert.False(string.IsNullOrEmpty(PlayerPrefs.GetString("first_launch_time", null)));
+		Assert.Equal(DateTime.Now.ToShortDateString(), PreloadController.LastCheckSmsSupportDay);
+		Harness.Frames(2);
+		Assert.Equal("MainScene", Application.loadedLevelName);
+		Assert.NotNull(OnlineController.Instance);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("SoundBackground"));
+	}
+
+	[Fact]
+	public void MainMenuLabelsButtonsAndCreatesTheViewCar()
+	{
+		MainView view = ToMenu();
+		Assert.Equal(i18n.GetString(238), Label("btnAbout"));
+		Assert.Equal(i18n.GetString(255), Label("btnSetting"));
+		Assert.Equal(i18n.GetString(63), Label("btnOffline"));
+		Assert.Equal(i18n.GetString(65), Label("btnExam"));
+		Assert.Equal(i18n.GetString(66), Label("btnGarage"));
+		Assert.Equal(i18n.GetString(507), Label("btnGiftFirst"));
+		Assert.Equal("0", Label("btnArchive"));
+		Assert.Equal(ArchiveInfoData.datas[0].Icon, view.btnArchive.imgFG.spriteName);
+		Assert.Equal(GameSettings.HeroName, Label("btnUserInfo"));
+		Assert.Equal("Avatar_0", view.btnUserInfo.imgFG.spriteName);
+		// The desktop has no more-games page and no video; the view car waits out of sight.
+		Assert.Null(Engine.Find("btnMoreGame"));
+		Assert.Null(Engine.Find("btnOnline"));
+		Assert.NotNull(Engine.Find(CarInfoManager.GetCurrentCarInfo().Alias + "(Clone)"));
+		Assert.Null(Find<SignInController>());
+		// Any tilt turns the gravity sensor on.
+		GameSettings.GravitySensorEnable = false;
+		Harness.Frames(1);
+		Assert.False(GameSettings.GravitySensorEnable);
+		Input.acceleration = new Vector3(0f, 0f, -1f);
+		Harness.Frames(1);
+		Assert.True(GameSettings.GravitySensorEnable);
+	}
+
+	[Fact]
+	public void BackOpensTheExitDialogWhoseConfirmQuits()
+	{
+		ToMenu();
+		Key(KeyCode.Escape);
+		DialogController dialog = Find<DialogController>();
+		Assert.Equal(i18n.GetString(68), dialog.labelTitle.text);
+		Assert.Equal(i18n.GetString(274), dialog.labelMsg.text);
+		Key(KeyCode.Escape);
+		Assert.Null(Find<DialogController>());
+		Assert.False(Engine.QuitRequested);
+		Harness.Click("btnQuit");
+		Harness.Frames(1);
+		Tap(Find<DialogController>().btnConfirm);
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void SignInPaysOncePerDayAndContinuesTheRun()
+	{
+		ToMenu(GameSettings.ZERO_TIME);
+		int coins = GameSettings.CountCoin, left = GameSettings.LoginDayCount;
+		Assert.Equal("1", Text("labelDay"));
+		Assert.Equal("200", Text("labelReward"));
+		Harness.Click("btnConfirm");
+		Harness.Frames(1);
+		Assert.Null(Find<SignInController>());
+		Assert.Equal(coins + 200, GameSettings.CountCoin);
+		Assert.Equal(left - 1, PlayerPrefs.GetInt("login_day_count"));
+		Assert.Equal(DateTime.Now.Date, DateTime.Parse(PlayerPrefs.GetString("signin_date_time")).Date);
+		Player.Program.Run(new StringReader("focus\nfocus\n"), TextWriter.Null);
+		Assert.Null(Find<SignInController>());
+		// The day after the last sign-in continues the run: day 4 pays 800.
+		GameSettings.CountSigninContinue = 3;
+		ToMenu(DateTime.Now.AddDays(-1).ToString());
+		Assert.Equal("4", Text("labelDay"));
+		Assert.Equal("800", Text("labelReward"));
+	}
+
+	[Fact]
+	public void AboutShowsTextsCopiesWithAToastAndGoesBack()
+	{
+		ToMenu();
+		i18n.CurrentLanguage = 0;
+		try
+		{
+			Harness.Click("btnAbout");
+			Harness.Frames(1);
+			Assert.Equal(i18n.GetString(241) + PlatformUtil.GetVersionName(), Text("labelVer"));
+			Assert.Equal(string.Format(i18n.GetString(244), i18n.GetString(245)), Text("labelAnoncement"));
+			Harness.Click("btnCopyQQ");
+			Assert.Equal(i18n.GetString(249), DesktopPlatform.Clipboard);
+			Harness.Frames(1);
+			Assert.Equal(i18n.GetString(252), Toast());
+			Harness.Frames(100);
+			Assert.Null(Toast());
+			Harness.Click("btnBack");
+			Harness.Frames(1);
+			Assert.Null(Find<NewAboutView>());
+		}
+		finally { i18n.CurrentLanguage = -1; }
+	}
+
+	[Fact]
+	public void HelpAndServiceShowTextsCopyAndCloseAfterTheirAnimation()
+	{
+		ToMenu();
+		Harness.Click("btnHelp");
+		Harness.Frames(1);
+		HelpView help = Find<HelpView>();
+		Assert.StartsWith(i18n.GetString(HelpInfoData.datas[0].TxtQuestionId) + "\n" + i18n.GetString(HelpInfoData.datas[0].TxtAnswerId), help.labelHint.text);
+		Tap(help.btnClose);
+		Harness.Frames(5);
+		Assert.NotNull(Find<HelpView>());
+		Harness.Frames(10);
+		Assert.Null(Find<HelpView>());
+
+		int back = 0;
+		NewHelpController service = (NewHelpController)NewHelpController.Create(go => back++);
+		Harness.Frames(1);
+		NewHelpView view = service.GetComponent<NewHelpView>();
+		Assert.Equal(i18n.GetString(67), view.labelTitle.text);
+		Tap(view.btnCopyQQGroup);
+		Assert.Equal(i18n.GetString(251), DesktopPlatform.Clipboard);
+		Harness.Frames(1);
+		Assert.Equal(i18n.GetString(252), Toast());
+		// A restored product unlocks its car.
+		Assert.True(CarInfoManager.GetCarInfoById(2).IsLocked);
+		service.OnRestorePurchasesSuccess(PaymentSettings.PayPointInfo_APPSTORE[7]);
+		Assert.False(CarInfoManager.GetCarInfoById(2).IsLocked);
+		Tap(view.btnConfirm);
+		Harness.Frames(15);
+		Assert.Equal(1, back);
+		Assert.Null(Find<NewHelpView>());
+	}
+
+	[Fact]
+	public void SettingsSwitchesSaveAndDriveTheMusic()
+	{
+		ToMenu();
+		AudioSource music = GameObject.FindGameObjectWithTag("SoundBackground").audio;
+		Harness.Click("btnSetting");
+		Harness.Frames(1);
+		NewSettingView view = Find<NewSettingView>();
+		Tap(view.widgetMusicOn);
+		Assert.Equal(0, PlayerPrefs.GetInt("music_switch"));
+		Assert.False(music.isPlaying);
+		Tap(view.widgetMusicOff);
+		Assert.Equal(1, GameSettings.MusicSwitch);
+		Assert.True(music.isPlaying);
+		Tap(view.widgetSoundOn);
+		Assert.Equal(0, PlayerPrefs.GetInt("sound_switch"));
+		Assert.Equal(0f, NGUITools.soundVolume);
+		Tap(view.widgetGravityOn);
+		Tap(view.widgetFirstSightOn);
+		Assert.Equal(1, PlayerPrefs.GetInt("control_way"));
+		Assert.Equal(1, PlayerPrefs.GetInt("drive_view"));
+		Assert.False(view.widgetFirstSightOn.gameObject.activeSelf);
+		Tap(view.btnConfirm);
+		Harness.Frames(5);
+		Assert.NotNull(Find<NewSettingView>());
+		Harness.Frames(10);
+		Assert.Null(Find<NewSettingView>());
+		Tap(view.widgetSoundOff);
+	}
+
+	[Fact]
+	public void DialogsShowTheirTextsCallTheirHandlersAndClose()
+	{
+		MainView main = ToMenu();
+		MainController menu = main.GetComponent<MainController>();
+		string calls = "";
+		// An online error that cannot be retried is an alert: one button, depth 3, both ways run cancel.
+		OnlineController.Instance.ShowErrorMessage(1, main.gameObject, go => calls += "r", go => calls += "c");
+		DialogController alert = Find<DialogController>();
+		Assert.Equal(3, alert.GetComponent<UIPanel>().depth);
+		Assert.False(alert.btnCancel.gameObject.activeSelf);
+		Tap(alert.btnConfirm);
+		Harness.Frames(1);
+		Assert.Equal("c", calls);
+		Assert.Null(Find<DialogController>());
+		// The input dialog saves the shown details and tells its handler.
+		ComponentConstant.CreateInputDialog(null, main.gameObject, menu, "T", "M", "hero", "", "", false, true, true, true,
+			ComponentConstant.UPDATE_INFO_TYPE_GET_AWARD, (go, type, ok) => calls += type + ":" + ok).SetDepth(3);
+		DialogController input = Find<DialogController>();
+		Assert.Equal("M", input.labelMsg.text);
+		Assert.False(input.labelName.gameObject.activeSelf);
+		input.labelRealName.text = "Li Lei";
+		input.labelPhone.text = "5550100";
+		Tap(input.btnConfirm);
+		Assert.Equal("c0:True", calls);
+		Assert.Equal("Li Lei", PlayerPrefs.GetString("hero_real_name"));
+		Assert.Equal("5550100", GameSettings.PhoneNumber);
+		Harness.Frames(1);
+		// The rate dialog, on the menu's views: the back key cancels it.
+		ComponentConstant.CreateRateDialog(null, main.gameObject, menu, null, go => calls += "y", go => calls += "n");
+		Assert.Equal(i18n.GetString(48), Find<DialogController>().labelTitle.text);
+		Key(KeyCode.Escape);
+		Assert.Equal("c0:Truen", calls);
+		Assert.Null(Find<DialogController>());
+	}
+
+	[Fact]
+	public void ArchiveDialogShowsRanksWealthPagesAndCloses()
+	{
+		ToMenu();
+		Harness.Click("btnArchive");
+		ArchiveDialogView view = Find<ArchiveDialogView>();
+		Assert.Equal("[FFE400]" + ArchiveInfoData.datas[0].ArchiveName + "[-]", view.labelArchiveName[0].text);
+		Assert.Equal(string.Format(i18n.GetString(283), 0, ArchiveInfoData.datas[1].SkillPoint), view.labelScore.text);
+		Assert.Equal(string.Format(i18n.GetString(283), WealthManager.Wealth, WealthLevelData.datas[WealthManager.GetWealthLevel() + 1].wealthBegin), view.labelWealthScoreValue.text);
+		Tap(view.btnNext);
+		Tap(view.btnNext);
+		Assert.Equal(ArchiveInfoData.datas[6].ArchiveName, view.labelArchiveName[0].text);
+		Tap(view.btnNext);
+		Assert.Equal(ArchiveInfoData.datas[9].ArchiveName, view.labelArchiveName[2].text);
+		Tap(view.btnPrevious);
+		Tap(view.btnIconRight);
+		Assert.Equal(string.Format(i18n.GetString(275), ArchiveInfoData.datas[6].ArchiveName), view.labelArchivement.text);
+		Tap(view.btnCloseArchivement);
+		Harness.Frames(1);
+		Assert.Null(Find<ArchiveDialogView>());
+		// The archivement list: one item for every rank but the last, no bar at zero points.
+		var list = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/View/ViewArchivement"));
+		Harness.Frames(1);
+		Assert.Equal(9, list.GetComponentsInChildren<ItemArchivementWidget>().Length);
+		Assert.Equal(ArchiveInfoData.datas[8].ArchiveName, list.GetComponentsInChildren<ItemArchivementWidget>()[8].labelName.text);
+		Assert.False(list.GetComponent<ArchivementView>().progressForeground.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AvatarDrawerOpensClosesAndRefreshesTheUserButton()
+	{
+		MainView view = ToMenu();
+		UIAnchor anchor = view.drawerAvatar.GetComponent<UIAnchor>();
+		Harness.Click("btnUserInfo");
+		Harness.Frames(15);
+		Assert.Equal(view.panelAvatar.positionOffSetIn, anchor.pixelOffset);
+		Harness.Click("btnUserInfo");
+		Harness.Frames(15);
+		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
+		Harness.Click("btnUserInfo");
+		Harness.Frames(15);
+		Tap(view.drawerAvatar.btnAvatars[2]);
+		Assert.Equal(2, PlayerPrefs.GetInt("avatar_index"));
+		Assert.Equal("Avatar_2", view.btnUserInfo.imgFG.spriteName);
+		// Back closes the open drawer rather than asking to exit; so does its close button.
+		Key(KeyCode.Escape);
+		Harness.Frames(15);
+		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
+		Assert.Null(Find<DialogController>());
+		Harness.Click("btnUserInfo");
+		Harness.Frames(15);
+		Tap(view.drawerAvatar.btnClose);
+		Harness.Frames(15);
+		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
+	}
+
+	[Fact]
+	public void TitleBarShopsBuyOnlyWhenPaidAndOpenTheArchive()
+	{
+		ToMenu();
+		Harness.Click("btnOffline");
+		Harness.Frames(2);
+		NewTitleBarInfoWidget bar = Find<NewTitleBarInfoWidget>();
+		ItemNewStoreGoodsWidget[] packs = bar.containerCoinShopItems.GetComponentsInChildren<ItemNewStoreGoodsWidget>();
+		Assert.Equal(3, packs.Length);
+		Assert.Equal(i18n.GetString(ShopInfoData.datas[0].GoodNameId), packs[0].labelName.text);
+		Harness.Click("btnCoin");
+		Harness.Frames(15);
+		UIAnchor shop = bar.panelCoinShop.GetComponent<UIAnchor>();
+		Assert.Equal(bar.panelCoinShop.positionOffSetIn, shop.pixelOffset);
+		int coins = GameSettings.CountCoin;
+		Tap(packs[0]);
+		Assert.Equal(coins, GameSettings.CountCoin);
+		DesktopPlatform.PaySucceeds = true;
+		try { Tap(packs[0]); }
+		finally { DesktopPlatform.PaySucceeds = false; }
+		Assert.Equal(coins + ShopInfoData.datas[0].GoodAmountOrId, GameSettings.CountCoin);
+		Assert.Equal(GameSettings.CountCoin.ToString(), bar.btnCoin.label.text);
+		Harness.Frames(15);
+		Assert.Equal(bar.panelCoinShop.positionOffSetOut, shop.pixelOffset);
+		// The archive button opens the archive dialog; opening a shop closes it again.
+		Harness.Click("btnArchivement");
+		Assert.NotNull(Find<ArchiveDialogView>());
+		Harness.Click("btnN2O");
+		Harness.Frames(15);
+		Assert.Null(Find<ArchiveDialogView>());
+		Assert.Equal(bar.panelN2OShop.positionOffSetIn, bar.panelN2OShop.GetComponent<UIAnchor>().pixelOffset);
+	}
+
+	[Fact]
+	public void CommonScenePagesLevelsStartsRacesAndOpensItsOtherPages()
+	{
+		ToMenu();
+		Harness.Click("btnOffline");
+		Harness.Frames(2);
+		LevelView view = Find<LevelView>();
+		Assert.Equal(LevelInfoManager.GetChapterInfoById(0).NameString, view.labelChapter.text);
+		Assert.Equal(6, view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>().Length);
+		Tap(view.btnNextPage);
+		Harness.Frames(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("index_level_page"));
+		Assert.Equal(LevelInfoManager.GetChapterInfoById(1).NameString, view.labelChapter.text);
+		Assert.Equal(6, view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>().Length);
+		Tap(view.btnPreviousPage);
+		Harness.Frames(1);
+		// Only the unlocked first level answers; its tap starts that level's race with the current car.
+		NewItemLevelWidget[] tiles = view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>();
+		Assert.False(tiles[0].imgLock.gameObject.activeSelf);
+		Assert.True(tiles[1].imgLock.gameObject.activeSelf);
+		Tap(tiles[0]);
+		LevelInfo first = LevelInfoManager.GetChapterInfoById(0).LevelInfos[0];
+		Assert.Equal(first, RaceGhostManager.currentLevelInfo);
+		Assert.Equal(CarInfoManager.GetCurrentCarInfo(), RaceGhostManager.hero.carInfo);
+		Assert.False(SceneConstant.isAwardRank);
+		// The exam page shows one exam level; the garage page only the title bar; page 3 the award rank.
+		SceneConstant.ShowCommonScene((int)SceneEnum.RacingSelecting);
+		Harness.Frames(2);
+		view = Find<LevelView>();
+		Assert.Equal(LevelInfoManager.GetExamChapter().NameString, view.labelChapter.text);
+		Assert.Single(view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>());
+		SceneConstant.ShowCommonScene(1);
+		Harness.Frames(2);
+		Assert.Null(Find<NewItemLevelWidget>());
+		Assert.NotNull(Find<NewTitleBarInfoWidget>());
+		Harness.Click("btnBack");
+		Harness.Frames(1);
+		Assert.Equal("MainScene", Application.loadedLevelName);
+		SceneConstant.ShowCommonScene(3);
+		Harness.Frames(2);
+		Assert.NotNull(Find<AwardRankController>());
+		Assert.Null(Find<LevelView>());
+	}
+
+	[Fact]
+	public void ButtonsSwitchesAndToastsBehave()
+	{
+		Harness.Start("TestScene");
+		LabelButtonWidget button = Make<LabelButtonWidget>("button");
+		button.label = Make<UILabel>("label", button);
+		button.imgFG = Make<UISprite>("imgFG", button);
+		int clicks = 0;
+		button.SetDelegate(go => clicks++);
+		button.SetLabel(3);
+		button.SetFGImg("icon");
+		Assert.Equal(i18n.GetString(3), button.label.text);
+		Assert.Equal("icon", button.imgFG.spriteName);
+		button.Disabled();
+		Tap(button);
+		button.Enabled();
+		Tap(button);
+		Assert.Equal(1, clicks);
+		// A mark button shows its corner number only above zero.
+		MarkButtonWidget mark = Make<MarkButtonWidget>("mark");
+		mark.markLabel = Make<ItemMarkCornerWidget>("markLabel", mark);
+		mark.markLabel.label = Make<UILabel>("label", mark.markLabel);
+		mark.SetMarkValue(3);
+		Assert.Equal("3", mark.markLabel.label.text);
+		mark.SetMarkValue(0);
+		Assert.False(mark.markLabel.gameObject.activeSelf);
+		// AdaptView scales a fixed widget's target by the screen ratios; the switch then moves it there.
+		Constant.ratioWidth = 1.5f;
+		Constant.ratioHeight = 1.2f;
+		try
+		{
+			var fixedOne = new GameObject("fixed");
+			SwitchWidget sw = fixedOne.AddComponent<SwitchWidget>();
+			sw.isPosFix = true;
+			sw.posFix = new Vector3(100f, 50f, 0f);
+			sw.posOut = new Vector3(0f, -500f, 0f);
+			fixedOne.AddComponent<ImageButtonWidget>();
+			Harness.Frames(1);
+			Assert.Equal(new Vector3(150f, 60f, 0f), sw.posFix);
+			Harness.Frames(15);
+			Assert.Equal(sw.posFix, fixedOne.transform.localPosition);
+		}
+		finally { Constant.ratioWidth = Constant.ratioHeight = 1f; }
+		// A panel scales in when it starts and out on Out.
+		SwitchScaleWidget panel = Make<SwitchScaleWidget>("panel");
+		Harness.Frames(1);
+		Assert.True(panel.transform.localScale.x < 1f);
+		Harness.Frames(15);
+		Assert.Equal(Vector3.one, panel.transform.localScale);
+		panel.Out();
+		Harness.Frames(15);
+		Assert.Equal(Vector3.zero, panel.transform.localScale);
+		// A toast goes by itself after two seconds.
+		ToastWidget.Toast("hello");
+		Harness.Frames(1);
+		Assert.Equal("hello", Toast());
+		Harness.Frames(100);
+		Assert.Null(Toast());
+		// A key binding clicks its button: here a button that hides its target.
+		UIButtonActivate hide = Make<UIButtonActivate>("hide");
+		hide.target = new GameObject("target");
+		hide.state = false;
+		hide.gameObject.AddComponent<UIButtonKeyBinding>().keyCode = KeyCode.A;
+		Harness.Frames(1);
+		Key(KeyCode.A);
+		Assert.False(hide.target.activeSelf);
+		OnlineSwitchWidget online = Make<OnlineSwitchWidget>("online");
+		online.btnLeft = Make<UISprite>("l", online);
+		online.btnRight = Make<UISprite>("r", online);
+		online.labelCenter = Make<UILabel>("c", online);
+		online.labelRight = Make<UILabel>("rl", online);
+		online.OnBtnRightClicked();
+		Assert.Equal("BtnPressed", online.btnRight.spriteName);
+		Assert.Equal(Color.yellow, online.labelRight.color);
+	}
+
+	[Fact]
+	public void ProgressRotationAdaptersRefreshersAndAudioBehave()
+	{
+		ToMenu();
+		ProgressContinuousWidget bar = Make<ProgressContinuousWidget>("bar");
+		bar.labelValue = Make<UILabel>("value", bar);
+		bar.slider = Make<UISlider>("slider", bar);
+		bar.FullVal = 200f;
+		bar.SetPercent(0.25f);
+		Assert.Equal("50", bar.labelValue.text);
+		Assert.Equal(0.25f, bar.slider.value);
+		ProgressDisperseWidget steps = Make<ProgressDisperseWidget>("steps");
+		steps.atlas = Make<UIAtlas>("atlas");
+		steps.parentProgress = new GameObject("items");
+		steps.labelValue = Make<UILabel>("value", steps);
+		steps.imgForeground = "on";
+		steps.ResetLayout(4, 10, 430, new[] { 3, 4, 19, 44 }, null);
+		steps.SetValue(1);
+		UISprite[] items = steps.parentProgress.GetComponentsInChildren<UISprite>();
+		Assert.Equal(new[] { "on", "on", null, null }, items.Select(s => s.spriteName).ToArray());
+		Assert.Equal(100, items[0].width);
+		Assert.Equal(i18n.GetString(4), steps.labelValue.text);
+		// Spinners turn with game time; the medal swings between its angles.
+		Waiting wait = Make<Waiting>("wait");
+		AutoRotation spin = Make<AutoRotation>("spin");
+		spin.speed = 90f;
+		ArchiveAnimation swing = Make<ArchiveAnimation>("swing");
+		swing.minAng = -10f;
+		swing.maxAng = 10f;
+		swing.accele = 100f;
+		Harness.Frames(50);
+		Assert.Equal(60f, wait.transform.localEulerAngles.z, 0);
+		Assert.Equal(90f, spin.transform.localEulerAngles.z, 0);
+		Assert.InRange(swing.transform.localEulerAngles.z > 180f ? swing.transform.localEulerAngles.z - 360f : swing.transform.localEulerAngles.z, -10f, 10f);
+		// The adapters: a 16:9 camera and a position scaled by the ratios.
+		Camera cam = Make<Camera>("cam");
+		cam.gameObject.AddComponent<AdapterScript>();
+		Constant.ratioWidth = 0.75f;
+		try
+		{
+			AdapterAloneScript alone = Make<AdapterAloneScript>("alone");
+			alone.transform.localPosition = new Vector3(100f, 100f, 5f);
+			Harness.Frames(1);
+			Assert.Equal(new Vector3(75f, 100f, 5f), alone.transform.localPosition);
+		}
+		finally { Constant.ratioWidth = 1f; }
+		Assert.Equal(1.777778f, cam.aspect);
+		// The refreshers show the saved amounts and hide the gift once it is got.
+		RefreshCoinN2o wallet = Make<RefreshCoinN2o>("wallet");
+		wallet.coinLabel = Make<UILabel>("coins", wallet);
+		wallet.objGift = new GameObject("gift");
+		wallet.stringFromat = "x{0}";
+		ShopInfoData.datas[73].IsGot = true;
+		try { Harness.Frames(1); }
+		finally { ShopInfoData.datas[73].IsGot = false; }
+		Assert.Equal("x" + GameSettings.CountCoin, wallet.coinLabel.text);
+		Assert.False(wallet.objGift.activeSelf);
+		// Sound effects follow the sound switch; AudioControl adds no second music object.
+		AudioSource effect = GameObject.FindGameObjectWithTag("SoundEffect").audio;
+		GameSettings.SoundSwitch = 0;
+		AudioUtil.PlaySoundEffect(new AudioClip());
+		Assert.False(effect.isPlaying);
+		GameSettings.SoundSwitch = 1;
+		AudioUtil.PlaySoundEffect(new AudioClip());
+		Assert.True(effect.isPlaying);
+		Make<AudioControl>("audio").soundBackgroundPrefab = new GameObject("music");
+		Assert.Single(GameObject.FindGameObjectsWithTag("SoundBackground"));
+		// The language list lists the loaded languages and a change selects one.
+		UIPopupList popup = Make<UIPopupList>("languages");
+		popup.gameObject.AddComponent<LanguageSelection>();
+		Localization.instance.languages = new[] { new TextAsset { name = "English" }, new TextAsset { name = "Chinese" } };
+		Harness.Frames(1);
+		Assert.Equal(new[] { "English", "Chinese" }, popup.items);
+		popup.value = "Chinese";
+		Assert.Equal("Chinese", Localization.instance.currentLanguage);
+	}
+}

@@ -1,0 +1,20 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests
+{
+	// The start job: the player, started on WelcomeScene, goes through the preload to the main menu and shows it.
+	[Fact]
+	public void WelcomeReachesMainMenu()
+	{
+		Harness.Start("WelcomeScene");
+		var screen = new StringWriter();
+		Player.Program.Run(new StringReader("frames 50\ndump\n"), screen);
+		Assert.Equal("MainScene", Application.loadedLevelName);
+		Assert.Contains(Engine.Objects, g => g.activeInHierarchy && g.GetComponent<MainView>() != null);
+		Assert.Contains("btnAbout", screen.ToString());
+		Assert.Empty(Engine.Errors);
+	}
+}

@@ -1,0 +1,197 @@
+// The race's driving (issue 5 jobs 2, 3, 4, 9): the cars move themselves along the track, drift, burn nitro, count laps and crash.
+using System;
+using UnityEngine;
+using Xunit;
+
+public class RaceDrivingTests
+{
+	// Level 3 (a circuit of two laps on Track01, raced in reverse) started as a level tile starts it; returns at GO.
+	static RaceManager Race()
+	{
+		Harness.Start("Track01");
+		GameSettings.isLoaded = false;
+		GameSettings.LoadData();
+		LevelInfoManager.SetSelectedLevelInfo(3);
+		VehicleInfo hero = new VehicleInfo(true, "hero", "head", CarInfoManager.GetCurrentCarInfo());
+		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
+		RaceGhostManager.StartNornalLevel(config, hero, config.GetAICount() + 1, false);
+		Harness.Frames(152);
+		Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+		return RaceManager.instance;
+	}
+
+	static void Until(Func<bool> done, int maxFrames = 3000)
+	{
+		for (int i = 0; i < maxFrames && !done(); i++)
+		{
+			Harness.Frames(1);
+		}
+		Assert.True(done());
+	}
+
+	// A key held as the player holds it: KeyBoardController presses the button.
+	static void Key(KeyCode key, bool down)
+	{
+		(down ? Input.keysDown : Input.keysUp).Add(key);
+		Harness.Frames(2);
+	}
+
+	static bool OnRoad(WMCar car)
+	{
+		return car.wayKnow.posInfo.left >= 0.9f && car.wayKnow.posInfo.right >= 0.9f;
+	}
+
+	// Job 2 with its rule: the turn buttons steer; brake with a turn drifts only from 75 km/h on, through the drift states; the AI keeps to the road and drifts into the turns.
+	[Fact]
+	public void DrivingSteersAndDriftsAbove75()
+	{
+		RaceManager race = Race();
+		WMCar hero = race.hero;
+		bool aiDrifted = false;
+		Until(() => hero.carSpeedKM > 40f);
+		Key(KeyCode.D, true);
+		float speed = hero.carSpeedKM;
+		Harness.Frames(10);
+		Assert.False(hero.IsDrift);
+		Assert.True(hero.carSpeedKM < speed);
+		Key(KeyCode.D, false);
+		Until(() => hero.carSpeedKM > 90f);
+		float right = hero.wayKnow.posInfo.right;
+		Key(KeyCode.RightArrow, true);
+		Harness.Frames(10);
+		Assert.False(hero.IsDrift);
+		Assert.True(hero.wayKnow.posInfo.right < right - 1f);
+		Key(KeyCode.D, true);
+		Assert.True(hero.IsDrift);
+		Harness.Frames(20);
+		Assert.True(hero.BodyRotationAngle > 10f);
+		Assert.Equal(1, hero.register.laps[0].driftCount);
+		Key(KeyCode.D, false);
+		Key(KeyCode.RightArrow, false);
+		Until(() => !hero.IsDrift, 100);
+		Assert.Equal(0f, hero.BodyRotationAngle);
+		Assert.True(hero.driftNitro.totalprogressTime > 0f);
+		for (int i = 0; i < 1000; i++)
+		{
+			Harness.Frames(1);
+			Assert.True(Array.TrueForAll(race.cars, OnRoad));
+			aiDrifted |= race.cars[1].IsDrift;
+		}
+		Assert.True(aiDrifted);
+		Assert.True(race.cars[1].wayKnow.passDistance > 500f);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 3 with its rule: the stock nitro waits 5 s after GO, burns 5 s above top speed, then cools 5 s; the AI fires its own.
+	[Fact]
+	public void NitroFiresFromStockWithItsCoolDown()
+	{
+		RaceManager race = Race();
+		WMCar hero = race.hero;
+		int count = GameSettings.CountN2O;
+		Harness.Click("btnNitro");
+		Harness.Frames(1);
+		Assert.Equal(0, hero.currentEffectNitros);
+		Harness.Frames(250);
+		Harness.Click("btnNitro");
+		Harness.Frames(1);
+		Assert.Equal(RaceConst.N2O_ID_BUY, hero.currentEffectNitros);
+		Assert.Equal(count - 1, GameSettings.CountN2O);
+		Assert.Equal(1, hero.register.laps[0].n2oFireCount);
+		Assert.NotEqual(0, race.cars[1].currentEffectNitros & RaceConst.N2O_ID_BUY);
+		Harness.Frames(240);
+		Assert.True(hero.carSpeedKM > race.hero.register.vehicle.engineData.topSpeed);
+		Harness.Frames(20);
+		Assert.Equal(0, hero.currentEffectNitros);
+		Harness.Click("btnNitro");
+		Harness.Frames(1);
+		Assert.Equal(0, hero.currentEffectNitros);
+		Harness.Frames(250);
+		Harness.Click("btnNitro");
+		Harness.Frames(1);
+		Assert.Equal(RaceConst.N2O_ID_BUY, hero.currentEffectNitros);
+		Assert.Equal(count - 2, GameSettings.CountN2O);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 3: a pickup on the hero's lane is eaten, burns as its own nitro, and comes back after its time.
+	[Fact]
+	public void PickupIsEatenAndComesBack()
+	{
+		RaceManager race = Race();
+		WMCar hero = race.hero;
+		NitroPoint_Manager points = race.nitroPointManager;
+		Until(() => Array.IndexOf(points.GetEatTimes(), 5f) >= 0);
+		int eaten = Array.IndexOf(points.GetEatTimes(), 5f);
+		Assert.False(points.IsNitroPointExists(eaten));
+		Until(() => (hero.currentEffectNitros & RaceConst.N2O_ID_PICK) != 0, 300);
+		Assert.Equal(1, hero.register.laps[0].n2oPickCount);
+		Until(() => points.IsNitroPointExists(eaten), 400);
+		Assert.True(points.transform.GetChild(eaten).gameObject.activeSelf);
+	}
+
+	// Job 4: each lap is counted and timed; after the config's two laps the hero is handed to the autopilot and the result shows.
+	[Fact]
+	public void LapsCountAndTheRaceFinishes()
+	{
+		RaceManager race = Race();
+		WMCar hero = race.hero;
+		Until(() => hero.currentLap == 1);
+		Assert.False(hero.isRaceFinished);
+		float firstLap = hero.timeRecords[0];
+		Assert.True(firstLap > 10f);
+		Until(() => hero.isRaceFinished);
+		Harness.Frames(1);
+		Assert.Equal(RaceStatus.Stoped, race.Status);
+		Assert.IsType<DriverAuto>(hero.carDriver);
+		Assert.Equal(firstLap, hero.timeRecords[0]);
+		Assert.Equal(hero.totalTime, hero.timeRecords[0] + hero.timeRecords[1], 2);
+		Assert.Equal(hero.totalTime, hero.register.totalTime);
+		Assert.NotNull(Engine.Objects.FirstOrDefaultResult());
+		float distance = hero.wayKnow.passDistance;
+		Harness.Frames(50);
+		Assert.True(hero.wayKnow.passDistance > distance);
+		Assert.Empty(Engine.Errors);
+	}
+
+	static Collision Hit(Collider other, Vector3 point)
+	{
+		object contact = new ContactPoint();
+		typeof(ContactPoint).GetProperty("otherCollider").SetValue(contact, other);
+		typeof(ContactPoint).GetProperty("point").SetValue(contact, point);
+		Collision collision = new Collision();
+		typeof(Collision).GetProperty("contacts").SetValue(collision, new[] { (ContactPoint)contact });
+		return collision;
+	}
+
+	// Job 9: a roadside hit turns the hero, slows it, counts once in 3 s, and plays the crash fire and sound; a hit on a car turns that car.
+	[Fact]
+	public void CollisionsTurnCountAndPlayCrashes()
+	{
+		RaceManager race = Race();
+		WMCar hero = race.hero;
+		Until(() => hero.carSpeedKM > 100f);
+		GameObject wall = new GameObject("wall");
+		wall.layer = RaceConst.LAYER_ROADSIDE;
+		Collider side = wall.AddComponent<BoxCollider>();
+		Vector3 forward = hero.carTransform.forward;
+		float speed = hero.carSpeedKM;
+		Vector3 point = hero.carTransform.position + hero.wayKnow.posInfo.directionRight * 2f;
+		hero.SendMessage("OnCollisionEnter", Hit(side, point), SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(1, hero.register.laps[0].crashRoadSideCount);
+		Assert.True(Vector3.Angle(forward, hero.carTransform.forward) > 4f);
+		Assert.True(race.sound.crashAudio.isPlaying);
+		Assert.True(hero.bodyTransform.Find("crashEmitter(Clone)/light").gameObject.activeSelf);
+		Harness.Frames(1);
+		Assert.True(hero.carSpeedKM < speed * 0.85f);
+		Harness.Frames(10);
+		Assert.False(hero.bodyTransform.Find("crashEmitter(Clone)/light").gameObject.activeSelf);
+		hero.SendMessage("OnCollisionEnter", Hit(side, point), SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(1, hero.register.laps[0].crashRoadSideCount);
+		WMCar ai = race.cars[1];
+		forward = ai.carTransform.forward;
+		hero.SendMessage("OnCollisionEnter", Hit(ai.GetComponentInChildren<Collider>(), ai.carTransform.position), SendMessageOptions.DontRequireReceiver);
+		Assert.True(Vector3.Angle(forward, ai.carTransform.forward) > 0.5f);
+		Assert.Empty(Engine.Errors);
+	}
+}

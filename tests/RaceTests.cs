@@ -1,0 +1,213 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RaceTests
+{
+	// The player's start up to the main menu.
+	static void Boot()
+	{
+		Harness.Start("WelcomeScene");
+		Harness.Frames(50);
+	}
+
+	// Starts a level as its level tile does (CommonController.StartLevel) and runs the frames that load the
+	// track; guide levels skip their tutorial unless asked.
+	static RaceManager StartLevel(int id, bool tutorial = false)
+	{
+		Boot();
+		RaceConst.GuideFinished_LEVEL_11 = !tutorial;
+		LevelInfoManager.SetSelectedLevelInfo(id);
+		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
+		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
+		RaceGhostManager.StartNornalLevel(config, hero, config.GetAICount() + 1, false);
+		Harness.Frames(2);
+		return RaceManager.instance;
+	}
+
+	static bool RunUntil(System.Func<bool> done, int limit)
+	{
+		for (int i = 0; i < limit && !done(); i++)
+		{
+			Engine.Frame();
+		}
+		return done();
+	}
+
+	static NewResultView ResultView()
+	{
+		GameObject go = Engine.Find("NewViewResult(Clone)");
+		return go == null ? null : go.GetComponent<NewResultView>();
+	}
+
+	// Job 1: the track loads in its direction with the hero and the level's opponents, counts down 3-2-1-GO, then races.
+	[Fact]
+	public void LevelStartsWithCountdownThenRaces()
+	{
+		RaceManager rm = StartLevel(3);
+		UISprite light = rm.raceUI.readyGo.sprite;
+		Assert.Equal("Track01", Application.loadedLevelName);
+		Assert.True(rm.raceway.sectionMgr.racingReverse);
+		Assert.Equal(RaceManager.levelConfig.GetAICount() + 1, rm.cars.Length);
+		Assert.IsType<DriverScreen>(rm.hero.carDriver);
+		Assert.All(rm.cars.Skip(1), c => Assert.IsType<DriverAuto>(c.carDriver));
+		Assert.Equal(RaceStatus.Ready, rm.Status);
+		Assert.Equal("light_3", light.spriteName);
+		Harness.Frames(100);
+		Assert.Equal("light_1", light.spriteName);
+		Harness.Frames(60);
+		Assert.Equal(RaceStatus.Racing, rm.Status);
+		Assert.Equal("ico_light_go", light.spriteName);
+		float distance = rm.hero.wayKnow.passDistance;
+		Harness.Frames(60);
+		Assert.True(rm.hero.wayKnow.passDistance > distance);
+		Assert.False(light.gameObject.activeSelf);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 4 (and 8): the race ends after the level's lap, the hero goes on autopilot, the result shows the hero's
+	// place, and the replay saved then plays back on the ghost, frame by frame, with its lap times.
+	[Fact]
+	public void FinishShowsResultAndReplayPlaysIt()
+	{
+		RaceManager rm = StartLevel(0);
+		Assert.True(RunUntil(() => ResultView() != null, 3000));
+		Assert.Equal(RaceStatus.Stoped, rm.Status);
+		Assert.True(rm.hero.isRaceFinished);
+		Assert.IsType<DriverAuto>(rm.hero.carDriver);
+		Assert.Equal((rm.hero.standing + 1).ToString(), ResultView().labelStanding.text);
+		string[] replay = File.ReadAllLines(Playback.Filepath);
+		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
+
+		RaceGhostManager.StartReplay(RaceManager.levelConfig, RaceGhostManager.hero);
+		Harness.Frames(2);
+		rm = RaceManager.instance;
+		WMCar_Ghost ghost = Assert.IsType<WMCar_Ghost>(rm.hero);
+		Assert.True(RunUntil(() => rm.Status == RaceStatus.Racing, 200));
+		Harness.Frames(100);
+		string[] frame = replay[100].Split(' ');
+		Assert.Equal(float.Parse(frame[3], System.Globalization.CultureInfo.InvariantCulture), ghost.carTransform.position.z, 3);
+		Assert.True(RunUntil(() => Application.loadedLevelName == "CommonScene", 3000));
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 5: pause stops the race, resume goes on, restart puts every car back and counts down again, the music
+	// switch is saved, quit goes back to the levels.
+	[Fact]
+	public void PauseResumeRestartQuit()
+	{
+		RaceManager rm = StartLevel(3);
+		Harness.Frames(200);
+		Harness.Click("btnPause");
+		Harness.Frames(1);
+		Assert.Equal(RaceStatus.Paused, rm.Status);
+		Vector3 position = rm.hero.carTransform.position;
+		Harness.Frames(20);
+		Assert.Equal(position, rm.hero.carTransform.position);
+		Harness.Click("widgetMusicOn");
+		Assert.Equal(0, GameSettings.MusicSwitch);
+		Harness.Click("btnResume");
+		Harness.Frames(20);
+		Assert.Equal(RaceStatus.Racing, rm.Status);
+		Assert.Null(Engine.Find("NewViewPause(Clone)"));
+		Assert.NotEqual(position, rm.hero.carTransform.position);
+		Harness.Click("btnPause");
+		Harness.Frames(1);
+		Harness.Click("btnRestart");
+		Assert.Equal(RaceStatus.Ready, rm.Status);
+		Assert.Equal(0f, rm.hero.totalTime);
+		Assert.True(rm.hero.wayKnow.passDistance < 0f);
+		Harness.Click("btnPause");
+		Harness.Frames(1);
+		Harness.Click("btnQuit");
+		Harness.Frames(1);
+		Assert.Equal("CommonScene", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 7: the guide level's steps suspend the race and highlight their button; a press goes on; the level's
+	// guide flag is saved after the last step.
+	[Fact]
+	public void TutorialStepsWaitForTheirButton()
+	{
+		RaceManager rm = StartLevel(0, true);
+		foreach (string key in new[] { "LeftArrow", "D" })
+		{
+			Assert.True(RunUntil(() => rm.Status == RaceStatus.Paused, 2000));
+			Assert.NotNull(Engine.Find("effectButtonSelected(Clone)"));
+			Harness.Frames(10);
+			Assert.Equal(RaceStatus.Paused, rm.Status);
+			Player.Program.Run(new StringReader("key " + key + "\n"), new StringWriter());
+			Assert.Equal(RaceStatus.Racing, rm.Status);
+		}
+		Assert.True(RaceConst.GuideFinished_LEVEL_11);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 6: the result of a race, judged by NewResultController as the race manager hands it over.
+	static NewResultView Result(int level, int standing, float time, int finishedStatus = 0)
+	{
+		Boot();
+		return Judge(level, standing, time, finishedStatus);
+	}
+
+	static NewResultView Judge(int level, int standing, float time, int finishedStatus = 0)
+	{
+		LevelInfoManager.SetSelectedLevelInfo(level);
+		RaceRegister hero = new RaceRegister();
+		hero.vehicle = new VehicleInfo(true, "", "", CarInfoManager.GetCurrentCarInfo());
+		hero.standing = standing;
+		hero.totalTime = time;
+		hero.finishedStatus = finishedStatus;
+		return NewResultController.Create(new[] { hero }).GetComponent<NewResultView>();
+	}
+
+	[Theory]
+	[InlineData(3, 1, 50f, 0, "PASS", "2")]	// rank race: top three pass, 3 medals less the place
+	[InlineData(3, 3, 50f, 0, "FAIL", "0")]
+	[InlineData(2, 3, 70f, 0, "PASS", "2")]	// time attack: medals by the star times, any place
+	[InlineData(2, 0, 50f, 1, "FAIL", "0")]	// time attack over its limit
+	[InlineData(4, 1, 50f, 0, "PASS", "2")]	// kick-out race: the first two pass
+	[InlineData(4, 2, 50f, 0, "FAIL", "0")]
+	[InlineData(4, 0, 50f, 2, "FAIL", "0")]	// kicked out
+	[InlineData(12, 1, 50f, 0, "FAIL", "0")]	// exam: only the winner passes
+	[InlineData(12, 0, 50f, 0, "PASS", "0")]	// exam: no medals
+	public void ResultRules(int level, int standing, float time, int finishedStatus, string result, string medals)
+	{
+		NewResultView view = Result(level, standing, time, finishedStatus);
+		Assert.Equal(result, view.labelResult.text);
+		Assert.Equal(medals, view.labelMedal.text);
+		Assert.Equal(result == "PASS" && level != 12, view.widgetUnlock.activeSelf);
+		Assert.Equal(result == "PASS" ? time : 0f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
+	}
+
+	[Fact]
+	public void RecordSavedOnlyWhenBetter()
+	{
+		Result(3, 0, 50f);
+		Judge(3, 0, 60f);
+		Assert.Equal(50f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
+		Judge(3, 2, 40f);
+		Assert.Equal(40f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
+	}
+
+	// An award-rank race judges only a new record: nothing is saved and no level counts as passed.
+	[Fact]
+	public void AwardRankJudgesOnlyANewRecord()
+	{
+		Boot();
+		int passed = GameSettings.MaxRaceLevelPassed;
+		SceneConstant.isAwardRank = true;
+		try
+		{
+			Assert.Equal("PASS", Judge(3, 5, 50f).labelResult.text);
+		}
+		finally
+		{
+			SceneConstant.isAwardRank = false;
+		}
+		Assert.Equal(0f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
+		Assert.Equal(passed, GameSettings.MaxRaceLevelPassed);
+	}
+}
