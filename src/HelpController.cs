@@ -30,9 +30,7 @@ public class HelpController : AbstractController
 
 	protected void CloseInvoke()
 	{
-		// Called without a null check, and Back calls it again when it is set, so a set handler
-		// runs twice.
-		delOnBack(null);
+		// Back runs the handler once when it is set.
 		Back(null);
 	}
 

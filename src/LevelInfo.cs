@@ -10,20 +10,20 @@ public class LevelInfo
 	private const string LEVEL_RECORD = "LevelRecord";
 	private const string LEVEL_STARS = "LevelStars";
 
-	protected int mId;
-	protected int mGID;
-	protected int mChapterId;
-	protected RaceType mRaceType;
-	protected TrackInfo mTrackInfo;
-	protected bool bIsReverse;
-	protected int mRoundAmount;
-	protected float[] mTimeLimitPassStandard;
-	protected int mAwardCoin;
-	protected int mAwardSkillPoint;
-	protected int mTicketShopId;
+	private int mId;
+	private int mGID;
+	private int mChapterId;
+	private RaceType mRaceType;
+	private TrackInfo mTrackInfo;
+	private bool bIsReverse;
+	private int mRoundAmount;
+	private float[] mTimeLimitPassStandard;
+	private int mAwardCoin;
+	private int mAwardSkillPoint;
+	private int mTicketShopId;
 
 	// For LevelInfoMatch, which fills the fields itself.
-	protected LevelInfo()
+	private LevelInfo()
 	{
 	}
 

@@ -82,7 +82,8 @@ public class MatchDataProvider : TableDataProvider {
     public override bool NeedClick(int index)
     {
         ResponseAwarkRankQuery resp = GetResponse();
-        // index is checked against the current page directly, without pageOffset.
+        // index is absolute, as in GetRowData.
+        index -= resp == null ? 0 : resp.pageOffset.Value;
         if (resp == null || resp.rankList == null || index < 0 || index >= resp.rankList.Count)
         {
             return false;

@@ -104,9 +104,7 @@ public class NewResultController : AbstractController
             return;
         }
 
-        // Both calls run before the result is judged, so a failed race still updates
-        // MaxRaceLevelPassed and still uses an attempt.
-        GameSettings.MaxRaceLevelPassed = levelInfo.GID;//更新最大经过关卡
+        // UseExam runs before the result is judged, so a failed race still uses an attempt.
         LevelInfoManager.UseExam(levelInfo.Id);//所有的比赛次数减1
 
         NGUITools.PlaySound(resultAudio, NGUITools.soundVolume);
@@ -204,6 +202,7 @@ public class NewResultController : AbstractController
         float recordTime_total = levelInfo.RecordTime;
         if (isPass)
         {
+            GameSettings.MaxRaceLevelPassed = levelInfo.GID;//更新最大经过关卡
             // Only a passing run can replace the record, and it must be strictly faster. An equal
             // time keeps the old record.
             if (recordTime_total <= 0 || hero.totalTime < recordTime_total)

@@ -288,7 +288,6 @@ public class OnlineController : MonoBehaviour
     {
         currentRequestCallback = onRequestCallback;
         string param = fastJSON.JSON.ToJSON(request, JSONParam);
-        Debug.Log("DBG " + action + " " + param);
 
         WWW www = new WWW(SERVER_PRE+action, Utils.ConvertString2Bytes(param, true));
         yield return www;

@@ -120,7 +120,7 @@ public class ProgressContinuousWidget : AbstractWidget
             }
             else
             {
-                this.slider.value = val / this.fullVal;
+                this.slider.value = (fulBase - val) / (fulBase - this.fullVal);
             }
         }
     }

@@ -6,6 +6,5 @@ public class R
 	public class Language
 	{
 		public const int CHINESE = 0;
-		public const int ENGLISH = 1;
 	}
 }

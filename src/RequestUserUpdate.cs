@@ -424,7 +424,7 @@ public class RequestUserUpdate
 		{
 			return null;
 		}
-		string text = arr[0].ToString();
+		string text = arr.Length > 0 ? arr[0].ToString() : "";
 		for (int i = 1; i < arr.Length; i++)
 		{
 			text = text + "," + arr[i];

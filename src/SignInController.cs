@@ -48,7 +48,7 @@ public class SignInController : AbstractController
 		GameSettings.CountSigninContinue = day;
 		GameSettings.CountSignIn++;
 		GameSettings.LoginDayCount--;
-		GameSettings.SignInDataTime = DateTime.Now.ToString();
+		GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
 		GameSettings.AddCountCoin(reward);
 		Back(button);
 	}

@@ -34,7 +34,9 @@ public class SwitchScaleWidget : MonoBehaviour
 		if (factor < 1f)
 		{
 			factor = Mathf.Min(1f, factor + Time.deltaTime / duration);
-			transform.localScale = isIn ? Vector3.Lerp(scaleOut, scaleIn, factor) : Vector3.Lerp(scaleIn, scaleOut, factor);
+			Vector3 from = isIn ? scaleOut : scaleIn;
+			Vector3 to = isIn ? scaleIn : scaleOut;
+			transform.localScale = factor < 1f ? Vector3.Lerp(from, to, factor) : to;
 		}
 	}
 }

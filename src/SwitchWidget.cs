@@ -25,7 +25,7 @@ public class SwitchWidget : MonoBehaviour
 		if (factor < 1f)
 		{
 			factor = Mathf.Min(1f, factor + Time.deltaTime / duration);
-			transform.localPosition = Vector3.Lerp(posOut, posFix, factor);
+			transform.localPosition = factor < 1f ? Vector3.Lerp(posOut, posFix, factor) : posFix;
 		}
 	}
 }

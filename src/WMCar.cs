@@ -466,7 +466,7 @@ public class WMCar : WMH1
 	}
 
 	/// <summary>
-	/// The race has stopped; a car that still burns a nitro lets it run out.
+	/// The race has stopped: the car lets go of the brake.
 	/// </summary>
 	public virtual void OnRaceStoped()
 	{
@@ -585,6 +585,11 @@ public class WMCar : WMH1
 		currentEffectNitros = 0;
 		carNitro = false;
 		ShowNitroEffect(false);
+		if (followMode != FollowMode.NONE)
+		{
+			followMode = FollowMode.NONE;
+			OnFollowChanged(followMode);
+		}
 		if (carDriver != null)
 		{
 			carDriver.Reset();

@@ -61,6 +61,7 @@ public class DataTests
 	{
 		GameSettings.isLoaded = false;
 		Harness.Start("PreloadScene");
+		PlayerPrefs.SetString("signin_date_time", DateTime.Now.Date.ToString()); // signed in today: no sign-in dialog
 		Harness.Frames(10);
 		Assert.Equal("MainScene", Application.loadedLevelName);
 		int coins = GameSettings.CountCoin, n2o = GameSettings.CountN2O;

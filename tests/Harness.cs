@@ -13,7 +13,7 @@ public static class Harness
 {
 	static string server;
 
-	// Fresh PlayerPrefs file, Engine.Reset(), server running (once per test run), GAME_SERVER set, the repo as
+	// Fresh PlayerPrefs file, Engine.Reset(), the game's settings read anew, server running (once per test run), GAME_SERVER set, the repo as
 	// Engine.Root, then the scene.
 	public static void Start(string scene)
 	{
@@ -30,6 +30,7 @@ public static class Harness
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N")));
 		Engine.Root = Path.GetDirectoryName(Path.GetDirectoryName(Here()));
 		Engine.Reset();
+		GameSettings.isLoaded = false;
 		Engine.LoadScene(scene);
 	}
 

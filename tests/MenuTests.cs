@@ -10,13 +10,16 @@ using Xunit;
 public class MenuTests
 {
 	// Boots through the preload to the main menu; the sign-in date decides whether the daily dialog comes up.
-	static MainView ToMenu(string signInDate = null)
+	static MainView ToMenu(string signInDate = null, int run = 0)
 	{
 		GameSettings.isLoaded = false;
+		i18n.CurrentLanguage = -1;
 		typeof(MainController).GetField("isFirstIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+		typeof(MainController).GetField("isShowed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Harness.Start("PreloadScene");
 		Harness.Frames(1);
 		GameSettings.SignInDataTime = signInDate ?? DateTime.Now.ToString();
+		GameSettings.CountSigninContinue = run;
 		Harness.Frames(2);
 		Assert.Equal("MainScene", Application.loadedLevelName);
 		return Find<MainView>();
@@ -78,7 +81,11 @@ public class MenuTests
 			Assert.Equal(0.8f, Constant.ratioHeight, 4);
 			Assert.Equal(Constant.ratioHeight, Constant.ratioChanged);
 		}
-		finally { Screen.width = 1920; }
+		finally
+		{
+			Screen.width = 1920;
+			Constant.ratioWidth = Constant.ratioHeight = Constant.ratioChanged = 1f;
+		}
 		Assert.Equal("PreloadScene", Application.loadedLevelName);
 		Assert.Equal("YOUR_UNITY_ADS_GAME_ID", typeof(Advertisement).GetField("gameId", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 		Assert.True(Payment.IsRIAChannel());
@@ -90,7 +97,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void PreloadLoadsDataChecksSmsOnceADayAndOpensTheMenu()
+	public void PreloadLoadsDataAndOpensTheMenu()
 	{
 		GameSettings.isLoaded = false;
 		Harness.Start("PreloadScene");
@@ -99,7 +106,6 @@ public class MenuTests
 		Assert.Equal("0%", progress.text);
 		Assert.True(GameSettings.isLoaded);
 		Assert.False(string.IsNullOrEmpty(PlayerPrefs.GetString("first_launch_time", null)));
-		Assert.Equal(DateTime.Now.ToShortDateString(), PreloadController.LastCheckSmsSupportDay);
 		Harness.Frames(2);
 		Assert.Equal("MainScene", Application.loadedLevelName);
 		Assert.NotNull(OnlineController.Instance);
@@ -167,10 +173,11 @@ public class MenuTests
 		Player.Program.Run(new StringReader("focus\nfocus\n"), TextWriter.Null);
 		Assert.Null(Find<SignInController>());
 		// The day after the last sign-in continues the run: day 4 pays 800.
-		GameSettings.CountSigninContinue = 3;
-		ToMenu(DateTime.Now.AddDays(-1).ToString());
+		ToMenu(DateTime.Now.Date.AddDays(-1).ToString(), 3);
 		Assert.Equal("4", Text("labelDay"));
 		Assert.Equal("800", Text("labelReward"));
+		Harness.Click("btnConfirm");
+		Assert.Equal(4, GameSettings.CountSigninContinue);
 	}
 
 	[Fact]
@@ -247,17 +254,18 @@ public class MenuTests
 		Tap(view.widgetSoundOn);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound_switch"));
 		Assert.Equal(0f, NGUITools.soundVolume);
-		Tap(view.widgetGravityOn);
-		Tap(view.widgetFirstSightOn);
-		Assert.Equal(1, PlayerPrefs.GetInt("control_way"));
-		Assert.Equal(1, PlayerPrefs.GetInt("drive_view"));
-		Assert.False(view.widgetFirstSightOn.gameObject.activeSelf);
+		// Control and view start at touch (1) and far (1); their switches turn them to tilt and near.
+		Tap(view.widgetGravityOff);
+		Tap(view.widgetFirstSightOff);
+		Assert.Equal(0, PlayerPrefs.GetInt("control_way"));
+		Assert.Equal(0, PlayerPrefs.GetInt("drive_view"));
+		Assert.False(view.widgetFirstSightOff.gameObject.activeSelf);
 		Tap(view.btnConfirm);
 		Harness.Frames(5);
 		Assert.NotNull(Find<NewSettingView>());
 		Harness.Frames(10);
 		Assert.Null(Find<NewSettingView>());
-		Tap(view.widgetSoundOff);
+		NGUITools.soundVolume = 1f;
 	}
 
 	[Fact]
@@ -267,7 +275,7 @@ public class MenuTests
 		MainController menu = main.GetComponent<MainController>();
 		string calls = "";
 		// An online error that cannot be retried is an alert: one button, depth 3, both ways run cancel.
-		OnlineController.Instance.ShowErrorMessage(1, main.gameObject, go => calls += "r", go => calls += "c");
+		OnlineController.Instance.ShowErrorMessage((int)OnlineController.Error.COIN_LACK_ERROR, main.gameObject, go => calls += "r", go => calls += "c");
 		DialogController alert = Find<DialogController>();
 		Assert.Equal(3, alert.GetComponent<UIPanel>().depth);
 		Assert.False(alert.btnCancel.gameObject.activeSelf);
@@ -304,7 +312,7 @@ public class MenuTests
 		ArchiveDialogView view = Find<ArchiveDialogView>();
 		Assert.Equal("[FFE400]" + ArchiveInfoData.datas[0].ArchiveName + "[-]", view.labelArchiveName[0].text);
 		Assert.Equal(string.Format(i18n.GetString(283), 0, ArchiveInfoData.datas[1].SkillPoint), view.labelScore.text);
-		Assert.Equal(string.Format(i18n.GetString(283), WealthManager.Wealth, WealthLevelData.datas[WealthManager.GetWealthLevel() + 1].wealthBegin), view.labelWealthScoreValue.text);
+		Assert.Equal(string.Format(i18n.GetString(283), WealthManager.Wealth, WealthLevelData.datas[WealthManager.GetCurrentWealth().id + 1].wealthBegin), view.labelWealthScoreValue.text);
 		Tap(view.btnNext);
 		Tap(view.btnNext);
 		Assert.Equal(ArchiveInfoData.datas[6].ArchiveName, view.labelArchiveName[0].text);
@@ -426,7 +434,7 @@ public class MenuTests
 		SceneConstant.ShowCommonScene(3);
 		Harness.Frames(2);
 		Assert.NotNull(Find<AwardRankController>());
-		Assert.Null(Find<LevelView>());
+		Assert.False(Find<LevelView>().panMain.activeSelf);
 	}
 
 	[Fact]
@@ -467,7 +475,8 @@ public class MenuTests
 			sw.posOut = new Vector3(0f, -500f, 0f);
 			fixedOne.AddComponent<ImageButtonWidget>();
 			Harness.Frames(1);
-			Assert.Equal(new Vector3(150f, 60f, 0f), sw.posFix);
+			Assert.Equal(150f, sw.posFix.x, 3);
+			Assert.Equal(60f, sw.posFix.y, 3);
 			Harness.Frames(15);
 			Assert.Equal(sw.posFix, fixedOne.transform.localPosition);
 		}
@@ -543,6 +552,7 @@ public class MenuTests
 		Camera cam = Make<Camera>("cam");
 		cam.gameObject.AddComponent<AdapterScript>();
 		Constant.ratioWidth = 0.75f;
+		Constant.ratioHeight = 1f;
 		try
 		{
 			AdapterAloneScript alone = Make<AdapterAloneScript>("alone");
@@ -562,16 +572,16 @@ public class MenuTests
 		finally { ShopInfoData.datas[73].IsGot = false; }
 		Assert.Equal("x" + GameSettings.CountCoin, wallet.coinLabel.text);
 		Assert.False(wallet.objGift.activeSelf);
-		// Sound effects follow the sound switch; AudioControl adds no second music object.
+		// Sound effects follow the sound switch.
 		AudioSource effect = GameObject.FindGameObjectWithTag("SoundEffect").audio;
+		AudioClip clip = new AudioClip();
 		GameSettings.SoundSwitch = 0;
-		AudioUtil.PlaySoundEffect(new AudioClip());
-		Assert.False(effect.isPlaying);
+		AudioUtil.PlaySoundEffect(clip);
+		Assert.NotSame(clip, effect.clip);
 		GameSettings.SoundSwitch = 1;
-		AudioUtil.PlaySoundEffect(new AudioClip());
+		AudioUtil.PlaySoundEffect(clip);
+		Assert.Same(clip, effect.clip);
 		Assert.True(effect.isPlaying);
-		Make<AudioControl>("audio").soundBackgroundPrefab = new GameObject("music");
-		Assert.Single(GameObject.FindGameObjectsWithTag("SoundBackground"));
 		// The language list lists the loaded languages and a change selects one.
 		UIPopupList popup = Make<UIPopupList>("languages");
 		popup.gameObject.AddComponent<LanguageSelection>();

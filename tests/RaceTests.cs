@@ -5,11 +5,18 @@ using Xunit;
 
 public class RaceTests
 {
-	// The player's start up to the main menu.
+	// The player's start up to the main menu (closing the day's sign-in if it shows). GameSettings.LoadData runs
+	// once a process, so a later test's fresh PlayerPrefs get the first chapter opened as a first run does.
 	static void Boot()
 	{
 		Harness.Start("WelcomeScene");
+		LevelInfoManager.Init();
 		Harness.Frames(50);
+		if (Engine.Find("btnConfirm") != null)
+		{
+			Harness.Click("btnConfirm");
+		}
+		Harness.Frames(1);
 	}
 
 	// Starts a level as its level tile does (CommonController.StartLevel) and runs the frames that load the
@@ -41,21 +48,27 @@ public class RaceTests
 		return go == null ? null : go.GetComponent<NewResultView>();
 	}
 
-	// Job 1: the track loads in its direction with the hero and the level's opponents, counts down 3-2-1-GO, then races.
+	// Job 1: a level tile starts its level: the track loads with the hero and the level's opponents, counts down
+	// 3-2-1-GO, then races.
 	[Fact]
-	public void LevelStartsWithCountdownThenRaces()
+	public void LevelTileStartsCountdownThenRace()
 	{
-		RaceManager rm = StartLevel(3);
-		UISprite light = rm.raceUI.readyGo.sprite;
+		Boot();
+		Harness.Click("btnOffline");
+		Harness.Frames(5);
+		Harness.Click("NewItemLevel(Clone)");
+		Harness.Frames(2);
 		Assert.Equal("Track01", Application.loadedLevelName);
-		Assert.True(rm.raceway.sectionMgr.racingReverse);
-		Assert.Equal(RaceManager.levelConfig.GetAICount() + 1, rm.cars.Length);
+		RaceManager rm = RaceManager.instance;
+		UISprite light = rm.raceUI.readyGo.sprite;
+		Assert.Equal(AIInfoManager.GetAIInfosByLevelId(0).Length + 1, rm.cars.Length);
 		Assert.IsType<DriverScreen>(rm.hero.carDriver);
 		Assert.All(rm.cars.Skip(1), c => Assert.IsType<DriverAuto>(c.carDriver));
 		Assert.Equal(RaceStatus.Ready, rm.Status);
 		Assert.Equal("light_3", light.spriteName);
 		Harness.Frames(100);
 		Assert.Equal("light_1", light.spriteName);
+		Assert.Equal(3, rm.nitroPointManager.GetEatTimes().Length);
 		Harness.Frames(60);
 		Assert.Equal(RaceStatus.Racing, rm.Status);
 		Assert.Equal("ico_light_go", light.spriteName);
@@ -92,12 +105,27 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
+	// Job 4: in a knockout race each lap the leader completes puts the last racer out of the race and the minimap.
+	[Fact]
+	public void KnockoutPutsTheLastOut()
+	{
+		RaceManager rm = StartLevel(4);
+		int count = rm.cars.Length;
+		Assert.True(RunUntil(() => rm.PlayerCount < count, 3000));
+		WMCar kicked = rm.cars[count - 1];
+		Assert.True(kicked.isRaceFinished);
+		Assert.Equal(count - 1, kicked.standing);
+		Assert.False(kicked.mapIndicator.gameObject.activeSelf);
+		Assert.Empty(Engine.Errors);
+	}
+
 	// Job 5: pause stops the race, resume goes on, restart puts every car back and counts down again, the music
 	// switch is saved, quit goes back to the levels.
 	[Fact]
 	public void PauseResumeRestartQuit()
 	{
 		RaceManager rm = StartLevel(3);
+		Assert.True(rm.raceway.sectionMgr.racingReverse);
 		Harness.Frames(200);
 		Harness.Click("btnPause");
 		Harness.Frames(1);
@@ -132,7 +160,7 @@ public class RaceTests
 	public void TutorialStepsWaitForTheirButton()
 	{
 		RaceManager rm = StartLevel(0, true);
-		foreach (string key in new[] { "LeftArrow", "D" })
+		foreach (string key in new[] { "A", "D" })
 		{
 			Assert.True(RunUntil(() => rm.Status == RaceStatus.Paused, 2000));
 			Assert.NotNull(Engine.Find("effectButtonSelected(Clone)"));
@@ -209,5 +237,25 @@ public class RaceTests
 		}
 		Assert.Equal(0f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
 		Assert.Equal(passed, GameSettings.MaxRaceLevelPassed);
+	}
+
+	// Every sixth level asks for a rating; coming back over 10 s after rating pays the reward, once.
+	[Fact]
+	public void RateRewardPaidOnce()
+	{
+		Boot();
+		Judge(5, 0, 50f);
+		Harness.Frames(2);
+		Harness.Click("btnConfirm");
+		int coins = GameSettings.CountCoin;
+		GameObject result = Engine.Find("NewViewResult(Clone)");
+		for (int i = 0; i < 2; i++)
+		{
+			result.transform.SendMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
+			Harness.Frames(600);
+			result.transform.SendMessage("OnApplicationPause", false, SendMessageOptions.DontRequireReceiver);
+		}
+		Assert.Equal(coins + 10000, GameSettings.CountCoin);
+		Assert.Equal(1, GameSettings.IsRated);
 	}
 }
