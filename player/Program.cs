@@ -1,6 +1,7 @@
 // The start (stand-in for the Unity player): loads Scenes/WelcomeScene, or the scene named on the command line, then runs
 // the commands read from standard input, one a line: frames N, click NAME, key CODE, focus, pause, dump, quit.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -61,7 +62,7 @@ namespace Player
 
 		static void Send(string message, bool value)
 		{
-			foreach (GameObject g in Engine.Objects)
+			foreach (GameObject g in new List<GameObject>(Engine.Objects))
 				if (g.activeInHierarchy) g.transform.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 		}
 

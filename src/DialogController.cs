@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The dialogs that ComponentConstant creates: a title, a message, confirm and cancel. The input dialog also shows
-/// the player's details (name, real name, phone), saves the shown ones on confirm and tells its handler. Either
+/// the player's details (name, real name, phone), saves the shown ones on confirm (a prize claim also uploads them) and tells its handler. Either
 /// button closes the dialog; the back key cancels it. While it is open the level view and the car view rest.
 /// </summary>
 public class DialogController : AbstractController
@@ -78,6 +78,8 @@ public class DialogController : AbstractController
 				GameSettings.RealName = labelRealName.text;
 			if (labelPhone.gameObject.activeSelf)
 				GameSettings.PhoneNumber = labelPhone.text;
+			if (inputType == ComponentConstant.UPDATE_INFO_TYPE_GET_AWARD)
+				UploadAwardInfo(transform.parent.gameObject);
 			delInput(button, inputType, true);
 		}
 		Close();
@@ -85,6 +87,21 @@ public class DialogController : AbstractController
 		{
 			delConfirm(button);
 		}
+	}
+
+	/// <summary>
+	/// Sends the prize details to the server; a failure, or a status other than success, is shown over the parent.
+	/// </summary>
+	private static void UploadAwardInfo(GameObject parent)
+	{
+		OnlineController.Instance.UploadGetAwardInfo((req, res, error) =>
+		{
+			int code = error != 0 ? error : ((ResponseQueryBase)res).status ?? 0;
+			if (code != 0)
+			{
+				OnlineController.Instance.ShowErrorMessage(code, parent);
+			}
+		});
 	}
 
 	private void Cancel(GameObject button)

@@ -49,7 +49,8 @@ public class KeyBoardController : MonoBehaviour
 			// Checked after key-down, so a press and release in one frame ends Canceled.
 			if (Input.GetKeyUp(test.Key))
 			    test.Phase = TouchPhase.Canceled;
-			test.Button.OnPress(test.Phase != TouchPhase.Canceled);
+			if (Input.GetKeyDown(test.Key) || Input.GetKeyUp(test.Key))
+			    test.Button.OnPress(test.Phase != TouchPhase.Canceled);
 		}
 	}
 }

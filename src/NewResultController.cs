@@ -420,6 +420,7 @@ public class NewResultController : AbstractController
         this.resultView.delContinue = Continue;
         this.resultView.delReturnToLevel = ReturnToLevel;
         this.resultView.delViewOnline = ShowOnlineView;
+        this.resultView.delNextLevel = NextLevel;
         this.delBack = ReturnToLevel;
 
     }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The result screen: passed or not, the hero's place, time and medals, each racer's place and
-/// time, and the buttons to retry, continue, go to the garage, go to the levels or see the online
-/// ranking.
+/// time, and the buttons to retry, continue, go to the garage, go to the levels, race the next level or
+/// see the online ranking.
 /// </summary>
 public class NewResultView : AbstractView
 {
@@ -18,6 +18,8 @@ public class NewResultView : AbstractView
 	public GameObject btnReturnToLevel;
 
 	public GameObject btnViewOnline;
+
+	public GameObject btnNextLevel;
 
 	public UILabel labelResult;
 
@@ -41,6 +43,8 @@ public class NewResultView : AbstractView
 
 	public UIEventListener.VoidDelegate delViewOnline;
 
+	public UIEventListener.VoidDelegate delNextLevel;
+
 	private void Start()
 	{
 		UIEventListener.Get(btnRetry).onClick = delRetry;
@@ -48,6 +52,7 @@ public class NewResultView : AbstractView
 		UIEventListener.Get(btnBackToCarView).onClick = delBackToCarView;
 		UIEventListener.Get(btnReturnToLevel).onClick = delReturnToLevel;
 		UIEventListener.Get(btnViewOnline).onClick = delViewOnline;
+		UIEventListener.Get(btnNextLevel).onClick = delNextLevel;
 	}
 
 	public void UpdateResult(bool isPass, int standing, RaceRegister hero, RaceRegister[] registers, bool isUnlock, int medalCount)

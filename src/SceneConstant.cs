@@ -23,14 +23,22 @@ public static class SceneConstant
 
 	/// <summary>
 	/// Replaces the controller's view with a page of the common scene; page 3 with arg 1 is the car choice of an
-	/// award race, so the race that follows counts as an award race. The car-select screen is not in src, so the
-	/// page itself is shown again.
+	/// award race. The car-select screen is not in src, so the award race starts at once with the fitting car that
+	/// the caller chose, against the match's opponents.
 	/// </summary>
 	public static void ReplaceScene(AbstractController controller, int scene, int arg)
 	{
 		controller.Remove();
 		isAwardRank = (scene == 3 && arg == 1);
-		ShowCommonScene(scene);
+		if (!isAwardRank)
+		{
+			ShowCommonScene(scene);
+			return;
+		}
+		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
+		LevelInfoMatch level = new LevelInfoMatch(LevelInfoData.datas[AwardRankManager.CurrentEntity.levelId.Value]);
+		RaceConfig config = RaceConfig.GetLevelConfig(level, hero, AwardRankManager.CurrentAIInfo, AwardRankManager.CurrentEntity);
+		RaceGhostManager.StartNornalLevel(config, hero, config.GetAICount() + 1, false);
 	}
 
 	public static void ShowCommonScene(int scene)

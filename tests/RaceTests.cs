@@ -25,6 +25,7 @@ public class RaceTests
 	{
 		Boot();
 		RaceConst.GuideFinished_LEVEL_11 = !tutorial;
+		SceneConstant.isAwardRank = false;
 		LevelInfoManager.SetSelectedLevelInfo(id);
 		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
 		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
@@ -79,8 +80,8 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4 (and 8): the race ends after the level's lap, the hero goes on autopilot, the result shows the hero's
-	// place, and the replay saved then plays back on the ghost, frame by frame, with its lap times.
+	// Job 4 (and 6, 8): the race ends after the level's lap, the hero goes on autopilot, the result shows the hero's
+	// place; retry (after the ad stand-in) races again; the replay saved plays back on the ghost frame by frame.
 	[Fact]
 	public void FinishShowsResultAndReplayPlaysIt()
 	{
@@ -92,6 +93,12 @@ public class RaceTests
 		Assert.Equal((rm.hero.standing + 1).ToString(), ResultView().labelStanding.text);
 		string[] replay = File.ReadAllLines(Playback.Filepath);
 		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
+		Harness.Frames(1);
+		Harness.Click("btnRetry");
+		Harness.Frames(1);
+		Assert.Null(ResultView());
+		Assert.Equal(RaceStatus.Ready, rm.Status);
+		Assert.IsType<DriverScreen>(rm.hero.carDriver);
 
 		RaceGhostManager.StartReplay(RaceManager.levelConfig, RaceGhostManager.hero);
 		Harness.Frames(2);
@@ -154,6 +161,27 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
+	// With no N2O left the nitro button opens the N2O quick shop, which pauses the race until it is closed.
+	[Fact]
+	public void NoNitroLeftOpensTheQuickShop()
+	{
+		RaceManager rm = StartLevel(3);
+		GameSettings.CountN2O = 0;
+		Harness.Click("btnPause");
+		Harness.Frames(1);
+		Harness.Click("btnRestart");
+		Harness.Frames(420);
+		Harness.Click("btnNitro");
+		Harness.Frames(1);
+		Assert.Equal(RaceStatus.Paused, rm.Status);
+		Assert.NotNull(Engine.Find("ViewN2OPause(Clone)"));
+		Harness.Click("btnResume");
+		Harness.Frames(1);
+		Assert.Equal(RaceStatus.Racing, rm.Status);
+		Assert.Null(Engine.Find("ViewN2OPause(Clone)"));
+		Assert.Empty(Engine.Errors);
+	}
+
 	// Job 7: the guide level's steps suspend the race and highlight their button; a press goes on; the level's
 	// guide flag is saved after the last step.
 	[Fact]
@@ -180,8 +208,9 @@ public class RaceTests
 		return Judge(level, standing, time, finishedStatus);
 	}
 
-	static NewResultView Judge(int level, int standing, float time, int finishedStatus = 0)
+	static NewResultView Judge(int level, int standing, float time, int finishedStatus = 0, bool awardRank = false)
 	{
+		SceneConstant.isAwardRank = awardRank;
 		LevelInfoManager.SetSelectedLevelInfo(level);
 		RaceRegister hero = new RaceRegister();
 		hero.vehicle = new VehicleInfo(true, "", "", CarInfoManager.GetCurrentCarInfo());
@@ -208,6 +237,7 @@ public class RaceTests
 		Assert.Equal(medals, view.labelMedal.text);
 		Assert.Equal(result == "PASS" && level != 12, view.widgetUnlock.activeSelf);
 		Assert.Equal(result == "PASS" ? time : 0f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
+		Assert.Equal(result == "PASS", GameSettings.MaxRaceLevelPassed == LevelInfoManager.GetSelectedLevelInfo().GID);
 	}
 
 	[Fact]
@@ -226,10 +256,9 @@ public class RaceTests
 	{
 		Boot();
 		int passed = GameSettings.MaxRaceLevelPassed;
-		SceneConstant.isAwardRank = true;
 		try
 		{
-			Assert.Equal("PASS", Judge(3, 5, 50f).labelResult.text);
+			Assert.Equal("PASS", Judge(3, 5, 50f, 0, true).labelResult.text);
 		}
 		finally
 		{
@@ -257,5 +286,22 @@ public class RaceTests
 		}
 		Assert.Equal(coins + 10000, GameSettings.CountCoin);
 		Assert.Equal(1, GameSettings.IsRated);
+	}
+
+	// The back key on the result screen goes back to the levels; its next-level button races the next level.
+	[Fact]
+	public void BackKeyOnResultReturnsToLevels()
+	{
+		Boot();
+		Judge(3, 0, 50f);
+		Harness.Frames(2);
+		Player.Program.Run(new StringReader("key Escape\nframes 2\n"), new StringWriter());
+		Assert.Equal("CommonScene", Application.loadedLevelName);
+		Judge(3, 0, 50f);
+		Harness.Frames(2);
+		Harness.Click("btnNextLevel");
+		Harness.Frames(2);
+		Assert.Equal(4, LevelInfoManager.GetSelectedLevelInfo().Id);
+		Assert.Equal("Track01", Application.loadedLevelName);
 	}
 }

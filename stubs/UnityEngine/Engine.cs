@@ -131,6 +131,7 @@ namespace UnityEngine
 			gameTime = realTime = 0;
 			Time.time = Time.realtimeSinceStartup = 0;
 			Time.deltaTime = Time.fixedDeltaTime = 0.02f;
+			Random.rng = new System.Random(1);
 			Time.timeScale = 1f;
 			Input.keysDown.Clear();
 			Input.keysUp.Clear();
