@@ -283,16 +283,16 @@ public class MenuTests
 		Harness.Frames(1);
 		Assert.Equal("c", calls);
 		Assert.Null(Find<DialogController>());
-		// The input dialog saves the shown details and tells its handler.
+		// The input dialog saves the shown details and tells its handler (a prize claim, type 0, also uploads them).
 		ComponentConstant.CreateInputDialog(null, main.gameObject, menu, "T", "M", "hero", "", "", false, true, true, true,
-			ComponentConstant.UPDATE_INFO_TYPE_GET_AWARD, (go, type, ok) => calls += type + ":" + ok).SetDepth(3);
+			1, (go, type, ok) => calls += type + ":" + ok).SetDepth(3);
 		DialogController input = Find<DialogController>();
 		Assert.Equal("M", input.labelMsg.text);
 		Assert.False(input.labelName.gameObject.activeSelf);
 		input.labelRealName.text = "Li Lei";
 		input.labelPhone.text = "5550100";
 		Tap(input.btnConfirm);
-		Assert.Equal("c0:True", calls);
+		Assert.Equal("c1:True", calls);
 		Assert.Equal("Li Lei", PlayerPrefs.GetString("hero_real_name"));
 		Assert.Equal("5550100", GameSettings.PhoneNumber);
 		Harness.Frames(1);
@@ -300,7 +300,7 @@ public class MenuTests
 		ComponentConstant.CreateRateDialog(null, main.gameObject, menu, null, go => calls += "y", go => calls += "n");
 		Assert.Equal(i18n.GetString(48), Find<DialogController>().labelTitle.text);
 		Key(KeyCode.Escape);
-		Assert.Equal("c0:Truen", calls);
+		Assert.Equal("c1:Truen", calls);
 		Assert.Null(Find<DialogController>());
 	}
 

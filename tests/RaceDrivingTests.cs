@@ -114,7 +114,7 @@ public class RaceDrivingTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 3: a pickup on the hero's lane is eaten, burns as its own nitro, and comes back after its time.
+	// Job 3: a pickup on the hero's lane is eaten by the hero, burns as its own nitro (after a random 1 to 5 s wait), and comes back after its time.
 	[Fact]
 	public void PickupIsEatenAndComesBack()
 	{
@@ -125,9 +125,19 @@ public class RaceDrivingTests
 		Key(KeyCode.RightArrow, true);
 		Until(() => hero.wayKnow.posInfo.left > 9f, 100);
 		Key(KeyCode.RightArrow, false);
-		Until(() => Array.Exists(points.GetEatTimes(), t => t > 0f));
-		int eaten = Array.FindIndex(points.GetEatTimes(), t => t > 0f);
+		int eaten = -1;
+		Until(() =>
+		{
+			for (int i = 0; i < points.transform.childCount; i++)
+			{
+				Vector3 offset = points.transform.GetChild(i).position - hero.carTransform.position;
+				offset.y = 0f;
+				if (offset.magnitude < 2f) eaten = i;
+			}
+			return eaten >= 0;
+		});
 		Assert.False(points.transform.GetChild(eaten).gameObject.activeSelf);
+		Assert.True(points.GetEatTimes()[eaten] > 0f);
 		Until(() => hero.register.laps[0].n2oPickCount == 1, 300);
 		Assert.NotEqual(0, hero.currentEffectNitros & RaceConst.N2O_ID_PICK);
 		Until(() => points.IsNitroPointExists(eaten), 400);
