@@ -30,7 +30,7 @@ namespace Player
 					case "frames": Engine.Frames(int.Parse(arg)); break;
 					case "click": if (!Click(arg)) output.WriteLine("no active object " + arg + " to click"); break;
 					case "key":
-						KeyCode key = Enum.Parse<KeyCode>(arg, true);
+						if (!Enum.TryParse(arg, true, out KeyCode key)) { output.WriteLine("no key " + arg); break; }
 						Input.keysDown.Add(key);
 						Engine.Frame();
 						Input.keysUp.Add(key);

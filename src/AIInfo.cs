@@ -19,8 +19,8 @@ public class AIInfo
 	protected int mAICrush;
 	protected int mAIBlock;
 	protected int mAIUnfollow;
-	protected int mMaxSpeed;
-	protected int mAccele;
+	protected internal int mMaxSpeed;
+	protected internal int mAccele;
 
 	protected AIInfo()
 	{

@@ -1,23 +1,20 @@
 /// <summary>
-/// What one purchase charges: the currency, the good, its name and description (the toast shown on
-/// success), the amount, the price (coins, or money in hundredths) and the pay point of the plugin.
+/// What one purchase charges: the currency, the good's name and description (the toast shown on
+/// success), the price (coins, or money in hundredths) and the pay point of the plugin. The good's
+/// id and amount that callers pass are not kept: nothing reads them.
 /// </summary>
 public class BuyInfo
 {
 	public Currency Currency;
-	public int GoodId;
 	public string Name;
 	public string Desc;
-	public int Amount;
 	public int Price;
 	public int PayPoint;
 
 	public BuyInfo(Currency currency, int goodId, string name, int amount, int price, int payPoint)
 	{
 		Currency = currency;
-		GoodId = goodId;
 		Name = name;
-		Amount = amount;
 		Price = price;
 		PayPoint = payPoint;
 	}

@@ -1,10 +1,9 @@
 /// <summary>
-/// A level record: level (lid), user (uid), car (cid), time in hundredths (t), nitro and crash counts.
+/// A level record: level (lid), car (cid), time in hundredths (t), nitro and crash counts.
 /// </summary>
 public class EntityRecord
 {
 	public int? lid { get; set; }
-	public int? uid { get; set; }
 	public int? cid { get; set; }
 	public int? crash { get; set; }
 	public int? icon { get; set; }

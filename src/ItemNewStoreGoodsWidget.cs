@@ -46,7 +46,7 @@ public class ItemNewStoreGoodsWidget : AbstractWidget
 
 	private void BuySuccess(string msg)
 	{
-		if (ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_N2O.ToString()).Contains(info))
+		if (info.ShopType == ShopInfoManager.ShopType.SHOP_N2O)
 		{
 			GameSettings.AddCountN2O(info.GoodAmountOrId);
 		}

@@ -22,11 +22,6 @@ public class LevelInfo
 	private int mAwardSkillPoint;
 	private int mTicketShopId;
 
-	// For LevelInfoMatch, which fills the fields itself.
-	private LevelInfo()
-	{
-	}
-
 	public LevelInfo(int id, int gid, int chapterId, int raceType, TrackInfo trackInfo, bool isReverse, int roundAmount,
 					 float[] timeLimitPassStandard, int awardCoin, int awardSkillPoint, int ticketShopId)
 	{

@@ -101,6 +101,13 @@ public class NewResultController : AbstractController
             }
             resultView.UpdateResult(isnewrecord, hero.standing + 1, hero, registers, false, 0);
 
+            // The race's result goes to the match, then its replay under the name the server gives.
+            OnlineController.Instance.UploadMatchRecode((req, res, error) =>
+            {
+                ResponseAwardRankRecode answer = (ResponseAwardRankRecode)res;
+                if (error == 0 && answer.status == 0)
+                    OnlineController.Instance.UploadRecodeFile(null, answer.recordPath);
+            }, hero.TotalN2OFireCount, hero.TotalCrashRoadCount, hero.totalTime);
             return;
         }
 
@@ -331,8 +338,8 @@ public class NewResultController : AbstractController
         // to the foreground more than 10 real seconds later.
         if (savedRateTime > 0 && !isPause && (Time.realtimeSinceStartup - savedRateTime ) > 10f)
         {
-            // IsRated is set at the same time as the reward is paid, which keeps both the reward
-            // and the rating dialog from appearing again.
+            // IsRated keeps the rating dialog from appearing again, and clearing savedRateTime
+            // keeps the reward from being paid again.
             GameSettings.IsRated = 1;
             savedRateTime = 0;
 

@@ -171,7 +171,6 @@ public class NewTitleBarInfoWidget : AbstractWidget
     public void Init(AbstractController abstractController, CommonController commonController)
     {
         SetNeededController(abstractController,commonController);
-        // The shop items are built here, once parentController is set.
         InitCoin();
         InitN2O();
     }

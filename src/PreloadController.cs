@@ -118,7 +118,7 @@ public class PreloadController : AbstractController
     private void Start()
     {
         // First launch time is stored once as total seconds since tick zero, for example
-        // 63800000000.5 as a string. It is read once the saved data is loaded.
+        // 63800000000.5 as a string.
         GameSettings.LoadData();
         if (string.IsNullOrEmpty(GameSettings.FirstLaunchTime))
         {

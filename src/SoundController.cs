@@ -32,37 +32,26 @@ public class SoundController : MonoBehaviour
 	public AudioSource nitroTempAudio;
 
 	/// <summary>
-	/// One clip a SoundType, in its order.
+	/// There are no clips here, so a SoundType only names the cue; its source plays.
 	/// </summary>
-	public AudioClip[] clips;
-
-	private void Play(AudioSource source, AudioClip clip, float volume)
+	private void Play(AudioSource source, float volume)
 	{
 		if (GameSettings.SoundSwitch != Constant.SETTINGS_SOUND_ON)
 		{
 			return;
 		}
-		if (clip != null)
-		{
-			source.clip = clip;
-		}
 		source.volume = volume;
 		source.Play();
 	}
 
-	private AudioClip Clip(SoundType type)
-	{
-		return (clips != null && (int)type < clips.Length) ? clips[(int)type] : null;
-	}
-
 	public void PlayCrash(SoundType type, float volume)
 	{
-		Play(crashAudio, Clip(type), volume);
+		Play(crashAudio, volume);
 	}
 
 	public void PlayToolSound(SoundType type)
 	{
-		Play(toolAudio, Clip(type), 1f);
+		Play(toolAudio, 1f);
 	}
 
 	public void StopToolSound()
@@ -78,7 +67,7 @@ public class SoundController : MonoBehaviour
 		}
 		else if (!skidAudio.isPlaying)
 		{
-			Play(skidAudio, null, volume);
+			Play(skidAudio, volume);
 		}
 		else
 		{
@@ -88,7 +77,7 @@ public class SoundController : MonoBehaviour
 
 	public void PlayNitroBuy()
 	{
-		Play(nitroBuyAudio, null, 1f);
+		Play(nitroBuyAudio, 1f);
 	}
 
 	public void StopNitroBuy()
@@ -98,7 +87,7 @@ public class SoundController : MonoBehaviour
 
 	public void PlayNitroTemp()
 	{
-		Play(nitroTempAudio, null, 1f);
+		Play(nitroTempAudio, 1f);
 	}
 
 	public void StopNitroTemp()

@@ -1,6 +1,7 @@
 /// <summary>
-/// A car in a race: the hero's car, or an opponent next to the hero, in the hero's car (AIInfo
-/// shows none of its own figures).
+/// A car in a race: the hero's car, or an opponent (its car's look is art only, so it keeps no
+/// CarInfo) with the top speed and acceleration of its AIInfo (the level's table, or the server's in
+/// an award match); an opponent given none drives the hero's.
 /// </summary>
 public class VehicleInfo
 {
@@ -19,8 +20,6 @@ public class VehicleInfo
 
 	public VehicleInfo(AIInfo ai, VehicleInfo hero)
 	{
-		this.isHero = false;
-		this.carInfo = hero.carInfo;
-		this.engineData = new EngineData(hero.engineData.topSpeed, hero.engineData.accel100);
+		this.engineData = (ai.mMaxSpeed > 0) ? new EngineData(ai.mMaxSpeed, ai.mAccele) : hero.engineData;
 	}
 }

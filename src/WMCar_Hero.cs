@@ -193,10 +193,7 @@ public class WMCar_Hero : WMCar
 			else
 			{
 				raceMgr.OnHeroEvent(StrategyManager.HeroEvent.FireNitroEnd);
-				if (driftNitro != null)
-				{
-					driftNitro.FireProp();
-				}
+				if (driftNitro != null) driftNitro.FireProp();
 			}
 			return;
 		}

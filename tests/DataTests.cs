@@ -10,7 +10,6 @@ public class DataTests
 	public void SettingsAreSavedAndLoadedBack()
 	{
 		Harness.Start("TestScene");
-		GameSettings.isLoaded = false;
 		GameSettings.LoadData();
 		Assert.Equal(10000, GameSettings.CountCoin);
 		GameSettings.AddCountCoin(500);
@@ -36,7 +35,6 @@ public class DataTests
 	public void PaintIsBoughtWithCoins()
 	{
 		Harness.Start("TestScene");
-		GameSettings.isLoaded = false;
 		GameSettings.LoadData();
 		PaintInfo red = PaintInfoData.datas[0][1];
 		bool unlocked = false;
@@ -59,7 +57,6 @@ public class DataTests
 	[Fact]
 	public void GiftPackIsGrantedOnlyWhenPaid()
 	{
-		GameSettings.isLoaded = false;
 		Harness.Start("PreloadScene");
 		PlayerPrefs.SetString("signin_date_time", DateTime.Now.Date.ToString()); // signed in today: no sign-in dialog
 		Harness.Frames(10);
@@ -92,7 +89,6 @@ public class DataTests
 	[Fact]
 	public void PastDeadlineQuits()
 	{
-		GameSettings.isLoaded = false;
 		Harness.Start("PreloadScene");
 		Constant.DeadTime = DateTime.Now.AddMinutes(-1);
 		try

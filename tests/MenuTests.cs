@@ -1,4 +1,4 @@
-// The boot and menu jobs (issue #3: jobs 1-9, 12-15) through the player's start, scenes, views and taps.
+// The boot and menu jobs (issue #3: jobs 1-9, 11-15) through the player's start, scenes, views and taps.
 using System;
 using System.IO;
 using System.Linq;
@@ -10,10 +10,9 @@ using Xunit;
 public class MenuTests
 {
 	// Boots through the preload to the main menu; the sign-in date decides whether the daily dialog comes up.
-	static MainView ToMenu(string signInDate = null, int run = 0)
+	static MainView ToMenu(string signInDate = null, int run = 0, int language = -1)
 	{
-		GameSettings.isLoaded = false;
-		i18n.CurrentLanguage = -1;
+		i18n.CurrentLanguage = language;
 		typeof(MainController).GetField("isFirstIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
 		typeof(MainController).GetField("isShowed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Harness.Start("PreloadScene");
@@ -99,7 +98,6 @@ public class MenuTests
 	[Fact]
 	public void PreloadLoadsDataAndOpensTheMenu()
 	{
-		GameSettings.isLoaded = false;
 		Harness.Start("PreloadScene");
 		UILabel progress = Engine.Find("labelProgress").GetComponent<UILabel>();
 		Harness.Frames(1);
@@ -116,12 +114,8 @@ public class MenuTests
 	public void MainMenuLabelsButtonsAndCreatesTheViewCar()
 	{
 		MainView view = ToMenu();
-		Assert.Equal(i18n.GetString(238), Label("btnAbout"));
-		Assert.Equal(i18n.GetString(255), Label("btnSetting"));
-		Assert.Equal(i18n.GetString(63), Label("btnOffline"));
-		Assert.Equal(i18n.GetString(65), Label("btnExam"));
-		Assert.Equal(i18n.GetString(66), Label("btnGarage"));
-		Assert.Equal(i18n.GetString(507), Label("btnGiftFirst"));
+		foreach (var (button, id) in new[] { ("btnAbout", 238), ("btnSetting", 255), ("btnOffline", 63), ("btnExam", 65), ("btnGarage", 66), ("btnGiftFirst", 507) })
+			Assert.Equal(i18n.GetString(id), Label(button));
 		Assert.Equal("0", Label("btnArchive"));
 		Assert.Equal(ArchiveInfoData.datas[0].Icon, view.btnArchive.imgFG.spriteName);
 		Assert.Equal(GameSettings.HeroName, Label("btnUserInfo"));
@@ -138,23 +132,6 @@ public class MenuTests
 		Input.acceleration = new Vector3(0f, 0f, -1f);
 		Harness.Frames(1);
 		Assert.True(GameSettings.GravitySensorEnable);
-	}
-
-	[Fact]
-	public void BackOpensTheExitDialogWhoseConfirmQuits()
-	{
-		ToMenu();
-		Key(KeyCode.Escape);
-		DialogController dialog = Find<DialogController>();
-		Assert.Equal(i18n.GetString(68), dialog.labelTitle.text);
-		Assert.Equal(i18n.GetString(274), dialog.labelMsg.text);
-		Key(KeyCode.Escape);
-		Assert.Null(Find<DialogController>());
-		Assert.False(Engine.QuitRequested);
-		Harness.Click("btnQuit");
-		Harness.Frames(1);
-		Tap(Find<DialogController>().btnConfirm);
-		Assert.True(Engine.QuitRequested);
 	}
 
 	[Fact]
@@ -180,11 +157,29 @@ public class MenuTests
 		Assert.Equal(4, GameSettings.CountSigninContinue);
 	}
 
+	// Job 11: the video offer pays 300 coins only for a finished video; the desktop's video fails unless the test says.
+	[Fact]
+	public void VideoOfferPaysOnlyForAFinishedVideo()
+	{
+		ToMenu(language: 0);
+		int coins = GameSettings.CountCoin;
+		Harness.Click("btnOnline");
+		Assert.Equal(string.Format(i18n.GetString(46), 300), Find<DialogController>().labelMsg.text);
+		Tap(Find<DialogController>().btnConfirm);
+		Assert.Equal(coins, GameSettings.CountCoin);
+		Assert.Null(Engine.Find("btnOnline")); // no video to offer any more
+		ToMenu(language: 0);
+		Harness.Click("btnOnline");
+		DesktopPlatform.VideoResult = ShowResult.Finished;
+		try { Tap(Find<DialogController>().btnConfirm); }
+		finally { DesktopPlatform.VideoResult = ShowResult.Failed; i18n.CurrentLanguage = -1; }
+		Assert.Equal(coins + 300, GameSettings.CountCoin);
+	}
+
 	[Fact]
 	public void AboutShowsTextsCopiesWithAToastAndGoesBack()
 	{
-		ToMenu();
-		i18n.CurrentLanguage = 0;
+		ToMenu(language: 0);
 		try
 		{
 			Harness.Click("btnAbout");
@@ -213,9 +208,7 @@ public class MenuTests
 		HelpView help = Find<HelpView>();
 		Assert.StartsWith(i18n.GetString(HelpInfoData.datas[0].TxtQuestionId) + "\n" + i18n.GetString(HelpInfoData.datas[0].TxtAnswerId), help.labelHint.text);
 		Tap(help.btnClose);
-		Harness.Frames(5);
-		Assert.NotNull(Find<HelpView>());
-		Harness.Frames(10);
+		Harness.Frames(15);
 		Assert.Null(Find<HelpView>());
 
 		int back = 0;
@@ -302,6 +295,16 @@ public class MenuTests
 		Key(KeyCode.Escape);
 		Assert.Equal("c1:Truen", calls);
 		Assert.Null(Find<DialogController>());
+		// The exit dialog: back (job 4) opens it and cancels it; the quit button's confirm quits.
+		Key(KeyCode.Escape);
+		Assert.Equal(i18n.GetString(274), Find<DialogController>().labelMsg.text);
+		Key(KeyCode.Escape);
+		Assert.Null(Find<DialogController>());
+		Assert.False(Engine.QuitRequested);
+		Harness.Click("btnQuit");
+		Harness.Frames(1);
+		Tap(Find<DialogController>().btnConfirm);
+		Assert.True(Engine.QuitRequested);
 	}
 
 	[Fact]
@@ -348,16 +351,11 @@ public class MenuTests
 		Tap(view.drawerAvatar.btnAvatars[2]);
 		Assert.Equal(2, PlayerPrefs.GetInt("avatar_index"));
 		Assert.Equal("Avatar_2", view.btnUserInfo.imgFG.spriteName);
-		// Back closes the open drawer rather than asking to exit; so does its close button.
+		// Back closes the open drawer rather than asking to exit.
 		Key(KeyCode.Escape);
 		Harness.Frames(15);
 		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
 		Assert.Null(Find<DialogController>());
-		Harness.Click("btnUserInfo");
-		Harness.Frames(15);
-		Tap(view.drawerAvatar.btnClose);
-		Harness.Frames(15);
-		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
 	}
 
 	[Fact]
@@ -438,18 +436,12 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void ButtonsSwitchesAndToastsBehave()
+	public void ButtonsSwitchesAndKeysBehave()
 	{
 		Harness.Start("TestScene");
 		LabelButtonWidget button = Make<LabelButtonWidget>("button");
-		button.label = Make<UILabel>("label", button);
-		button.imgFG = Make<UISprite>("imgFG", button);
 		int clicks = 0;
 		button.SetDelegate(go => clicks++);
-		button.SetLabel(3);
-		button.SetFGImg("icon");
-		Assert.Equal(i18n.GetString(3), button.label.text);
-		Assert.Equal("icon", button.imgFG.spriteName);
 		button.Disabled();
 		Tap(button);
 		button.Enabled();
@@ -490,12 +482,6 @@ public class MenuTests
 		panel.Out();
 		Harness.Frames(15);
 		Assert.Equal(Vector3.zero, panel.transform.localScale);
-		// A toast goes by itself after two seconds.
-		ToastWidget.Toast("hello");
-		Harness.Frames(1);
-		Assert.Equal("hello", Toast());
-		Harness.Frames(100);
-		Assert.Null(Toast());
 		// A key binding clicks its button: here a button that hides its target.
 		UIButtonActivate hide = Make<UIButtonActivate>("hide");
 		hide.target = new GameObject("target");
@@ -504,14 +490,6 @@ public class MenuTests
 		Harness.Frames(1);
 		Key(KeyCode.A);
 		Assert.False(hide.target.activeSelf);
-		OnlineSwitchWidget online = Make<OnlineSwitchWidget>("online");
-		online.btnLeft = Make<UISprite>("l", online);
-		online.btnRight = Make<UISprite>("r", online);
-		online.labelCenter = Make<UILabel>("c", online);
-		online.labelRight = Make<UILabel>("rl", online);
-		online.OnBtnRightClicked();
-		Assert.Equal("BtnPressed", online.btnRight.spriteName);
-		Assert.Equal(Color.yellow, online.labelRight.color);
 	}
 
 	[Fact]

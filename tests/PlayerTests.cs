@@ -14,7 +14,7 @@ public class PlayerTests
 		Player.Program.Run(new StringReader("frames 50\ndump\n"), screen);
 		Assert.Equal("MainScene", Application.loadedLevelName);
 		Assert.Contains(Engine.Objects, g => g.activeInHierarchy && g.GetComponent<MainView>() != null);
-		Assert.Contains("btnAbout", screen.ToString());
+		Assert.Contains("btnAbout\n      label text=\"About\"", screen.ToString().Replace("\r", ""));
 		Assert.Empty(Engine.Errors);
 	}
 }

@@ -5,27 +5,18 @@ using Xunit;
 
 public class RaceDrivingTests
 {
-	// From the player's start, level 3 (a circuit of two laps on Track01, raced in reverse) started as a level tile starts it; returns at GO.
+	// Level 3 (a circuit of two laps on Track01, raced in reverse) started as a level tile starts it; returns at GO.
 	static RaceManager Race()
 	{
-		Harness.Start("WelcomeScene");
-		Harness.Frames(50);
-		LevelInfoManager.SetSelectedLevelInfo(3);
-		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
-		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
-		RaceGhostManager.StartNornalLevel(config, hero, config.GetAICount() + 1, false);
-		Harness.Frames(152);
-		Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
-		return RaceManager.instance;
+		RaceManager race = RaceTests.StartLevel(3);
+		Harness.Frames(150);
+		Assert.Equal(RaceStatus.Racing, race.Status);
+		return race;
 	}
 
 	static void Until(Func<bool> done, int maxFrames = 3000)
 	{
-		for (int i = 0; i < maxFrames && !done(); i++)
-		{
-			Harness.Frames(1);
-		}
-		Assert.True(done());
+		Assert.True(RaceTests.RunUntil(done, maxFrames));
 	}
 
 	// A key held as the player holds it: KeyBoardController presses the button.
@@ -179,7 +170,7 @@ public class RaceDrivingTests
 		return collision;
 	}
 
-	// Job 9: a roadside hit turns the hero, slows it, counts once in 3 s, and plays the crash sound; a hit on a car turns that car.
+	// Job 9: a roadside hit turns the hero, slows it, counts once in 3 s, and plays the crash sound and fire; a hit on a car turns that car.
 	[Fact]
 	public void CollisionsTurnCountAndPlayCrashes()
 	{
@@ -196,6 +187,7 @@ public class RaceDrivingTests
 		Assert.Equal(1, hero.register.laps[0].crashRoadSideCount);
 		Assert.True(Vector3.Angle(forward, hero.carTransform.forward) > 4f);
 		Assert.True(race.sound.crashAudio.isPlaying);
+		Assert.True(hero.GetComponentInChildren<ParticleEmitter>().emit);
 		Harness.Frames(1);
 		Assert.True(hero.carSpeedKM < speed * 0.85f);
 		hero.SendMessage("OnCollisionEnter", Hit(side, point), SendMessageOptions.DontRequireReceiver);

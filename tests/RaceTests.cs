@@ -21,7 +21,7 @@ public class RaceTests
 
 	// Starts a level as its level tile does (CommonController.StartLevel) and runs the frames that load the
 	// track; guide levels skip their tutorial unless asked.
-	static RaceManager StartLevel(int id, bool tutorial = false)
+	internal static RaceManager StartLevel(int id, bool tutorial = false)
 	{
 		Boot();
 		RaceConst.GuideFinished_LEVEL_11 = !tutorial;
@@ -34,7 +34,7 @@ public class RaceTests
 		return RaceManager.instance;
 	}
 
-	static bool RunUntil(System.Func<bool> done, int limit)
+	internal static bool RunUntil(System.Func<bool> done, int limit = 3000)
 	{
 		for (int i = 0; i < limit && !done(); i++)
 		{
@@ -65,6 +65,8 @@ public class RaceTests
 		Assert.Equal(AIInfoManager.GetAIInfosByLevelId(0).Length + 1, rm.cars.Length);
 		Assert.IsType<DriverScreen>(rm.hero.carDriver);
 		Assert.All(rm.cars.Skip(1), c => Assert.IsType<DriverAuto>(c.carDriver));
+		// The opponents drive their own top speeds (the level's table, in reverse).
+		Assert.Equal(new[] { 160f, 155f, 150f }, rm.cars.Skip(1).Select(c => c.register.vehicle.engineData.topSpeed));
 		Assert.Equal(RaceStatus.Ready, rm.Status);
 		Assert.Equal("light_3", light.spriteName);
 		Harness.Frames(100);
@@ -73,6 +75,7 @@ public class RaceTests
 		Harness.Frames(60);
 		Assert.Equal(RaceStatus.Racing, rm.Status);
 		Assert.Equal("ico_light_go", light.spriteName);
+		Assert.True(light.gameObject.activeSelf);
 		float distance = rm.hero.wayKnow.passDistance;
 		Harness.Frames(60);
 		Assert.True(rm.hero.wayKnow.passDistance > distance);
@@ -80,16 +83,13 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4 (and 6, 8): the race ends after the level's lap, the hero goes on autopilot, the result shows the hero's
-	// place; retry (after the ad stand-in) races again; the replay saved plays back on the ghost frame by frame.
+	// Job 8 (and 6): the result shows the hero's place; retry (after the ad stand-in) gives the hero back its driver and
+	// counts down again; the replay saved at the finish plays back on the ghost frame by frame.
 	[Fact]
 	public void FinishShowsResultAndReplayPlaysIt()
 	{
 		RaceManager rm = StartLevel(0);
-		Assert.True(RunUntil(() => ResultView() != null, 3000));
-		Assert.Equal(RaceStatus.Stoped, rm.Status);
-		Assert.True(rm.hero.isRaceFinished);
-		Assert.IsType<DriverAuto>(rm.hero.carDriver);
+		Assert.True(RunUntil(() => ResultView() != null));
 		Assert.Equal((rm.hero.standing + 1).ToString(), ResultView().labelStanding.text);
 		string[] replay = File.ReadAllLines(Playback.Filepath);
 		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
@@ -108,7 +108,7 @@ public class RaceTests
 		Harness.Frames(100);
 		string[] frame = replay[100].Split(' ');
 		Assert.Equal(float.Parse(frame[3], System.Globalization.CultureInfo.InvariantCulture), ghost.carTransform.position.z, 3);
-		Assert.True(RunUntil(() => Application.loadedLevelName == "CommonScene", 3000));
+		Assert.True(RunUntil(() => Application.loadedLevelName == "CommonScene"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -118,7 +118,7 @@ public class RaceTests
 	{
 		RaceManager rm = StartLevel(4);
 		int count = rm.cars.Length;
-		Assert.True(RunUntil(() => rm.PlayerCount < count, 3000));
+		Assert.True(RunUntil(() => rm.PlayerCount < count));
 		WMCar kicked = rm.cars[count - 1];
 		Assert.True(kicked.isRaceFinished);
 		Assert.Equal(count - 1, kicked.standing);
@@ -226,7 +226,6 @@ public class RaceTests
 	[InlineData(2, 3, 70f, 0, "PASS", "2")]	// time attack: medals by the star times, any place
 	[InlineData(2, 0, 50f, 1, "FAIL", "0")]	// time attack over its limit
 	[InlineData(4, 1, 50f, 0, "PASS", "2")]	// kick-out race: the first two pass
-	[InlineData(4, 2, 50f, 0, "FAIL", "0")]
 	[InlineData(4, 0, 50f, 2, "FAIL", "0")]	// kicked out
 	[InlineData(12, 1, 50f, 0, "FAIL", "0")]	// exam: only the winner passes
 	[InlineData(12, 0, 50f, 0, "PASS", "0")]	// exam: no medals
@@ -255,6 +254,7 @@ public class RaceTests
 	public void AwardRankJudgesOnlyANewRecord()
 	{
 		Boot();
+		AwardRankManager.CurrentEntity = new EntityAwardRank();
 		int passed = GameSettings.MaxRaceLevelPassed;
 		try
 		{

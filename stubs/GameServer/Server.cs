@@ -97,7 +97,7 @@ namespace GameServer
 			else if (path.StartsWith("/replay/"))
 				replays.TryGetValue(path.Substring(8), out output);
 			else if (path == "/rw/service/accesswan.html")
-				output = Encoding.UTF8.GetBytes("{\"result\":\"0\"}");
+				output = new byte[0];
 			ctx.Response.StatusCode = output == null ? 404 : 200;
 			if (output != null)
 				ctx.Response.OutputStream.Write(output, 0, output.Length);

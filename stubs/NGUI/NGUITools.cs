@@ -27,7 +27,6 @@ public static class NGUITools
 		GameObject child = AddChild(go);
 		child.name = "Sprite";
 		UISprite sprite = child.AddComponent<UISprite>();
-		sprite.atlas = atlas;
 		sprite.spriteName = spriteName;
 		return sprite;
 	}
@@ -40,27 +39,17 @@ public class Localization
 	public string currentLanguage { get; set; }
 }
 
-public class RealTime : MonoBehaviour
+// Real time between frames: the player's frames are 0.02 s of real and game time alike.
+public static class RealTime
 {
-	static float mLast, mDelta;
-
-	// Real time between frames, kept while the game is paused (timeScale 0).
-	public static float deltaTime
-	{
-		get
-		{
-			float t = Time.realtimeSinceStartup;
-			if (t != mLast) { mDelta = t > mLast ? t - mLast : 0f; mLast = t; }
-			return mDelta;
-		}
-	}
+	public static float deltaTime => Time.deltaTime;
 }
 
 public class EventDelegate
 {
 	public delegate void Callback();
 	readonly Callback mCallback;
-	public EventDelegate(Callback callback) { mCallback = callback; }
+	EventDelegate(Callback callback) { mCallback = callback; }
 
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
 	{
@@ -69,7 +58,7 @@ public class EventDelegate
 		return d;
 	}
 
-	public static void Execute(List<EventDelegate> list)
+	internal static void Execute(List<EventDelegate> list)
 	{
 		foreach (EventDelegate d in list.ToArray()) d.mCallback?.Invoke();
 	}

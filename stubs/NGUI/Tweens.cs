@@ -4,7 +4,7 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
+	public enum Method { Linear, EaseOut }
 
 	public Method method = Method.Linear;
 	public float duration = 1f;
@@ -14,11 +14,7 @@ public abstract class UITweener : MonoBehaviour
 	protected void Update()
 	{
 		mFactor = duration > 0f ? Math.Min(1f, mFactor + Time.deltaTime / duration) : 1f;
-		float f = mFactor;
-		if (method == Method.EaseIn) f = 1f - (float)Math.Sin(0.5 * Math.PI * (1f - f));
-		else if (method == Method.EaseOut) f = (float)Math.Sin(0.5 * Math.PI * f);
-		else if (method == Method.EaseInOut) f = f - (float)Math.Sin(2 * Math.PI * f) / (2f * (float)Math.PI);
-		OnUpdate(f);
+		OnUpdate(method == Method.EaseOut ? (float)Math.Sin(0.5 * Math.PI * mFactor) : mFactor);
 		if (mFactor >= 1f) enabled = false;
 	}
 
@@ -43,10 +39,10 @@ public class TweenScale : UITweener
 
 public class TweenVolume : UITweener
 {
-	public float from = 0f, to = 1f;
+	// Fades its AudioSource in.
 	protected override void OnUpdate(float f)
 	{
 		AudioSource a = GetComponent<AudioSource>();
-		if (a != null) a.volume = from + (to - from) * f;
+		if (a != null) a.volume = f;
 	}
 }

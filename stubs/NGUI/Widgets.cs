@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	public enum Pivot { Center, Left }
 
 	Material mMaterial;
 	public Color color { get; set; } = Color.white;
@@ -12,22 +12,21 @@ public class UIWidget : MonoBehaviour
 	public int depth { get; set; }
 	public int width { get; set; } = 100;
 	public int height { get; set; } = 100;
-	public Pivot pivot { get; set; } = Pivot.Center;
-	public virtual Texture mainTexture { get; set; }
-	public virtual Material material { get => mMaterial ??= new Material(); set => mMaterial = value; }
+	public Pivot pivot { get; set; }
+	public Texture mainTexture { get; set; }
+	public Material material => mMaterial ??= new Material();
 	public GameObject cachedGameObject => gameObject;
 	public Transform cachedTransform => transform;
 }
 
 public class UIBasicSprite : UIWidget
 {
-	public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-	public virtual Type type { get; set; }
+	public enum Type { Simple, Sliced }
+	public Type type { get; set; }
 }
 
 public class UISprite : UIBasicSprite
 {
-	public UIAtlas atlas;
 	public string spriteName { get; set; }
 }
 
@@ -40,14 +39,13 @@ public class UILabel : UIWidget
 
 public class UISpriteData
 {
-	public string name;
 	public int height;
 }
 
 public class UIAtlas : MonoBehaviour
 {
 	// No art here: every sprite is a blank one of that name.
-	public UISpriteData GetSprite(string name) => new UISpriteData { name = name };
+	public UISpriteData GetSprite(string name) => new UISpriteData();
 }
 
 public class UIPanel : MonoBehaviour

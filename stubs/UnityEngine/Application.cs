@@ -22,11 +22,11 @@ namespace UnityEngine
 
 	public sealed class Time
 	{
-		public static float time { get; internal set; }
-		public static float deltaTime { get; internal set; } = 0.02f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float timeScale { get; set; } = 1f;
-		public static float realtimeSinceStartup { get; internal set; }
+		public static float time => (float)Engine.gameTime;
+		public static float deltaTime => 0.02f;
+		public static float fixedDeltaTime => 0.02f;
+		public static float timeScale => 1f;
+		public static float realtimeSinceStartup => time;
 	}
 
 	// Keys pressed and released this frame (Engine clears both after each frame), touches and acceleration: set by the player and the tests.

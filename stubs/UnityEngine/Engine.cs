@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static readonly List<Object> toDestroy = new List<Object>();
 		internal static string pendingScene;
 		internal static AsyncOperation pendingOp;
-		internal static double gameTime, realTime;
+		internal static double gameTime;
 		static int frame, eofCount;
 		static string root;
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -57,6 +57,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray())
 				if (g.transform.par is null && !g.keep) DestroyNow(g);
 			Application.loadedLevelName = name;
+			Debug.Log("[scene] " + name);
 			ViewLoader.Load(Path.Combine(Root, "Scenes", name), true);
 		}
 
@@ -68,14 +69,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			realTime += 0.02;
-			double dt = 0.02 * Time.timeScale;
-			Time.deltaTime = (float)dt;
-			gameTime += dt;
-			Time.time = (float)gameTime;
-			Time.realtimeSinceStartup = (float)realTime;
+			gameTime += 0.02;
 			Each("Start");
-			if (Time.timeScale > 0) Each("FixedUpdate");
+			Each("FixedUpdate");
 			Each("Update");
 			RunCoroutines(false);
 			foreach (Invocation i in invokes.ToArray())
@@ -128,11 +124,8 @@ namespace UnityEngine
 			QuitRequested = false;
 			Application.loadedLevelName = null;
 			frame = eofCount = 0;
-			gameTime = realTime = 0;
-			Time.time = Time.realtimeSinceStartup = 0;
-			Time.deltaTime = Time.fixedDeltaTime = 0.02f;
+			gameTime = 0;
 			Random.rng = new System.Random(1);
-			Time.timeScale = 1f;
 			Input.keysDown.Clear();
 			Input.keysUp.Clear();
 			Input.touches.Clear();

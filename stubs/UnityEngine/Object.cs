@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object exists) { return exists != null; }
 		public override bool Equals(object o) { return base.Equals(o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj) { if (obj != null) Engine.toDestroy.Add(obj); }
 		public static void DestroyObject(Object obj) { Destroy(obj); }

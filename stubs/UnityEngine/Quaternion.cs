@@ -33,19 +33,17 @@ namespace UnityEngine
 				else { ey = Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z)); ez = 0; }
 				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float Deg(double r) { double d = r * 180.0 / Math.PI % 360.0; return (float)(d < 0 ? d + 360.0 : d + 0.0); }
 
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
-		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		public static Quaternion LookRotation(Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
 			if (f.magnitude == 0) return identity;
-			Vector3 r = Vector3.Cross(upwards, f).normalized;
+			Vector3 r = Vector3.Cross(Vector3.up, f).normalized;
 			if (r.magnitude == 0) r = Vector3.right;
 			Vector3 u = Vector3.Cross(f, r);
 			// Columns r, u, f of the rotation matrix to a quaternion.

@@ -8,8 +8,8 @@ namespace UnityEngine
 		Material mMaterial;
 		Material[] mMaterials;
 		// As in Unity, a renderer always hands out a material.
-		public Material material { get => mMaterial ??= new Material(); set => mMaterial = value; }
-		public Material[] materials { get => mMaterials ??= new[] { material }; set => mMaterials = value; }
+		public Material material => mMaterial ??= new Material();
+		public Material[] materials => mMaterials ??= new[] { material };
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -76,6 +76,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int GetQualityLevel() => 0;
+		// The desktop's default: the highest of Unity's six levels (0 is the fastest).
+		public static int GetQualityLevel() => 5;
 	}
 }
