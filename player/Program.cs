@@ -30,11 +30,7 @@ namespace Player
 					case "frames": Engine.Frames(int.Parse(arg)); break;
 					case "click": if (!Click(arg)) output.WriteLine("no active object " + arg + " to click"); break;
 					case "key":
-						if (!Enum.TryParse(arg, true, out KeyCode key)) { output.WriteLine("no key " + arg); break; }
-						Input.keysDown.Add(key);
-						Engine.Frame();
-						Input.keysUp.Add(key);
-						Engine.Frame();
+						if (Enum.TryParse(arg, true, out KeyCode key)) Key(key); else output.WriteLine("no key " + arg);
 						break;
 					case "focus": Send("OnApplicationFocus", focused = !focused); break;
 					case "pause": Send("OnApplicationPause", paused = !paused); break;
@@ -45,11 +41,26 @@ namespace Player
 			}
 		}
 
-		// The tap on the active object NAME: its scripts get OnClick and its UIEventListener calls onClick.
+		// A key pressed for one frame and released the next.
+		public static void Key(KeyCode key)
+		{
+			Input.keysDown.Add(key);
+			Engine.Frame();
+			Input.keysUp.Add(key);
+			Engine.Frame();
+		}
+
+		// The tap on the active object NAME.
 		public static bool Click(string name)
 		{
 			GameObject go = Engine.Find(name);
-			if (go == null) return false;
+			if (go != null) Click(go);
+			return go != null;
+		}
+
+		// The tap on an object: its scripts get OnClick and its UIEventListener calls onClick.
+		public static void Click(GameObject go)
+		{
 			go.transform.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			UIEventListener listener = go.GetComponent<UIEventListener>();
 			if (listener != null && listener.onClick != null)
@@ -57,7 +68,6 @@ namespace Player
 				try { listener.onClick(go); }
 				catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim()); }
 			}
-			return true;
 		}
 
 		static void Send(string message, bool value)

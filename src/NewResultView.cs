@@ -59,19 +59,14 @@ public class NewResultView : AbstractView
 	{
 		labelResult.text = isPass ? "PASS" : "FAIL";
 		labelStanding.text = standing.ToString();
-		labelTime.text = FormatTime(hero.totalTime);
+		labelTime.text = Utils.ConvertTime2String(hero.totalTime);
 		labelMedal.text = medalCount.ToString();
 		widgetUnlock.SetActive(isUnlock);
 		string racers = string.Empty;
 		foreach (RaceRegister register in registers)
 		{
-			racers += string.Format("{0} {1}{2}\n", register.standing + 1, FormatTime(register.totalTime), register.vehicle.isHero ? " *" : string.Empty);
+			racers += string.Format("{0} {1}{2}\n", register.standing + 1, Utils.ConvertTime2String(register.totalTime), register.vehicle.isHero ? " *" : string.Empty);
 		}
 		labelRacers.text = racers;
-	}
-
-	private static string FormatTime(float time)
-	{
-		return string.Format("{0}:{1:00.00}", (int)time / 60, time % 60f);
 	}
 }

@@ -98,7 +98,7 @@ public class RaceUIImpl : MonoBehaviour, RaceUI, PE_IUserInput
 	private void Update()
 	{
 		WMCar hero = mgr.hero;
-		labelTime.text = string.Format("{0}:{1:00.00}", (int)hero.totalTime / 60, hero.totalTime % 60f);
+		labelTime.text = Utils.ConvertTime2String(hero.totalTime);
 		labelStanding.text = string.Format("{0}/{1}", hero.standing + 1, mgr.PlayerCount);
 	}
 

@@ -21,9 +21,7 @@ public class ShopInfoManager
 	{
 		savedPayWay = PlatformUtil.Instance.Pay_GetActivePluginID();
 		Payment.CurrentPayWay = savedPayWay;
-		// The saved pay way, or the server's word that SMS pay is off, selects the third-party plugin.
-		if (GameSettings.PayWay == 1 || Payment.SMSPayDisabled == 1)
-			Payment.SetActivePlugin(Payment.current3rdPayID);
+		OnSMSPayDisabledChanged();
 	}
 
 	/// <summary>
@@ -40,6 +38,9 @@ public class ShopInfoManager
 		return list;
 	}
 
+	/// <summary>
+	/// The saved pay way, or the server's word that SMS pay is off, selects the third-party plugin.
+	/// </summary>
 	public static void OnSMSPayDisabledChanged()
 	{
 		Payment.SetActivePlugin(Payment.SMSPayDisabled == 1 || GameSettings.PayWay == 1 ? Payment.current3rdPayID : savedPayWay);

@@ -99,10 +99,11 @@ public abstract class TableDataProvider : MonoBehaviour
 		{
 			Fill(header, c, new CellData(null, null, i18n.GetString(headers[c])));
 		}
+		int count = GetRecordCount();
 		for (int i = 0; i < ROWS; i++)
 		{
-			rows[i].SetActive(i < GetRecordCount());
-			if (i < GetRecordCount())
+			rows[i].SetActive(i < count);
+			if (i < count)
 			{
 				CellData[] cells = GetRowData(response.pageOffset.Value + i);
 				for (int c = 0; c < cells.Length; c++)

@@ -552,15 +552,12 @@ public class WMCar : WMH1
 	}
 
 	/// <summary>
-	/// Places the car, standing, at a start position.
+	/// Places the car at a start position; Reset, which follows, stops it there.
 	/// </summary>
 	public virtual void Restart(Vector3 position, Quaternion rotation)
 	{
 		carTransform.position = position;
 		carTransform.rotation = rotation;
-		lastForward = carTransform.forward;
-		addVelocity = Vector3.zero;
-		wayKnow.Locate(position);
 	}
 
 	/// <summary>

@@ -57,10 +57,7 @@ public class DataTests
 	[Fact]
 	public void GiftPackIsGrantedOnlyWhenPaid()
 	{
-		Harness.Start("PreloadScene");
-		PlayerPrefs.SetString("signin_date_time", DateTime.Now.Date.ToString()); // signed in today: no sign-in dialog
-		Harness.Frames(10);
-		Assert.Equal("MainScene", Application.loadedLevelName);
+		Harness.ToMenu();
 		int coins = GameSettings.CountCoin, n2o = GameSettings.CountN2O;
 		Harness.Click("btnGiftFirst");
 		Harness.Frames(2);
@@ -70,19 +67,12 @@ public class DataTests
 		Assert.False(ShopInfoData.datas[73].IsGot);
 
 		DesktopPlatform.PaySucceeds = true;
-		try
-		{
-			Harness.Click("btnConfirm");
-		}
-		finally
-		{
-			DesktopPlatform.PaySucceeds = false;
-		}
+		Harness.Click("btnConfirm");
 		Assert.Equal(coins + 20000, GameSettings.CountCoin);
 		Assert.Equal(n2o + 20, GameSettings.CountN2O);
 		Assert.True(ShopInfoData.datas[73].IsGot);
 		Assert.Null(Engine.Find("btnGiftFirst"));
-		Assert.Contains(Engine.Objects, g => g.GetComponent<ToastWidget>() != null && g.GetComponent<ToastWidget>().label.text == "You got 20000 coins and 20 N2O");
+		Assert.Equal("You got 20000 coins and 20 N2O", Harness.Find<ToastWidget>().label.text);
 	}
 
 	// The expiry check stays in force: once the deadline this test sets has passed, the main menu quits.

@@ -9,44 +9,8 @@ using Xunit;
 
 public class MenuTests
 {
-	// Boots through the preload to the main menu; the sign-in date decides whether the daily dialog comes up.
-	static MainView ToMenu(string signInDate = null, int run = 0, int language = -1)
-	{
-		i18n.CurrentLanguage = language;
-		typeof(MainController).GetField("isFirstIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
-		typeof(MainController).GetField("isShowed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		Harness.Start("PreloadScene");
-		Harness.Frames(1);
-		GameSettings.SignInDataTime = signInDate ?? DateTime.Now.ToString();
-		GameSettings.CountSigninContinue = run;
-		Harness.Frames(2);
-		Assert.Equal("MainScene", Application.loadedLevelName);
-		return Find<MainView>();
-	}
-
-	static T Find<T>() where T : Component
-	{
-		return Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-	}
-
-	static string Text(string name) { return Engine.Find(name).GetComponent<UILabel>().text; }
 	static string Label(string button) { return Engine.Find(button).GetComponent<LabelButtonWidget>().label.text; }
-	static string Toast() { return Find<ToastWidget>()?.label.text; }
-
-	// The player's tap on this very object (several views share button names).
-	static void Tap(Component c)
-	{
-		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
-		c.transform.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		UIEventListener l = c.GetComponent<UIEventListener>();
-		if (l != null && l.onClick != null) l.onClick(c.gameObject);
-	}
-
-	static void Key(KeyCode key)
-	{
-		Input.keysUp.Add(key);
-		Harness.Frames(1);
-	}
+	static string Toast() { return Harness.Find<ToastWidget>()?.label.text; }
 
 	static T Make<T>(string name, Component parent = null) where T : Component
 	{
@@ -70,21 +34,13 @@ public class MenuTests
 	public void WelcomeLabelsSetsRatiosAndGoesToPreload()
 	{
 		Harness.Start("WelcomeScene");
-		Assert.Equal(i18n.GetString(44), Text("labelComp"));
+		Assert.Equal(i18n.GetString(44), Harness.Text("labelComp"));
 		Assert.True(Engine.Find("sound").GetComponent<AudioSource>().enabled);
 		Screen.width = 2400;
-		try
-		{
-			Harness.Frames(1);
-			Assert.Equal(1f, Constant.ratioWidth);
-			Assert.Equal(0.8f, Constant.ratioHeight, 4);
-			Assert.Equal(Constant.ratioHeight, Constant.ratioChanged);
-		}
-		finally
-		{
-			Screen.width = 1920;
-			Constant.ratioWidth = Constant.ratioHeight = Constant.ratioChanged = 1f;
-		}
+		Harness.Frames(1);
+		Assert.Equal(1f, Constant.ratioWidth);
+		Assert.Equal(0.8f, Constant.ratioHeight, 4);
+		Assert.Equal(Constant.ratioHeight, Constant.ratioChanged);
 		Assert.Equal("PreloadScene", Application.loadedLevelName);
 		Assert.Equal("YOUR_UNITY_ADS_GAME_ID", typeof(Advertisement).GetField("gameId", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 		Assert.True(Payment.IsRIAChannel());
@@ -113,7 +69,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuLabelsButtonsAndCreatesTheViewCar()
 	{
-		MainView view = ToMenu();
+		MainView view = Harness.ToMenu();
 		foreach (var (button, id) in new[] { ("btnAbout", 238), ("btnSetting", 255), ("btnOffline", 63), ("btnExam", 65), ("btnGarage", 66), ("btnGiftFirst", 507) })
 			Assert.Equal(i18n.GetString(id), Label(button));
 		Assert.Equal("0", Label("btnArchive"));
@@ -124,7 +80,7 @@ public class MenuTests
 		Assert.Null(Engine.Find("btnMoreGame"));
 		Assert.Null(Engine.Find("btnOnline"));
 		Assert.NotNull(Engine.Find(CarInfoManager.GetCurrentCarInfo().Alias + "(Clone)"));
-		Assert.Null(Find<SignInController>());
+		Assert.Null(Harness.Find<SignInController>());
 		// Any tilt turns the gravity sensor on.
 		GameSettings.GravitySensorEnable = false;
 		Harness.Frames(1);
@@ -137,22 +93,22 @@ public class MenuTests
 	[Fact]
 	public void SignInPaysOncePerDayAndContinuesTheRun()
 	{
-		ToMenu(GameSettings.ZERO_TIME);
+		Harness.ToMenu(GameSettings.ZERO_TIME);
 		int coins = GameSettings.CountCoin, left = GameSettings.LoginDayCount;
-		Assert.Equal("1", Text("labelDay"));
-		Assert.Equal("200", Text("labelReward"));
+		Assert.Equal("1", Harness.Text("labelDay"));
+		Assert.Equal("200", Harness.Text("labelReward"));
 		Harness.Click("btnConfirm");
 		Harness.Frames(1);
-		Assert.Null(Find<SignInController>());
+		Assert.Null(Harness.Find<SignInController>());
 		Assert.Equal(coins + 200, GameSettings.CountCoin);
 		Assert.Equal(left - 1, PlayerPrefs.GetInt("login_day_count"));
 		Assert.Equal(DateTime.Now.Date, DateTime.Parse(PlayerPrefs.GetString("signin_date_time")).Date);
 		Player.Program.Run(new StringReader("focus\nfocus\n"), TextWriter.Null);
-		Assert.Null(Find<SignInController>());
+		Assert.Null(Harness.Find<SignInController>());
 		// The day after the last sign-in continues the run: day 4 pays 800.
-		ToMenu(DateTime.Now.Date.AddDays(-1).ToString(), 3);
-		Assert.Equal("4", Text("labelDay"));
-		Assert.Equal("800", Text("labelReward"));
+		Harness.ToMenu(DateTime.Now.Date.AddDays(-1).ToString(), 3);
+		Assert.Equal("4", Harness.Text("labelDay"));
+		Assert.Equal("800", Harness.Text("labelReward"));
 		Harness.Click("btnConfirm");
 		Assert.Equal(4, GameSettings.CountSigninContinue);
 	}
@@ -161,62 +117,57 @@ public class MenuTests
 	[Fact]
 	public void VideoOfferPaysOnlyForAFinishedVideo()
 	{
-		ToMenu(language: 0);
+		Harness.ToMenu(language: 0);
 		int coins = GameSettings.CountCoin;
 		Harness.Click("btnOnline");
-		Assert.Equal(string.Format(i18n.GetString(46), 300), Find<DialogController>().labelMsg.text);
-		Tap(Find<DialogController>().btnConfirm);
+		Assert.Equal(string.Format(i18n.GetString(46), 300), Harness.Find<DialogController>().labelMsg.text);
+		Harness.Tap(Harness.Find<DialogController>().btnConfirm);
 		Assert.Equal(coins, GameSettings.CountCoin);
 		Assert.Null(Engine.Find("btnOnline")); // no video to offer any more
-		ToMenu(language: 0);
+		Harness.ToMenu(language: 0);
 		Harness.Click("btnOnline");
 		DesktopPlatform.VideoResult = ShowResult.Finished;
-		try { Tap(Find<DialogController>().btnConfirm); }
-		finally { DesktopPlatform.VideoResult = ShowResult.Failed; i18n.CurrentLanguage = -1; }
+		Harness.Tap(Harness.Find<DialogController>().btnConfirm);
 		Assert.Equal(coins + 300, GameSettings.CountCoin);
 	}
 
 	[Fact]
 	public void AboutShowsTextsCopiesWithAToastAndGoesBack()
 	{
-		ToMenu(language: 0);
-		try
-		{
-			Harness.Click("btnAbout");
-			Harness.Frames(1);
-			Assert.Equal(i18n.GetString(241) + PlatformUtil.GetVersionName(), Text("labelVer"));
-			Assert.Equal(string.Format(i18n.GetString(244), i18n.GetString(245)), Text("labelAnoncement"));
-			Harness.Click("btnCopyQQ");
-			Assert.Equal(i18n.GetString(249), DesktopPlatform.Clipboard);
-			Harness.Frames(1);
-			Assert.Equal(i18n.GetString(252), Toast());
-			Harness.Frames(100);
-			Assert.Null(Toast());
-			Harness.Click("btnBack");
-			Harness.Frames(1);
-			Assert.Null(Find<NewAboutView>());
-		}
-		finally { i18n.CurrentLanguage = -1; }
+		Harness.ToMenu(language: 0);
+		Harness.Click("btnAbout");
+		Harness.Frames(1);
+		Assert.Equal(i18n.GetString(241) + PlatformUtil.GetVersionName(), Harness.Text("labelVer"));
+		Assert.Equal(string.Format(i18n.GetString(244), i18n.GetString(245)), Harness.Text("labelAnoncement"));
+		Harness.Click("btnCopyQQ");
+		Assert.Equal(i18n.GetString(249), DesktopPlatform.Clipboard);
+		Harness.Frames(1);
+		Assert.Equal(i18n.GetString(252), Toast());
+		Harness.Frames(100);
+		Assert.Null(Toast());
+		Harness.Click("btnBack");
+		Harness.Frames(1);
+		Assert.Null(Harness.Find<NewAboutView>());
 	}
 
 	[Fact]
 	public void HelpAndServiceShowTextsCopyAndCloseAfterTheirAnimation()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		Harness.Click("btnHelp");
 		Harness.Frames(1);
-		HelpView help = Find<HelpView>();
+		HelpView help = Harness.Find<HelpView>();
 		Assert.StartsWith(i18n.GetString(HelpInfoData.datas[0].TxtQuestionId) + "\n" + i18n.GetString(HelpInfoData.datas[0].TxtAnswerId), help.labelHint.text);
-		Tap(help.btnClose);
+		Harness.Tap(help.btnClose);
 		Harness.Frames(15);
-		Assert.Null(Find<HelpView>());
+		Assert.Null(Harness.Find<HelpView>());
 
 		int back = 0;
 		NewHelpController service = (NewHelpController)NewHelpController.Create(go => back++);
 		Harness.Frames(1);
 		NewHelpView view = service.GetComponent<NewHelpView>();
 		Assert.Equal(i18n.GetString(67), view.labelTitle.text);
-		Tap(view.btnCopyQQGroup);
+		Harness.Tap(view.btnCopyQQGroup);
 		Assert.Equal(i18n.GetString(251), DesktopPlatform.Clipboard);
 		Harness.Frames(1);
 		Assert.Equal(i18n.GetString(252), Toast());
@@ -224,109 +175,108 @@ public class MenuTests
 		Assert.True(CarInfoManager.GetCarInfoById(2).IsLocked);
 		service.OnRestorePurchasesSuccess(PaymentSettings.PayPointInfo_APPSTORE[7]);
 		Assert.False(CarInfoManager.GetCarInfoById(2).IsLocked);
-		Tap(view.btnConfirm);
+		Harness.Tap(view.btnConfirm);
 		Harness.Frames(15);
 		Assert.Equal(1, back);
-		Assert.Null(Find<NewHelpView>());
+		Assert.Null(Harness.Find<NewHelpView>());
 	}
 
 	[Fact]
 	public void SettingsSwitchesSaveAndDriveTheMusic()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		AudioSource music = GameObject.FindGameObjectWithTag("SoundBackground").audio;
 		Harness.Click("btnSetting");
 		Harness.Frames(1);
-		NewSettingView view = Find<NewSettingView>();
-		Tap(view.widgetMusicOn);
+		NewSettingView view = Harness.Find<NewSettingView>();
+		Harness.Tap(view.widgetMusicOn);
 		Assert.Equal(0, PlayerPrefs.GetInt("music_switch"));
 		Assert.False(music.isPlaying);
-		Tap(view.widgetMusicOff);
+		Harness.Tap(view.widgetMusicOff);
 		Assert.Equal(1, GameSettings.MusicSwitch);
 		Assert.True(music.isPlaying);
-		Tap(view.widgetSoundOn);
+		Harness.Tap(view.widgetSoundOn);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound_switch"));
 		Assert.Equal(0f, NGUITools.soundVolume);
 		// Control and view start at touch (1) and far (1); their switches turn them to tilt and near.
-		Tap(view.widgetGravityOff);
-		Tap(view.widgetFirstSightOff);
+		Harness.Tap(view.widgetGravityOff);
+		Harness.Tap(view.widgetFirstSightOff);
 		Assert.Equal(0, PlayerPrefs.GetInt("control_way"));
 		Assert.Equal(0, PlayerPrefs.GetInt("drive_view"));
 		Assert.False(view.widgetFirstSightOff.gameObject.activeSelf);
-		Tap(view.btnConfirm);
+		Harness.Tap(view.btnConfirm);
 		Harness.Frames(5);
-		Assert.NotNull(Find<NewSettingView>());
+		Assert.NotNull(Harness.Find<NewSettingView>());
 		Harness.Frames(10);
-		Assert.Null(Find<NewSettingView>());
-		NGUITools.soundVolume = 1f;
+		Assert.Null(Harness.Find<NewSettingView>());
 	}
 
 	[Fact]
 	public void DialogsShowTheirTextsCallTheirHandlersAndClose()
 	{
-		MainView main = ToMenu();
+		MainView main = Harness.ToMenu();
 		MainController menu = main.GetComponent<MainController>();
 		string calls = "";
 		// An online error that cannot be retried is an alert: one button, depth 3, both ways run cancel.
 		OnlineController.Instance.ShowErrorMessage((int)OnlineController.Error.COIN_LACK_ERROR, main.gameObject, go => calls += "r", go => calls += "c");
-		DialogController alert = Find<DialogController>();
+		DialogController alert = Harness.Find<DialogController>();
 		Assert.Equal(3, alert.GetComponent<UIPanel>().depth);
 		Assert.False(alert.btnCancel.gameObject.activeSelf);
-		Tap(alert.btnConfirm);
+		Harness.Tap(alert.btnConfirm);
 		Harness.Frames(1);
 		Assert.Equal("c", calls);
-		Assert.Null(Find<DialogController>());
+		Assert.Null(Harness.Find<DialogController>());
 		// The input dialog saves the shown details and tells its handler (a prize claim, type 0, also uploads them).
 		ComponentConstant.CreateInputDialog(null, main.gameObject, menu, "T", "M", "hero", "", "", false, true, true, true,
 			1, (go, type, ok) => calls += type + ":" + ok).SetDepth(3);
-		DialogController input = Find<DialogController>();
+		DialogController input = Harness.Find<DialogController>();
 		Assert.Equal("M", input.labelMsg.text);
 		Assert.False(input.labelName.gameObject.activeSelf);
 		input.labelRealName.text = "Li Lei";
 		input.labelPhone.text = "5550100";
-		Tap(input.btnConfirm);
+		Harness.Tap(input.btnConfirm);
 		Assert.Equal("c1:True", calls);
 		Assert.Equal("Li Lei", PlayerPrefs.GetString("hero_real_name"));
 		Assert.Equal("5550100", GameSettings.PhoneNumber);
 		Harness.Frames(1);
 		// The rate dialog, on the menu's views: the back key cancels it.
 		ComponentConstant.CreateRateDialog(null, main.gameObject, menu, null, go => calls += "y", go => calls += "n");
-		Assert.Equal(i18n.GetString(48), Find<DialogController>().labelTitle.text);
-		Key(KeyCode.Escape);
+		Assert.Equal(i18n.GetString(48), Harness.Find<DialogController>().labelTitle.text);
+		Player.Program.Key(KeyCode.Escape);
 		Assert.Equal("c1:Truen", calls);
-		Assert.Null(Find<DialogController>());
+		Assert.Null(Harness.Find<DialogController>());
 		// The exit dialog: back (job 4) opens it and cancels it; the quit button's confirm quits.
-		Key(KeyCode.Escape);
-		Assert.Equal(i18n.GetString(274), Find<DialogController>().labelMsg.text);
-		Key(KeyCode.Escape);
-		Assert.Null(Find<DialogController>());
+		Player.Program.Key(KeyCode.Escape);
+		Assert.Equal(i18n.GetString(274), Harness.Find<DialogController>().labelMsg.text);
+		Player.Program.Key(KeyCode.Escape);
+		Assert.Null(Harness.Find<DialogController>());
 		Assert.False(Engine.QuitRequested);
 		Harness.Click("btnQuit");
 		Harness.Frames(1);
-		Tap(Find<DialogController>().btnConfirm);
+		Harness.Tap(Harness.Find<DialogController>().btnConfirm);
 		Assert.True(Engine.QuitRequested);
 	}
 
 	[Fact]
 	public void ArchiveDialogShowsRanksWealthPagesAndCloses()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		Harness.Click("btnArchive");
-		ArchiveDialogView view = Find<ArchiveDialogView>();
+		ArchiveDialogView view = Harness.Find<ArchiveDialogView>();
 		Assert.Equal("[FFE400]" + ArchiveInfoData.datas[0].ArchiveName + "[-]", view.labelArchiveName[0].text);
 		Assert.Equal(string.Format(i18n.GetString(283), 0, ArchiveInfoData.datas[1].SkillPoint), view.labelScore.text);
 		Assert.Equal(string.Format(i18n.GetString(283), WealthManager.Wealth, WealthLevelData.datas[WealthManager.GetCurrentWealth().id + 1].wealthBegin), view.labelWealthScoreValue.text);
-		Tap(view.btnNext);
-		Tap(view.btnNext);
+		Harness.Tap(view.btnNext);
+		Harness.Tap(view.btnNext);
 		Assert.Equal(ArchiveInfoData.datas[6].ArchiveName, view.labelArchiveName[0].text);
-		Tap(view.btnNext);
+		Harness.Tap(view.btnNext);
 		Assert.Equal(ArchiveInfoData.datas[9].ArchiveName, view.labelArchiveName[2].text);
-		Tap(view.btnPrevious);
-		Tap(view.btnIconRight);
+		Harness.Tap(view.btnPrevious);
+		Harness.Tap(view.btnIconRight);
 		Assert.Equal(string.Format(i18n.GetString(275), ArchiveInfoData.datas[6].ArchiveName), view.labelArchivement.text);
-		Tap(view.btnCloseArchivement);
+		Harness.Tap(view.btnCloseArchivement);
 		Harness.Frames(1);
-		Assert.Null(Find<ArchiveDialogView>());
+		Assert.Null(Harness.Find<ArchiveDialogView>());
 		// The archivement list: one item for every rank but the last, no bar at zero points.
 		var list = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/View/ViewArchivement"));
 		Harness.Frames(1);
@@ -338,7 +288,7 @@ public class MenuTests
 	[Fact]
 	public void AvatarDrawerOpensClosesAndRefreshesTheUserButton()
 	{
-		MainView view = ToMenu();
+		MainView view = Harness.ToMenu();
 		UIAnchor anchor = view.drawerAvatar.GetComponent<UIAnchor>();
 		Harness.Click("btnUserInfo");
 		Harness.Frames(15);
@@ -348,23 +298,23 @@ public class MenuTests
 		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
 		Harness.Click("btnUserInfo");
 		Harness.Frames(15);
-		Tap(view.drawerAvatar.btnAvatars[2]);
+		Harness.Tap(view.drawerAvatar.btnAvatars[2]);
 		Assert.Equal(2, PlayerPrefs.GetInt("avatar_index"));
 		Assert.Equal("Avatar_2", view.btnUserInfo.imgFG.spriteName);
 		// Back closes the open drawer rather than asking to exit.
-		Key(KeyCode.Escape);
+		Player.Program.Key(KeyCode.Escape);
 		Harness.Frames(15);
 		Assert.Equal(view.panelAvatar.positionOffSetOut, anchor.pixelOffset);
-		Assert.Null(Find<DialogController>());
+		Assert.Null(Harness.Find<DialogController>());
 	}
 
 	[Fact]
 	public void TitleBarShopsBuyOnlyWhenPaidAndOpenTheArchive()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		Harness.Click("btnOffline");
 		Harness.Frames(2);
-		NewTitleBarInfoWidget bar = Find<NewTitleBarInfoWidget>();
+		NewTitleBarInfoWidget bar = Harness.Find<NewTitleBarInfoWidget>();
 		ItemNewStoreGoodsWidget[] packs = bar.containerCoinShopItems.GetComponentsInChildren<ItemNewStoreGoodsWidget>();
 		Assert.Equal(3, packs.Length);
 		Assert.Equal(i18n.GetString(ShopInfoData.datas[0].GoodNameId), packs[0].labelName.text);
@@ -373,45 +323,44 @@ public class MenuTests
 		UIAnchor shop = bar.panelCoinShop.GetComponent<UIAnchor>();
 		Assert.Equal(bar.panelCoinShop.positionOffSetIn, shop.pixelOffset);
 		int coins = GameSettings.CountCoin;
-		Tap(packs[0]);
+		Harness.Tap(packs[0]);
 		Assert.Equal(coins, GameSettings.CountCoin);
 		DesktopPlatform.PaySucceeds = true;
-		try { Tap(packs[0]); }
-		finally { DesktopPlatform.PaySucceeds = false; }
+		Harness.Tap(packs[0]);
 		Assert.Equal(coins + ShopInfoData.datas[0].GoodAmountOrId, GameSettings.CountCoin);
 		Assert.Equal(GameSettings.CountCoin.ToString(), bar.btnCoin.label.text);
 		Harness.Frames(15);
 		Assert.Equal(bar.panelCoinShop.positionOffSetOut, shop.pixelOffset);
 		// The archive button opens the archive dialog; opening a shop closes it again.
 		Harness.Click("btnArchivement");
-		Assert.NotNull(Find<ArchiveDialogView>());
+		Assert.NotNull(Harness.Find<ArchiveDialogView>());
 		Harness.Click("btnN2O");
 		Harness.Frames(15);
-		Assert.Null(Find<ArchiveDialogView>());
+		Assert.Null(Harness.Find<ArchiveDialogView>());
 		Assert.Equal(bar.panelN2OShop.positionOffSetIn, bar.panelN2OShop.GetComponent<UIAnchor>().pixelOffset);
 	}
 
 	[Fact]
 	public void CommonScenePagesLevelsStartsRacesAndOpensItsOtherPages()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		Harness.Click("btnOffline");
 		Harness.Frames(2);
-		LevelView view = Find<LevelView>();
+		LevelView view = Harness.Find<LevelView>();
 		Assert.Equal(LevelInfoManager.GetChapterInfoById(0).NameString, view.labelChapter.text);
 		Assert.Equal(6, view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>().Length);
-		Tap(view.btnNextPage);
+		Harness.Tap(view.btnNextPage);
 		Harness.Frames(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("index_level_page"));
 		Assert.Equal(LevelInfoManager.GetChapterInfoById(1).NameString, view.labelChapter.text);
 		Assert.Equal(6, view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>().Length);
-		Tap(view.btnPreviousPage);
+		Harness.Tap(view.btnPreviousPage);
 		Harness.Frames(1);
 		// Only the unlocked first level answers; its tap starts that level's race with the current car.
 		NewItemLevelWidget[] tiles = view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>();
 		Assert.False(tiles[0].imgLock.gameObject.activeSelf);
 		Assert.True(tiles[1].imgLock.gameObject.activeSelf);
-		Tap(tiles[0]);
+		Harness.Tap(tiles[0]);
 		LevelInfo first = LevelInfoManager.GetChapterInfoById(0).LevelInfos[0];
 		Assert.Equal(first, RaceGhostManager.currentLevelInfo);
 		Assert.Equal(CarInfoManager.GetCurrentCarInfo(), RaceGhostManager.hero.carInfo);
@@ -419,20 +368,20 @@ public class MenuTests
 		// The exam page shows one exam level; the garage page only the title bar; page 3 the award rank.
 		SceneConstant.ShowCommonScene((int)SceneEnum.RacingSelecting);
 		Harness.Frames(2);
-		view = Find<LevelView>();
+		view = Harness.Find<LevelView>();
 		Assert.Equal(LevelInfoManager.GetExamChapter().NameString, view.labelChapter.text);
 		Assert.Single(view.containerLevels.GetComponentsInChildren<NewItemLevelWidget>());
 		SceneConstant.ShowCommonScene(1);
 		Harness.Frames(2);
-		Assert.Null(Find<NewItemLevelWidget>());
-		Assert.NotNull(Find<NewTitleBarInfoWidget>());
+		Assert.Null(Harness.Find<NewItemLevelWidget>());
+		Assert.NotNull(Harness.Find<NewTitleBarInfoWidget>());
 		Harness.Click("btnBack");
 		Harness.Frames(1);
 		Assert.Equal("MainScene", Application.loadedLevelName);
 		SceneConstant.ShowCommonScene(3);
 		Harness.Frames(2);
-		Assert.NotNull(Find<AwardRankController>());
-		Assert.False(Find<LevelView>().panMain.activeSelf);
+		Assert.NotNull(Harness.Find<AwardRankController>());
+		Assert.False(Harness.Find<LevelView>().panMain.activeSelf);
 	}
 
 	[Fact]
@@ -443,9 +392,9 @@ public class MenuTests
 		int clicks = 0;
 		button.SetDelegate(go => clicks++);
 		button.Disabled();
-		Tap(button);
+		Harness.Tap(button);
 		button.Enabled();
-		Tap(button);
+		Harness.Tap(button);
 		Assert.Equal(1, clicks);
 		// A mark button shows its corner number only above zero.
 		MarkButtonWidget mark = Make<MarkButtonWidget>("mark");
@@ -458,21 +407,17 @@ public class MenuTests
 		// AdaptView scales a fixed widget's target by the screen ratios; the switch then moves it there.
 		Constant.ratioWidth = 1.5f;
 		Constant.ratioHeight = 1.2f;
-		try
-		{
-			var fixedOne = new GameObject("fixed");
-			SwitchWidget sw = fixedOne.AddComponent<SwitchWidget>();
-			sw.isPosFix = true;
-			sw.posFix = new Vector3(100f, 50f, 0f);
-			sw.posOut = new Vector3(0f, -500f, 0f);
-			fixedOne.AddComponent<ImageButtonWidget>();
-			Harness.Frames(1);
-			Assert.Equal(150f, sw.posFix.x, 3);
-			Assert.Equal(60f, sw.posFix.y, 3);
-			Harness.Frames(15);
-			Assert.Equal(sw.posFix, fixedOne.transform.localPosition);
-		}
-		finally { Constant.ratioWidth = Constant.ratioHeight = 1f; }
+		var fixedOne = new GameObject("fixed");
+		SwitchWidget sw = fixedOne.AddComponent<SwitchWidget>();
+		sw.isPosFix = true;
+		sw.posFix = new Vector3(100f, 50f, 0f);
+		sw.posOut = new Vector3(0f, -500f, 0f);
+		fixedOne.AddComponent<ImageButtonWidget>();
+		Harness.Frames(1);
+		Assert.Equal(150f, sw.posFix.x, 3);
+		Assert.Equal(60f, sw.posFix.y, 3);
+		Harness.Frames(15);
+		Assert.Equal(sw.posFix, fixedOne.transform.localPosition);
 		// A panel scales in when it starts and out on Out.
 		SwitchScaleWidget panel = Make<SwitchScaleWidget>("panel");
 		Harness.Frames(1);
@@ -488,14 +433,14 @@ public class MenuTests
 		hide.state = false;
 		hide.gameObject.AddComponent<UIButtonKeyBinding>().keyCode = KeyCode.A;
 		Harness.Frames(1);
-		Key(KeyCode.A);
+		Player.Program.Key(KeyCode.A);
 		Assert.False(hide.target.activeSelf);
 	}
 
 	[Fact]
 	public void ProgressRotationAdaptersRefreshersAndAudioBehave()
 	{
-		ToMenu();
+		Harness.ToMenu();
 		ProgressContinuousWidget bar = Make<ProgressContinuousWidget>("bar");
 		bar.labelValue = Make<UILabel>("value", bar);
 		bar.slider = Make<UISlider>("slider", bar);
@@ -531,14 +476,10 @@ public class MenuTests
 		cam.gameObject.AddComponent<AdapterScript>();
 		Constant.ratioWidth = 0.75f;
 		Constant.ratioHeight = 1f;
-		try
-		{
-			AdapterAloneScript alone = Make<AdapterAloneScript>("alone");
-			alone.transform.localPosition = new Vector3(100f, 100f, 5f);
-			Harness.Frames(1);
-			Assert.Equal(new Vector3(75f, 100f, 5f), alone.transform.localPosition);
-		}
-		finally { Constant.ratioWidth = 1f; }
+		AdapterAloneScript alone = Make<AdapterAloneScript>("alone");
+		alone.transform.localPosition = new Vector3(100f, 100f, 5f);
+		Harness.Frames(1);
+		Assert.Equal(new Vector3(75f, 100f, 5f), alone.transform.localPosition);
 		Assert.Equal(1.777778f, cam.aspect);
 		// The refreshers show the saved amounts and hide the gift once it is got.
 		RefreshCoinN2o wallet = Make<RefreshCoinN2o>("wallet");
@@ -546,8 +487,7 @@ public class MenuTests
 		wallet.objGift = new GameObject("gift");
 		wallet.stringFromat = "x{0}";
 		ShopInfoData.datas[73].IsGot = true;
-		try { Harness.Frames(1); }
-		finally { ShopInfoData.datas[73].IsGot = false; }
+		Harness.Frames(1);
 		Assert.Equal("x" + GameSettings.CountCoin, wallet.coinLabel.text);
 		Assert.False(wallet.objGift.activeSelf);
 		// Sound effects follow the sound switch.

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,7 +12,7 @@ public class PlayerTests
 		var screen = new StringWriter();
 		Player.Program.Run(new StringReader("frames 50\ndump\n"), screen);
 		Assert.Equal("MainScene", Application.loadedLevelName);
-		Assert.Contains(Engine.Objects, g => g.activeInHierarchy && g.GetComponent<MainView>() != null);
+		Assert.NotNull(Harness.Find<MainView>());
 		Assert.Contains("btnAbout\n      label text=\"About\"", screen.ToString().Replace("\r", ""));
 		Assert.Empty(Engine.Errors);
 	}

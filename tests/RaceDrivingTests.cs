@@ -14,11 +14,6 @@ public class RaceDrivingTests
 		return race;
 	}
 
-	static void Until(Func<bool> done, int maxFrames = 3000)
-	{
-		Assert.True(RaceTests.RunUntil(done, maxFrames));
-	}
-
 	// A key held as the player holds it: KeyBoardController presses the button.
 	static void Key(KeyCode key, bool down)
 	{
@@ -38,14 +33,14 @@ public class RaceDrivingTests
 		RaceManager race = Race();
 		WMCar hero = race.hero;
 		bool aiDrifted = false;
-		Until(() => hero.carSpeedKM > 40f);
+		Harness.Until(() => hero.carSpeedKM > 40f);
 		Key(KeyCode.D, true);
 		float speed = hero.carSpeedKM;
 		Harness.Frames(10);
 		Assert.False(hero.IsDrift);
 		Assert.True(hero.carSpeedKM < speed);
 		Key(KeyCode.D, false);
-		Until(() => hero.carSpeedKM > 90f);
+		Harness.Until(() => hero.carSpeedKM > 90f);
 		float right = hero.wayKnow.posInfo.right;
 		Key(KeyCode.RightArrow, true);
 		Harness.Frames(10);
@@ -58,7 +53,7 @@ public class RaceDrivingTests
 		Assert.Equal(1, hero.register.laps[0].driftCount);
 		Key(KeyCode.D, false);
 		Key(KeyCode.RightArrow, false);
-		Until(() => !hero.IsDrift, 100);
+		Harness.Until(() => !hero.IsDrift, 100);
 		Assert.Equal(0f, hero.BodyRotationAngle);
 		Assert.True(hero.driftNitro.totalprogressTime > 0f);
 		for (int i = 0; i < 1000; i++)
@@ -112,12 +107,12 @@ public class RaceDrivingTests
 		RaceManager race = Race();
 		WMCar hero = race.hero;
 		NitroPoint_Manager points = race.nitroPointManager;
-		Until(() => hero.carSpeedKM > 60f);
+		Harness.Until(() => hero.carSpeedKM > 60f);
 		Key(KeyCode.RightArrow, true);
-		Until(() => hero.wayKnow.posInfo.left > 9f, 100);
+		Harness.Until(() => hero.wayKnow.posInfo.left > 9f, 100);
 		Key(KeyCode.RightArrow, false);
 		int eaten = -1;
-		Until(() =>
+		Harness.Until(() =>
 		{
 			for (int i = 0; i < points.transform.childCount; i++)
 			{
@@ -129,9 +124,9 @@ public class RaceDrivingTests
 		});
 		Assert.False(points.transform.GetChild(eaten).gameObject.activeSelf);
 		Assert.True(points.GetEatTimes()[eaten] > 0f);
-		Until(() => hero.register.laps[0].n2oPickCount == 1, 300);
+		Harness.Until(() => hero.register.laps[0].n2oPickCount == 1, 300);
 		Assert.NotEqual(0, hero.currentEffectNitros & RaceConst.N2O_ID_PICK);
-		Until(() => points.IsNitroPointExists(eaten), 400);
+		Harness.Until(() => points.IsNitroPointExists(eaten), 400);
 		Assert.True(points.transform.GetChild(eaten).gameObject.activeSelf);
 		Assert.Empty(Engine.Errors);
 	}
@@ -142,18 +137,18 @@ public class RaceDrivingTests
 	{
 		RaceManager race = Race();
 		WMCar hero = race.hero;
-		Until(() => hero.currentLap == 1);
+		Harness.Until(() => hero.currentLap == 1);
 		Assert.False(hero.isRaceFinished);
 		float firstLap = hero.timeRecords[0];
 		Assert.True(firstLap > 10f);
-		Until(() => hero.isRaceFinished);
+		Harness.Until(() => hero.isRaceFinished);
 		Harness.Frames(1);
 		Assert.Equal(RaceStatus.Stoped, race.Status);
 		Assert.IsType<DriverAuto>(hero.carDriver);
 		Assert.Equal(firstLap, hero.timeRecords[0]);
 		Assert.Equal(hero.totalTime, hero.timeRecords[0] + hero.timeRecords[1], 2);
 		Assert.Equal(hero.totalTime, hero.register.totalTime);
-		Assert.Contains(Engine.Objects, g => g.GetComponent<NewResultController>() != null);
+		Assert.NotNull(Harness.Find<NewResultController>());
 		float distance = hero.wayKnow.passDistance;
 		Harness.Frames(50);
 		Assert.True(hero.wayKnow.passDistance > distance);
@@ -176,7 +171,7 @@ public class RaceDrivingTests
 	{
 		RaceManager race = Race();
 		WMCar hero = race.hero;
-		Until(() => hero.carSpeedKM > 100f);
+		Harness.Until(() => hero.carSpeedKM > 100f);
 		GameObject wall = new GameObject("wall");
 		wall.layer = RaceConst.LAYER_ROADSIDE;
 		Collider side = wall.AddComponent<BoxCollider>();

@@ -5,27 +5,12 @@ using Xunit;
 
 public class RaceTests
 {
-	// The player's start up to the main menu (closing the day's sign-in if it shows). GameSettings.LoadData runs
-	// once a process, so a later test's fresh PlayerPrefs get the first chapter opened as a first run does.
-	static void Boot()
-	{
-		Harness.Start("WelcomeScene");
-		LevelInfoManager.Init();
-		Harness.Frames(50);
-		if (Engine.Find("btnConfirm") != null)
-		{
-			Harness.Click("btnConfirm");
-		}
-		Harness.Frames(1);
-	}
-
 	// Starts a level as its level tile does (CommonController.StartLevel) and runs the frames that load the
 	// track; guide levels skip their tutorial unless asked.
 	internal static RaceManager StartLevel(int id, bool tutorial = false)
 	{
-		Boot();
+		Harness.ToMenu();
 		RaceConst.GuideFinished_LEVEL_11 = !tutorial;
-		SceneConstant.isAwardRank = false;
 		LevelInfoManager.SetSelectedLevelInfo(id);
 		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
 		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
@@ -34,27 +19,12 @@ public class RaceTests
 		return RaceManager.instance;
 	}
 
-	internal static bool RunUntil(System.Func<bool> done, int limit = 3000)
-	{
-		for (int i = 0; i < limit && !done(); i++)
-		{
-			Engine.Frame();
-		}
-		return done();
-	}
-
-	static NewResultView ResultView()
-	{
-		GameObject go = Engine.Find("NewViewResult(Clone)");
-		return go == null ? null : go.GetComponent<NewResultView>();
-	}
-
 	// Job 1: a level tile starts its level: the track loads with the hero and the level's opponents, counts down
 	// 3-2-1-GO, then races.
 	[Fact]
 	public void LevelTileStartsCountdownThenRace()
 	{
-		Boot();
+		Harness.ToMenu();
 		Harness.Click("btnOffline");
 		Harness.Frames(5);
 		Harness.Click("NewItemLevel(Clone)");
@@ -89,14 +59,14 @@ public class RaceTests
 	public void FinishShowsResultAndReplayPlaysIt()
 	{
 		RaceManager rm = StartLevel(0);
-		Assert.True(RunUntil(() => ResultView() != null));
-		Assert.Equal((rm.hero.standing + 1).ToString(), ResultView().labelStanding.text);
+		Harness.Until(() => Harness.Find<NewResultView>() != null);
+		Assert.Equal((rm.hero.standing + 1).ToString(), Harness.Find<NewResultView>().labelStanding.text);
 		string[] replay = File.ReadAllLines(Playback.Filepath);
 		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
 		Harness.Frames(1);
 		Harness.Click("btnRetry");
 		Harness.Frames(1);
-		Assert.Null(ResultView());
+		Assert.Null(Harness.Find<NewResultView>());
 		Assert.Equal(RaceStatus.Ready, rm.Status);
 		Assert.IsType<DriverScreen>(rm.hero.carDriver);
 
@@ -104,11 +74,11 @@ public class RaceTests
 		Harness.Frames(2);
 		rm = RaceManager.instance;
 		WMCar_Ghost ghost = Assert.IsType<WMCar_Ghost>(rm.hero);
-		Assert.True(RunUntil(() => rm.Status == RaceStatus.Racing, 200));
+		Harness.Until(() => rm.Status == RaceStatus.Racing, 200);
 		Harness.Frames(100);
 		string[] frame = replay[100].Split(' ');
 		Assert.Equal(float.Parse(frame[3], System.Globalization.CultureInfo.InvariantCulture), ghost.carTransform.position.z, 3);
-		Assert.True(RunUntil(() => Application.loadedLevelName == "CommonScene"));
+		Harness.Until(() => Application.loadedLevelName == "CommonScene");
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -118,7 +88,7 @@ public class RaceTests
 	{
 		RaceManager rm = StartLevel(4);
 		int count = rm.cars.Length;
-		Assert.True(RunUntil(() => rm.PlayerCount < count));
+		Harness.Until(() => rm.PlayerCount < count);
 		WMCar kicked = rm.cars[count - 1];
 		Assert.True(kicked.isRaceFinished);
 		Assert.Equal(count - 1, kicked.standing);
@@ -188,13 +158,13 @@ public class RaceTests
 	public void TutorialStepsWaitForTheirButton()
 	{
 		RaceManager rm = StartLevel(0, true);
-		foreach (string key in new[] { "A", "D" })
+		foreach (KeyCode key in new[] { KeyCode.A, KeyCode.D })
 		{
-			Assert.True(RunUntil(() => rm.Status == RaceStatus.Paused, 2000));
+			Harness.Until(() => rm.Status == RaceStatus.Paused, 2000);
 			Assert.NotNull(Engine.Find("effectButtonSelected(Clone)"));
 			Harness.Frames(10);
 			Assert.Equal(RaceStatus.Paused, rm.Status);
-			Player.Program.Run(new StringReader("key " + key + "\n"), new StringWriter());
+			Player.Program.Key(key);
 			Assert.Equal(RaceStatus.Racing, rm.Status);
 		}
 		Assert.True(RaceConst.GuideFinished_LEVEL_11);
@@ -204,11 +174,11 @@ public class RaceTests
 	// Job 6: the result of a race, judged by NewResultController as the race manager hands it over.
 	static NewResultView Result(int level, int standing, float time, int finishedStatus = 0)
 	{
-		Boot();
+		Harness.ToMenu();
 		return Judge(level, standing, time, finishedStatus);
 	}
 
-	static NewResultView Judge(int level, int standing, float time, int finishedStatus = 0, bool awardRank = false)
+	internal static NewResultView Judge(int level, int standing, float time, int finishedStatus = 0, bool awardRank = false)
 	{
 		SceneConstant.isAwardRank = awardRank;
 		LevelInfoManager.SetSelectedLevelInfo(level);
@@ -253,17 +223,10 @@ public class RaceTests
 	[Fact]
 	public void AwardRankJudgesOnlyANewRecord()
 	{
-		Boot();
+		Harness.ToMenu();
 		AwardRankManager.CurrentEntity = new EntityAwardRank();
 		int passed = GameSettings.MaxRaceLevelPassed;
-		try
-		{
-			Assert.Equal("PASS", Judge(3, 5, 50f, 0, true).labelResult.text);
-		}
-		finally
-		{
-			SceneConstant.isAwardRank = false;
-		}
+		Assert.Equal("PASS", Judge(3, 5, 50f, 0, true).labelResult.text);
 		Assert.Equal(0f, LevelInfoManager.GetSelectedLevelInfo().RecordTime);
 		Assert.Equal(passed, GameSettings.MaxRaceLevelPassed);
 	}
@@ -272,8 +235,7 @@ public class RaceTests
 	[Fact]
 	public void RateRewardPaidOnce()
 	{
-		Boot();
-		Judge(5, 0, 50f);
+		Result(5, 0, 50f);
 		Harness.Frames(2);
 		Harness.Click("btnConfirm");
 		int coins = GameSettings.CountCoin;
@@ -292,10 +254,10 @@ public class RaceTests
 	[Fact]
 	public void BackKeyOnResultReturnsToLevels()
 	{
-		Boot();
-		Judge(3, 0, 50f);
+		Result(3, 0, 50f);
 		Harness.Frames(2);
-		Player.Program.Run(new StringReader("key Escape\nframes 2\n"), new StringWriter());
+		Player.Program.Key(KeyCode.Escape);
+		Harness.Frames(2);
 		Assert.Equal("CommonScene", Application.loadedLevelName);
 		Judge(3, 0, 50f);
 		Harness.Frames(2);

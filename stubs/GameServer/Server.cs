@@ -15,7 +15,7 @@ namespace GameServer
 	{
 		readonly HttpListener listener = new HttpListener();
 		readonly JsonObject data;
-		readonly JsonArray users = new JsonArray();
+		readonly JsonArray users;
 		readonly JsonArray records;
 		readonly Dictionary<string, byte[]> replays = new Dictionary<string, byte[]>();
 		int nextId = 1000;
@@ -26,11 +26,11 @@ namespace GameServer
 			using (Stream s = typeof(Server).Assembly.GetManifestResourceStream("data.json"))
 				data = JsonNode.Parse(s).AsObject();
 			records = data["records"].AsArray();
-			foreach (JsonNode u in data["users"].AsArray().ToArray())
+			users = data["users"].AsArray();
+			foreach (JsonNode u in users)
 			{
-				u.AsObject().Add("id", nextId++);
-				u.AsObject().Add("status", 0);
-				users.Add(u.DeepClone());
+				u["id"] = nextId++;
+				u["status"] = 0;
 			}
 			// The replay files are made at start: each served file is the LZMA form of its text in the data file.
 			foreach (JsonNode m in data["matches"].AsArray())
@@ -147,7 +147,7 @@ namespace GameServer
 			int status = 0;
 			JsonObject answer = new JsonObject();
 			JsonNode match = Match((int?)q["matchId"] ?? 0);
-			JsonNode me = users.FirstOrDefault(u => (int)u["id"] == ((int?)q["userId"] ?? 0));
+			JsonNode me = User(q["userId"]);
 			if (match == null)
 				status = -3;
 			else if (me == null)
@@ -194,9 +194,14 @@ namespace GameServer
 			return data["matches"].AsArray().FirstOrDefault(m => (int)m["matchId"] == matchId);
 		}
 
+		JsonNode User(JsonNode id)
+		{
+			return users.FirstOrDefault(u => (int)u["id"] == ((int?)id ?? -1));
+		}
+
 		JsonObject Matches(JsonObject q)
 		{
-			JsonNode me = users.FirstOrDefault(u => (int)u["id"] == ((int?)q["userId"] ?? 0));
+			JsonNode me = User(q["userId"]);
 			JsonArray list = new JsonArray();
 			foreach (JsonNode m in data["matches"].AsArray())
 			{
@@ -211,7 +216,7 @@ namespace GameServer
 		// Keeps what the game sends of its profile; a name on the data file's black list gets status -1 (RESULT_BLACK).
 		JsonObject UpdateUser(JsonObject q)
 		{
-			JsonObject user = users.FirstOrDefault(u => (int)u["id"] == ((int?)q["id"] ?? -1))?.AsObject();
+			JsonObject user = User(q["id"])?.AsObject();
 			if (user == null)
 			{
 				user = new JsonObject { ["id"] = (int?)q["id"] ?? nextId++ };

@@ -110,7 +110,7 @@ namespace UnityEngine
 			Input.keysUp.Clear();
 		}
 
-		// Destroys every object, DontDestroyOnLoad ones too, and resets time, input, coroutines and the caches (for tests).
+		// Destroys every object, DontDestroyOnLoad ones too, and resets time, input, screen, coroutines and the caches (for tests).
 		public static void Reset()
 		{
 			foreach (GameObject g in objects.ToArray())
@@ -130,6 +130,8 @@ namespace UnityEngine
 			Input.keysUp.Clear();
 			Input.touches.Clear();
 			Input.acceleration = default(Vector3);
+			Screen.width = 1920;
+			Screen.height = 1080;
 			PlayerPrefs.Reset();
 			Resources.Reset();
 		}
@@ -192,6 +194,13 @@ namespace UnityEngine
 			list.Add(g);
 			foreach (Transform t in g.transform.children) Tree(t.gameObject, list);
 			return list;
+		}
+
+		// New objects join the scene and wake.
+		internal static void Join(List<GameObject> list)
+		{
+			foreach (GameObject g in list) { g.live = true; objects.Add(g); }
+			Activate(list);
 		}
 
 		// Awake for every component not yet awake on the active objects, then OnEnable for the enabled behaviours.

@@ -55,9 +55,7 @@ namespace UnityEngine
 						object v = Engine.Copy(f.GetValue(c), map, out bool ok);
 						if (ok) f.SetValue(pair.Value, v);
 					}
-			List<GameObject> all = Engine.Tree(root, new List<GameObject>());
-			foreach (GameObject g in all) { g.live = true; Engine.objects.Add(g); }
-			Engine.Activate(all);
+			Engine.Join(Engine.Tree(root, new List<GameObject>()));
 			return map[original];
 		}
 

@@ -52,11 +52,7 @@ namespace UnityEngine
 			foreach (GameObject g in all)
 				foreach (Component c in g.components) Bind(c, all);
 			foreach (var (g, key, value) in values) Set(g, key, value, file);
-			if (scene)
-			{
-				foreach (GameObject g in all) { g.live = true; Engine.objects.Add(g); }
-				Engine.Activate(all);
-			}
+			if (scene) Engine.Join(all);
 			return all;
 		}
 
@@ -79,6 +75,15 @@ namespace UnityEngine
 		// collections and [Serializable] values get Unity's empty defaults, assets (clips, textures...) a blank placeholder.
 		static void Bind(Component c, List<GameObject> all)
 		{
+			var near = new List<GameObject>();
+			var queue = new Queue<Transform>(c.transform.children);
+			while (queue.Count > 0)
+			{
+				Transform x = queue.Dequeue();
+				near.Add(x.gameObject);
+				foreach (Transform ch in x.children) queue.Enqueue(ch);
+			}
+			near.AddRange(all);
 			foreach (FieldInfo f in Engine.Fields(c.GetType()))
 			{
 				if (f.Name.StartsWith("<")) continue;
@@ -86,15 +91,7 @@ namespace UnityEngine
 				Type e = t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
 				if (IsRef(t))
 				{
-					var near = new List<GameObject>();
-					var queue = new Queue<Transform>(c.transform.children);
-					while (queue.Count > 0)
-					{
-						Transform x = queue.Dequeue();
-						near.Add(x.gameObject);
-						foreach (Transform ch in x.children) queue.Enqueue(ch);
-					}
-					object found = near.Concat(all).Where(g => g.name == f.Name).Select(g => Pick(g, t)).FirstOrDefault(x => x != null);
+					object found = near.Where(g => g.name == f.Name).Select(g => Pick(g, t)).FirstOrDefault(x => x != null);
 					if (found != null) f.SetValue(c, found);
 				}
 				else if (e != null && IsRef(e))
