@@ -14,7 +14,7 @@ public class AIInfo
 	protected int mAIGroup;
 	protected int mAICompensate;
 	protected int mAIRotate;
-	protected int mAIN2OAmount;
+	protected internal int mAIN2OAmount;
 	protected string mAIRhythmType;
 	protected int mAICrush;
 	protected int mAIBlock;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The result screen: passed or not, the hero's place, time and medals, each racer's place and
 /// time, and the buttons to retry, continue, go to the garage, go to the levels, race the next level or
-/// see the online ranking.
+/// see the online ranking; the next level's button shows only when that level is unlocked.
 /// </summary>
 public class NewResultView : AbstractView
 {
@@ -62,6 +62,8 @@ public class NewResultView : AbstractView
 		labelTime.text = Utils.ConvertTime2String(hero.totalTime);
 		labelMedal.text = medalCount.ToString();
 		widgetUnlock.SetActive(isUnlock);
+		int next = LevelInfoManager.GetSelectedLevelInfo().Id + 1;
+		btnNextLevel.SetActive(next < LevelInfoData.datas.Length && !LevelInfoManager.IsLevelLocked(LevelInfoData.datas[next].ChapterId, next));
 		string racers = string.Empty;
 		foreach (RaceRegister register in registers)
 		{

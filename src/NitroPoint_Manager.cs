@@ -115,6 +115,11 @@ public class NitroPoint_Manager : MonoBehaviour
             eatTimes[i] = 0;
             nitroList[i].SetActive(true);
         }
+        if (RaceManager.IsNormal)
+        {
+            CancelInvoke("UpdateTimes");
+            InvokeRepeating("UpdateTimes", NITRO_REFRESH_TIME, 1f);
+        }
     }
 
     public void SetEatTimes(System.Collections.ArrayList state)

@@ -49,6 +49,13 @@ public class RaceManager : MonoBehaviour
 
 	private float countTime;
 
+	/// <summary>
+	/// The seed of the race's random rolls, drawn at its start and used again by Restart.
+	/// </summary>
+	private int seed;
+
+	private WMCar[] gridOrder;
+
 	public RaceStatus Status
 	{
 		get { return status; }
@@ -75,6 +82,8 @@ public class RaceManager : MonoBehaviour
 
 	private void Start()
 	{
+		seed = Random.Range(0, int.MaxValue);
+		Random.seed = seed;
 		playerCount = GetStartPlayerCount();
 		cars = new WMCar[playerCount];
 		for (int i = 0; i < playerCount; i++)
@@ -88,11 +97,12 @@ public class RaceManager : MonoBehaviour
 			cars[i].Setup(i, (i > 0) ? levelConfig.AIs[i - 1] : RaceGhostManager.hero, this, i > 0);
 		}
 		hero = cars[0];
+		gridOrder = (WMCar[])cars.Clone();
 		carCamera.target = hero.carTransform;
 		nitroPointManager = NitroPoint_Manager.Setup(this);
 		raceUI.Setup(this);
 		StartCountDown();
-		if (RaceConst.IsNewGuideLevel)
+		if (IsNormal && RaceConst.IsNewGuideLevel)
 		{
 			raceUI.ShowHelp();
 		}
@@ -147,7 +157,7 @@ public class RaceManager : MonoBehaviour
 			UpdateStandings();
 		}
 		if (RaceGhostManager.isReplay && (status == RaceStatus.Racing || status == RaceStatus.StopAfterGamePB)
-			&& !RaceGhostManager.Play((WMCar_Ghost)hero, Time.deltaTime) && status == RaceStatus.StopAfterGamePB)
+			&& !RaceGhostManager.Play((WMCar_Ghost)hero, Time.deltaTime))
 		{
 			status = RaceStatus.StopPB;
 			SceneConstant.ShowCommonScene(0);
@@ -280,10 +290,13 @@ public class RaceManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every car back on the grid, every pickup back, the nitros refilled, and the countdown again.
+	/// Every car back on its own grid place, every pickup back, the nitros refilled, the same random
+	/// rolls, and the countdown again.
 	/// </summary>
 	public void Restart()
 	{
+		Random.seed = seed;
+		System.Array.Copy(gridOrder, cars, cars.Length);
 		playerCount = cars.Length;
 		for (int i = 0; i < cars.Length; i++)
 		{

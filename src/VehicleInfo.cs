@@ -1,7 +1,7 @@
 /// <summary>
 /// A car in a race: the hero's car, or an opponent (its car's look is art only, so it keeps no
-/// CarInfo) with the top speed and acceleration of its AIInfo (the level's table, or the server's in
-/// an award match); an opponent given none drives the hero's.
+/// CarInfo) with the top speed, acceleration and nitro stock of its AIInfo (the level's table, or the
+/// server's in an award match); an opponent given no top speed drives the hero's.
 /// </summary>
 public class VehicleInfo
 {
@@ -10,6 +10,8 @@ public class VehicleInfo
 	public CarInfo carInfo;
 
 	public EngineData engineData;
+
+	public int n2oCount;
 
 	public VehicleInfo(bool isHero, string name, string head, CarInfo carInfo)
 	{
@@ -21,5 +23,6 @@ public class VehicleInfo
 	public VehicleInfo(AIInfo ai, VehicleInfo hero)
 	{
 		this.engineData = (ai.mMaxSpeed > 0) ? new EngineData(ai.mMaxSpeed, ai.mAccele) : hero.engineData;
+		this.n2oCount = ai.mAIN2OAmount;
 	}
 }

@@ -17,8 +17,6 @@ public class WMCar : WMH1
 
 	private const float EAT_DISTANCE = 2.5f;
 
-	private const int AI_N2O_COUNT = 3;
-
 	public RaceManager raceMgr;
 
 	public RaceRegister register;
@@ -141,7 +139,7 @@ public class WMCar : WMH1
 		lastForward = carTransform.forward;
 		if (autoDrive)
 		{
-			stockNitro = new Prop_NitroAI(this, AI_N2O_COUNT, RaceConst.N2O_BUY_FULLTIME, RaceConst.N2O_BUY_FIRSTTIME, RaceConst.N2O_BUY_COOLTIME, RaceConst.N2O_ID_BUY);
+			stockNitro = new Prop_NitroAI(this, info.n2oCount, RaceConst.N2O_BUY_FULLTIME, RaceConst.N2O_BUY_FIRSTTIME, RaceConst.N2O_BUY_COOLTIME, RaceConst.N2O_ID_BUY);
 		}
 		else
 		{
@@ -576,8 +574,10 @@ public class WMCar : WMH1
 		BodyRotationAngle = 0f;
 		TurnOnBlackTrail(false);
 		stockNitro.Reset();
+		stockNitro.Refresh(register.vehicle.n2oCount);
 		driftNitro.Reset();
 		eatNitro.Reset();
+		eatNitro.Refresh(0);
 		poweredNitros = 0;
 		currentEffectNitros = 0;
 		carNitro = false;
@@ -587,12 +587,12 @@ public class WMCar : WMH1
 			followMode = FollowMode.NONE;
 			OnFollowChanged(followMode);
 		}
+		lastForward = carTransform.forward;
+		wayKnow.Locate(carTransform.position);
 		if (carDriver != null)
 		{
 			carDriver.Reset();
 		}
-		lastForward = carTransform.forward;
-		wayKnow.Locate(carTransform.position);
 	}
 
 	public virtual void Reset()

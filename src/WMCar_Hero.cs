@@ -293,12 +293,11 @@ public class WMCar_Hero : WMCar
 
 	public override void Reset()
 	{
-		base.Reset();
 		if (savedDriver != null)
 		{
 			carDriver = savedDriver;
-			carDriver.Reset();
 		}
+		base.Reset();
 		if ((bool)crashEmitter)
 		{
 			crashEmitter.SetActive(false);

@@ -5,16 +5,16 @@ using Xunit;
 
 public class RaceTests
 {
-	// Starts a level as its level tile does (CommonController.StartLevel) and runs the frames that load the
-	// track; guide levels skip their tutorial unless asked.
+	// Starts a level by a tap on its tile on the first page of levels (opened for the test) and runs the frames
+	// that load the track; guide levels skip their tutorial unless asked.
 	internal static RaceManager StartLevel(int id, bool tutorial = false)
 	{
 		Harness.ToMenu();
 		RaceConst.GuideFinished_LEVEL_11 = !tutorial;
-		LevelInfoManager.SetSelectedLevelInfo(id);
-		VehicleInfo hero = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
-		RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetSelectedLevelInfo(), hero);
-		RaceGhostManager.StartNornalLevel(config, hero, config.GetAICount() + 1, false);
+		LevelInfoManager.UnlockLevel(id);
+		Harness.Click("btnOffline");
+		Harness.Frames(5);
+		Harness.Tap(Engine.Objects.Where(g => g.name == "NewItemLevel(Clone)").ElementAt(id).transform);
 		Harness.Frames(2);
 		return RaceManager.instance;
 	}
@@ -24,19 +24,15 @@ public class RaceTests
 	[Fact]
 	public void LevelTileStartsCountdownThenRace()
 	{
-		Harness.ToMenu();
-		Harness.Click("btnOffline");
-		Harness.Frames(5);
-		Harness.Click("NewItemLevel(Clone)");
-		Harness.Frames(2);
+		RaceManager rm = StartLevel(0);
 		Assert.Equal("Track01", Application.loadedLevelName);
-		RaceManager rm = RaceManager.instance;
 		UISprite light = rm.raceUI.readyGo.sprite;
 		Assert.Equal(AIInfoManager.GetAIInfosByLevelId(0).Length + 1, rm.cars.Length);
 		Assert.IsType<DriverScreen>(rm.hero.carDriver);
 		Assert.All(rm.cars.Skip(1), c => Assert.IsType<DriverAuto>(c.carDriver));
-		// The opponents drive their own top speeds (the level's table, in reverse).
+		// The opponents drive their own top speeds and nitro stocks (the level's table, in reverse).
 		Assert.Equal(new[] { 160f, 155f, 150f }, rm.cars.Skip(1).Select(c => c.register.vehicle.engineData.topSpeed));
+		Assert.Equal(new[] { 1, 1, 1 }, rm.cars.Skip(1).Select(c => c.stockNitro.count));
 		Assert.Equal(RaceStatus.Ready, rm.Status);
 		Assert.Equal("light_3", light.spriteName);
 		Harness.Frames(100);
@@ -54,21 +50,25 @@ public class RaceTests
 	}
 
 	// Job 8 (and 6): the result shows the hero's place; retry (after the ad stand-in) gives the hero back its driver and
-	// counts down again; the replay saved at the finish plays back on the ghost frame by frame.
+	// runs the same race again; the replay saved at the finish plays back on the ghost frame by frame.
 	[Fact]
 	public void FinishShowsResultAndReplayPlaysIt()
 	{
-		RaceManager rm = StartLevel(0);
+		RaceManager rm = StartLevel(5);
 		Harness.Until(() => Harness.Find<NewResultView>() != null);
-		Assert.Equal((rm.hero.standing + 1).ToString(), Harness.Find<NewResultView>().labelStanding.text);
-		string[] replay = File.ReadAllLines(Playback.Filepath);
-		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
+		NewResultView result = Harness.Find<NewResultView>();
+		Assert.Equal((rm.hero.standing + 1).ToString(), result.labelStanding.text);
+		string racers = result.labelRacers.text;
 		Harness.Frames(1);
 		Harness.Click("btnRetry");
 		Harness.Frames(1);
 		Assert.Null(Harness.Find<NewResultView>());
 		Assert.Equal(RaceStatus.Ready, rm.Status);
 		Assert.IsType<DriverScreen>(rm.hero.carDriver);
+		Harness.Until(() => Harness.Find<NewResultView>() != null);
+		Assert.Equal(racers, Harness.Find<NewResultView>().labelRacers.text);
+		string[] replay = File.ReadAllLines(Playback.Filepath);
+		Assert.Equal(rm.hero.timeRecords[0], float.Parse(replay[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture));
 
 		RaceGhostManager.StartReplay(RaceManager.levelConfig, RaceGhostManager.hero);
 		Harness.Frames(2);
@@ -82,17 +82,23 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4: in a knockout race each lap the leader completes puts the last racer out of the race and the minimap.
+	// Job 4: in a knockout race each lap the leader completes puts the last racer out of the race and the minimap;
+	// a restart puts every racer back in the race on its own grid place.
 	[Fact]
 	public void KnockoutPutsTheLastOut()
 	{
 		RaceManager rm = StartLevel(4);
+		WMCar[] grid = rm.cars.ToArray();
 		int count = rm.cars.Length;
 		Harness.Until(() => rm.PlayerCount < count);
 		WMCar kicked = rm.cars[count - 1];
 		Assert.True(kicked.isRaceFinished);
 		Assert.Equal(count - 1, kicked.standing);
 		Assert.False(kicked.mapIndicator.gameObject.activeSelf);
+		Harness.Frames(1);
+		Harness.Click("btnRetry");
+		Assert.Equal(grid, rm.cars);
+		Assert.Equal(count, rm.PlayerCount);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -250,11 +256,12 @@ public class RaceTests
 		Assert.Equal(1, GameSettings.IsRated);
 	}
 
-	// The back key on the result screen goes back to the levels; its next-level button races the next level.
+	// The back key on the result screen goes back to the levels; its next-level button, shown once the next level is
+	// unlocked, races the next level.
 	[Fact]
 	public void BackKeyOnResultReturnsToLevels()
 	{
-		Result(3, 0, 50f);
+		Assert.False(Result(3, 3, 50f).btnNextLevel.activeSelf);
 		Harness.Frames(2);
 		Player.Program.Key(KeyCode.Escape);
 		Harness.Frames(2);

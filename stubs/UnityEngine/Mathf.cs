@@ -20,6 +20,7 @@ namespace UnityEngine
 	public sealed class Random
 	{
 		internal static System.Random rng = new System.Random(1);
+		public static int seed { set { rng = new System.Random(value); } }
 		public static float value => (float)rng.NextDouble();
 		public static float Range(float min, float max) => min + (max - min) * (float)rng.NextDouble();
 		public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
