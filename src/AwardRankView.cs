@@ -38,11 +38,36 @@ public class AwardRankView : AbstractView
 	void Awake()
 	{
 		// The controller sets the delegates after this runs, so each button calls through them.
-		UIEventListener.Get(btnPrev).onClick = go => delSelectPrev(go);
-		UIEventListener.Get(btnNext).onClick = go => delSelectNext(go);
-		UIEventListener.Get(btnStart).onClick = go => delStart(go);
-		UIEventListener.Get(btnRank).onClick = go => delShowRank(go);
-		UIEventListener.Get(btnBack).onClick = go => delBack(go);
+		UIEventListener.Get(btnPrev).onClick = SelectPrev;
+		UIEventListener.Get(btnNext).onClick = SelectNext;
+		UIEventListener.Get(btnStart).onClick = StartMatch;
+		UIEventListener.Get(btnRank).onClick = ShowRank;
+		UIEventListener.Get(btnBack).onClick = Back;
+	}
+
+	void SelectPrev(GameObject go)
+	{
+		delSelectPrev(go);
+	}
+
+	void SelectNext(GameObject go)
+	{
+		delSelectNext(go);
+	}
+
+	void StartMatch(GameObject go)
+	{
+		delStart(go);
+	}
+
+	void ShowRank(GameObject go)
+	{
+		delShowRank(go);
+	}
+
+	void Back(GameObject go)
+	{
+		delBack(go);
 	}
 
 	/// <summary>
@@ -51,6 +76,9 @@ public class AwardRankView : AbstractView
 	public IEnumerator Init()
 	{
 		IsMoveable = false;
+		// Until the list loads, there is no match to start or rank.
+		AwardRankManager.IsLoaded = false;
+		RefershAllStartButtonState();
 		SetWatting(true, i18n.GetString(27) + "...");
 		AwardRankManager.Instance.GetAwardRank(OnAwardRankLoaded);
 		yield break;
@@ -61,7 +89,7 @@ public class AwardRankView : AbstractView
 		SetWatting(false, string.Empty);
 		if (error != Constant.ERROR_OK)
 		{
-			OnlineController.Instance.ShowErrorMessage(error, gameObject, go => StartCoroutine(Init()));
+			OnlineController.Instance.ShowErrorMessage(error, gameObject, Retry);
 			return;
 		}
 		AwardRankManager.Instance.CurrentItem = AwardRankManager.Instance.GetFitFirstIndex();
@@ -69,11 +97,17 @@ public class AwardRankView : AbstractView
 		IsMoveable = true;
 	}
 
+	void Retry(GameObject go)
+	{
+		StartCoroutine(Init());
+	}
+
 	public void RefershAllStartButtonState()
 	{
 		EntityAwardRank entity = AwardRankManager.IsLoaded ? AwardRankManager.Instance.GetCurrentEntity() : null;
 		btnStart.SetActive(entity != null && (entity.state == 1 || (entity.state == 3 && entity.isUserHasAward()
 			&& !(bool)entity.GetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo))));
+		btnRank.SetActive(entity != null);
 		if (entity != null)
 		{
 			labelName.text = entity.matchName;

@@ -23,6 +23,7 @@ public abstract class TableDataProvider : MonoBehaviour
 	protected CellData[] rowData;
 	GameObject[] rows;
 	GameObject header;
+	int? retryOffset;
 
 	protected virtual void CallServer(object request, Constant.VoidObjectDelegate callback)
 	{
@@ -70,12 +71,30 @@ public abstract class TableDataProvider : MonoBehaviour
 		}
 		if (error != Constant.ERROR_OK)
 		{
-			int? offset = ((RequestQueryBase)request).pageOffset;
-			OnlineController.Instance.ShowErrorMessage(error, gameObject, go => Load(offset));
+			retryOffset = ((RequestQueryBase)request).pageOffset;
+			OnlineController.Instance.ShowErrorMessage(error, gameObject, Retry);
 			return;
 		}
 		response = resp;
 		Refresh();
+	}
+
+	void Retry(GameObject go)
+	{
+		Load(retryOffset);
+	}
+
+	void PrevPage(GameObject go)
+	{
+		Load(System.Math.Max(0, response.pageOffset.Value - ROWS));
+	}
+
+	void NextPage(GameObject go)
+	{
+		if (response.pageOffset.Value + ROWS < response.totalCount.Value)
+		{
+			Load(response.pageOffset.Value + ROWS);
+		}
 	}
 
 	void Refresh()
@@ -89,10 +108,8 @@ public abstract class TableDataProvider : MonoBehaviour
 			}
 			header = Clone("header");
 			row.SetActive(false);
-			UIEventListener.Get(btnPrev).onClick = go => Load(System.Math.Max(0, response.pageOffset.Value - ROWS));
-			UIEventListener.Get(btnNext).onClick = go => {
-				if (response.pageOffset.Value + ROWS < response.totalCount.Value) Load(response.pageOffset.Value + ROWS);
-			};
+			UIEventListener.Get(btnPrev).onClick = PrevPage;
+			UIEventListener.Get(btnNext).onClick = NextPage;
 		}
 		int[] headers = GetHeaderStrings();
 		for (int c = 0; c < headers.Length; c++)
@@ -110,10 +127,10 @@ public abstract class TableDataProvider : MonoBehaviour
 				{
 					Fill(rows[i], c, cells[c]);
 				}
-				UIEventListener.Get(rows[i].transform.Find("c" + (cells.Length - 1)).gameObject).onClick = NeedClick(i) ? DelClick : (UIEventListener.VoidDelegate)null;
+				UIEventListener.Get(rows[i].transform.Find("c" + (cells.Length - 1)).gameObject).onClick = NeedClick(response.pageOffset.Value + i) ? DelClick : (UIEventListener.VoidDelegate)null;
 			}
 		}
-		labelPage.text = (response.pageOffset.Value / ROWS + 1) + "/" + ((response.totalCount.Value + ROWS - 1) / ROWS);
+		labelPage.text = (response.pageOffset.Value / ROWS + 1) + "/" + System.Math.Max(1, (response.totalCount.Value + ROWS - 1) / ROWS);
 	}
 
 	GameObject Clone(string name)

@@ -14,7 +14,7 @@ public class ViewOnline : AbstractView
 	}
 
 	public static int CurrentLevel;
-	public static int CurrentExam;
+	public static int CurrentExam = LevelInfoManager.GetExamChapter().LevelInfos[0].Id;
 
 	public RaceDataProvider raceProvider;
 	public WealthDataProvider wealthProvider;
@@ -30,11 +30,31 @@ public class ViewOnline : AbstractView
 		GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewOnline"));
 		go.transform.parent = parent.transform;
 		ViewOnline view = go.GetComponent<ViewOnline>();
-		UIEventListener.Get(view.btnLevel).onClick = btn => view.ShowTab(TabEnum.Level);
-		UIEventListener.Get(view.btnExam).onClick = btn => view.ShowTab(TabEnum.Exam);
-		UIEventListener.Get(view.btnWealth).onClick = btn => view.ShowTab(TabEnum.Wealth);
-		UIEventListener.Get(view.btnBack).onClick = btn => view.Hide(true);
+		UIEventListener.Get(view.btnLevel).onClick = view.ShowLevel;
+		UIEventListener.Get(view.btnExam).onClick = view.ShowExam;
+		UIEventListener.Get(view.btnWealth).onClick = view.ShowWealth;
+		UIEventListener.Get(view.btnBack).onClick = view.Back;
 		view.ShowTab(tab);
+	}
+
+	void ShowLevel(GameObject go)
+	{
+		ShowTab(TabEnum.Level);
+	}
+
+	void ShowExam(GameObject go)
+	{
+		ShowTab(TabEnum.Exam);
+	}
+
+	void ShowWealth(GameObject go)
+	{
+		ShowTab(TabEnum.Wealth);
+	}
+
+	void Back(GameObject go)
+	{
+		Hide(true);
 	}
 
 	void ShowTab(TabEnum tab)

@@ -15,6 +15,8 @@ using Xunit;
 public static class Harness
 {
 	static string server;
+	// The server stand-in of this test run, for a test's own changes to its data.
+	public static GameServer.Server Server;
 
 	// Fresh PlayerPrefs file, Engine.Reset(), the game's settings read anew and its static state as at start, the platform
 	// unpaid, server running (once per test run), GAME_SERVER set, the repo as Engine.Root, then the scene.
@@ -26,7 +28,8 @@ public static class Harness
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			new GameServer.Server(port).Start();
+			Server = new GameServer.Server(port);
+			Server.Start();
 			server = "http://127.0.0.1:" + port;
 		}
 		Environment.SetEnvironmentVariable("GAME_SERVER", server);

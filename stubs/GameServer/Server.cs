@@ -178,7 +178,9 @@ namespace GameServer
 			else if (action == "matchRank")
 				return Page(q, match["rank"].DeepClone().AsArray(), "rankList", e => (int?)e["userId"] == (int?)q["userId"]);
 			else if (action == "getAward")
-				status = me["award" + match["matchId"]] != null ? -6 : Put(me.AsObject(), "award" + match["matchId"], q.DeepClone());
+				// A claim needs a prize at the user's place in the match's ranking, else -5 (RESULT_NO_MATCH).
+				status = !match["awardList"].AsArray().Any(a => (int)a["rank"] == Place(match, me)) ? -5
+					: me["award" + match["matchId"]] != null ? -6 : Put(me.AsObject(), "award" + match["matchId"], q.DeepClone());
 			answer["status"] = status;
 			return answer;
 		}
@@ -189,7 +191,8 @@ namespace GameServer
 			return 0;
 		}
 
-		JsonNode Match(int matchId)
+		// A test's own call may change a match here (e.g. close it).
+		public JsonNode Match(int matchId)
 		{
 			return data["matches"].AsArray().FirstOrDefault(m => (int)m["matchId"] == matchId);
 		}
@@ -197,6 +200,12 @@ namespace GameServer
 		JsonNode User(JsonNode id)
 		{
 			return users.FirstOrDefault(u => (int)u["id"] == ((int?)id ?? -1));
+		}
+
+		// The user's place in the match's ranking (its best entry), 0 when not ranked.
+		static int Place(JsonNode match, JsonNode me)
+		{
+			return match["rank"].AsArray().ToList().FindIndex(i => (int?)i["userId"] == (int?)me?["id"]) + 1;
 		}
 
 		JsonObject Matches(JsonObject q)
@@ -208,6 +217,9 @@ namespace GameServer
 				JsonObject entry = m.DeepClone().AsObject();
 				entry.Remove("ai");
 				entry.Remove("rank");
+				// myRank: the asking user's place in this match, none when not ranked.
+				if (Place(m, me) > 0)
+					entry["myRank"] = Place(m, me);
 				list.Add(entry);
 			}
 			return new JsonObject { ["status"] = me != null ? (int)me["status"] : 0, ["curDate"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["matchList"] = list };
