@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Controller of the common scene. It shows the page that SceneConstant.ShowCommonScene asked for: the level tiles
 /// of the current normal chapter (0) or exam level (2) under the title bar, the garage (1: the title bar and the
-/// view car only, its screens are not in src) or the award rank view (3). Back returns to the main scene.
+/// view car only) or the award rank view (3). Back returns to the main scene.
 /// </summary>
 public class CommonController : AbstractController
 {
@@ -120,8 +120,7 @@ public class CommonController : AbstractController
 	}
 
 	/// <summary>
-	/// A tile's callback: the tile has selected its level; the race starts with the current car (the car-select
-	/// screen is not in src).
+	/// A tile's callback: the tile has selected its level; the race starts with the current car.
 	/// </summary>
 	private void StartLevel(GameObject button)
 	{

@@ -23,14 +23,12 @@ public class Constant
 	public static long OnlineDemoTime;
 
 	/// <summary>
-	/// Expiry of this build: once DateTime.Now has passed it, IsDeadTime is true and the main menu
-	/// quits. The build carries no deadline of its own.
+	/// True once the online config's demo time (milliseconds since 1970-01-01 UTC, 0 when unset) has
+	/// passed; the main menu then quits.
 	/// </summary>
-	public static DateTime DeadTime = DateTime.MaxValue;
-
 	public static bool IsDeadTime()
 	{
-		return DateTime.Now > DeadTime;
+		return OnlineDemoTime != 0 && DateTime.UtcNow > new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(OnlineDemoTime);
 	}
 
 	public static string GetKeyCarLocked(int carId) { return "car_locked_" + carId; }

@@ -19,6 +19,7 @@ public class DialogController : AbstractController
 	private UIEventListener.VoidDelegate delCancel;
 	private ComponentConstant.InputDialogDelegate delInput;
 	private int inputType;
+	private static GameObject awardParent;
 
 	void Awake()
 	{
@@ -94,14 +95,17 @@ public class DialogController : AbstractController
 	/// </summary>
 	private static void UploadAwardInfo(GameObject parent)
 	{
-		OnlineController.Instance.UploadGetAwardInfo((req, res, error) =>
+		awardParent = parent;
+		OnlineController.Instance.UploadGetAwardInfo(OnAwardInfoUploaded);
+	}
+
+	private static void OnAwardInfoUploaded(object req, object res, int error)
+	{
+		int code = error != 0 ? error : ((ResponseQueryBase)res).status ?? 0;
+		if (code != 0)
 		{
-			int code = error != 0 ? error : ((ResponseQueryBase)res).status ?? 0;
-			if (code != 0)
-			{
-				OnlineController.Instance.ShowErrorMessage(code, parent);
-			}
-		});
+			OnlineController.Instance.ShowErrorMessage(code, awardParent);
+		}
 	}
 
 	private void Cancel(GameObject button)

@@ -29,7 +29,12 @@ public class EntityAwardRank
 
 	public bool isUserHasAward()
 	{
-		return myRank != null && awardList != null && awardList.Exists(a => a.rank == myRank);
+		return myRank != null && awardList != null && awardList.Exists(IsMyAward);
+	}
+
+	private bool IsMyAward(EntityAwardRankResult award)
+	{
+		return award.rank == myRank;
 	}
 
 	/// <summary>
@@ -39,8 +44,13 @@ public class EntityAwardRank
 	{
 		if (awardList != null)
 		{
-			awardList.Sort((a, b) => (a.rank ?? 0).CompareTo(b.rank ?? 0));
+			awardList.Sort(CompareRank);
 		}
+	}
+
+	private static int CompareRank(EntityAwardRankResult a, EntityAwardRankResult b)
+	{
+		return (a.rank ?? 0).CompareTo(b.rank ?? 0);
 	}
 
 	public string GetHightestAward()

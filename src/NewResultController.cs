@@ -102,12 +102,7 @@ public class NewResultController : AbstractController
             resultView.UpdateResult(isnewrecord, hero.standing + 1, hero, registers, false, 0);
 
             // The race's result goes to the match, then its replay under the name the server gives.
-            OnlineController.Instance.UploadMatchRecode((req, res, error) =>
-            {
-                ResponseAwardRankRecode answer = (ResponseAwardRankRecode)res;
-                if (error == 0 && answer.status == 0)
-                    OnlineController.Instance.UploadRecodeFile(null, answer.recordPath);
-            }, hero.TotalN2OFireCount, hero.TotalCrashRoadCount, hero.totalTime);
+            OnlineController.Instance.UploadMatchRecode(OnMatchRecodeUploaded, hero.TotalN2OFireCount, hero.TotalCrashRoadCount, hero.totalTime);
             return;
         }
 
@@ -241,6 +236,13 @@ public class NewResultController : AbstractController
         {
             NGUITools.PlaySound(loseAudio, NGUITools.soundVolume);
         }
+    }
+
+    private void OnMatchRecodeUploaded(object req, object res, int error)
+    {
+        ResponseAwardRankRecode answer = (ResponseAwardRankRecode)res;
+        if (error == 0 && answer.status == 0)
+            OnlineController.Instance.UploadRecodeFile(null, answer.recordPath);
     }
 
     /// <summary>

@@ -66,6 +66,8 @@ public class OnlineController : MonoBehaviour
     private string gsm;
     private int version;
     private string fileName;
+    private RequestUpdate updateAllRequest;
+    private Constant.VoidObjectDelegate userInfoCallback;
     private string PLAYBACK_UPLOAD_FILE_NAME = "recode.z7";
     private string PLAYBACK_UPLOAD_FILE_HEAD = "recode";
     private static string SERVER_PRE = "http://203.0.113.10:9813/d2/";
@@ -108,8 +110,14 @@ public class OnlineController : MonoBehaviour
         if (changed || request.records != null)
         {
             // Waits for a pending request (e.g. Preload's SMS check), whose answer would else reach this callback.
-            RequestQueue(() => StartCoroutine(RequestServerEnumerator<ResponseUpdate>(InterfaceEnum.update, request, OnUpdateAllCallback)));
+            updateAllRequest = request;
+            RequestQueue(SendUpdateAll);
         }
+    }
+
+    private void SendUpdateAll()
+    {
+        StartCoroutine(RequestServerEnumerator<ResponseUpdate>(InterfaceEnum.update, updateAllRequest, OnUpdateAllCallback));
     }
 
     /// <summary>
@@ -388,11 +396,15 @@ public class OnlineController : MonoBehaviour
         RequestUserUpdate request = new RequestUserUpdate();
         if (UserUpdateRequestHasChanged(request))
         {
-            StartCoroutine(RequestServerEnumerator<ResponseUserUpdate>(InterfaceEnum.user, request, (req, res, error) => {
-                OnUpdateUserInfoCallback(req, res);
-                onRequestCallback(req, res, error);
-            }));
+            userInfoCallback = onRequestCallback;
+            StartCoroutine(RequestServerEnumerator<ResponseUserUpdate>(InterfaceEnum.user, request, OnUserInfoAnswer));
         }
+    }
+
+    private void OnUserInfoAnswer(object req, object res, int error)
+    {
+        OnUpdateUserInfoCallback(req, res);
+        userInfoCallback(req, res, error);
     }
 
     /// <summary>

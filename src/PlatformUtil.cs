@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The platform the game runs on; this program runs on the desktop one.
+/// The platform the game runs on: the DesktopPlatform.
 /// </summary>
 public class PlatformUtil
 {

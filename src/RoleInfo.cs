@@ -4,9 +4,4 @@
 public class RoleInfo
 {
 	protected string mName;
-
-	public string Name
-	{
-		get { return mName; }
-	}
 }

@@ -23,7 +23,7 @@ public static class SceneConstant
 
 	/// <summary>
 	/// Replaces the controller's view with a page of the common scene; page 3 with arg 1 is the car choice of an
-	/// award race. The car-select screen is not in src, so the award race starts at once with the fitting car that
+	/// award race, which starts at once with the fitting car that
 	/// the caller chose, against the match's opponents.
 	/// </summary>
 	public static void ReplaceScene(AbstractController controller, int scene, int arg)

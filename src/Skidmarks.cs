@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The skidmarks laid on the road, a ring of maxMarks marks. There is no renderer to draw them, so
-/// a mark is only numbered: the number goes back in as lastIndex, joining the wheel's next mark to it.
+/// The skidmarks laid on the road, a ring of maxMarks marks. A mark is numbered: the number goes
+/// back in as lastIndex, joining the wheel's next mark to it.
 /// </summary>
 public class Skidmarks : MonoBehaviour
 {

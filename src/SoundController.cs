@@ -32,7 +32,7 @@ public class SoundController : MonoBehaviour
 	public AudioSource nitroTempAudio;
 
 	/// <summary>
-	/// There are no clips here, so a SoundType only names the cue; its source plays.
+	/// A SoundType only names the cue; its source plays.
 	/// </summary>
 	private void Play(AudioSource source, float volume)
 	{

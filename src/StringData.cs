@@ -49,7 +49,7 @@ public class StringData
 		(231, "大奖赛", "Grand Prix"),
 		(234, "{0}比赛币", "{0} match coins"),
 		(238, "关于", "About"),
-		(239, "街头车手", "Street Racer"),
+		(239, "赛车游戏", "A racing game"),
 		(240, "类型：赛车", "Genre: racing"),
 		(241, "版本：", "Version: "),
 		(242, "，单机", ", single player"),

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The race way: its sections (linked into a loop here, as the track editor did) and its width.
+/// The race way: its sections (linked into a loop on Awake) and its width.
 /// </summary>
 public class WMRaceWay : MonoBehaviour
 {

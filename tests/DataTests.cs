@@ -75,20 +75,16 @@ public class DataTests
 		Assert.Equal("You got 20000 coins and 20 N2O", Harness.Find<ToastWidget>().label.text);
 	}
 
-	// The expiry check stays in force: once the deadline this test sets has passed, the main menu quits.
+	// The expiry check stays in force: the desktop's online config holds no demo time, so the menu opens; once a demo
+	// time has passed, the main menu quits.
 	[Fact]
-	public void PastDeadlineQuits()
+	public void PastDemoTimeQuits()
 	{
-		Harness.Start("PreloadScene");
-		Constant.DeadTime = DateTime.Now.AddMinutes(-1);
-		try
-		{
-			Harness.Frames(10);
-		}
-		finally
-		{
-			Constant.DeadTime = DateTime.MaxValue;
-		}
+		Harness.ToMenu();
+		Assert.False(Engine.QuitRequested);
+		Constant.OnlineDemoTime = DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeMilliseconds();
+		Application.LoadLevel("MainScene");
+		Harness.Frames(1);
 		Assert.True(Engine.QuitRequested);
 	}
 }

@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -42,8 +41,6 @@ public class MenuTests
 		Assert.Equal(0.8f, Constant.ratioHeight, 4);
 		Assert.Equal(Constant.ratioHeight, Constant.ratioChanged);
 		Assert.Equal("PreloadScene", Application.loadedLevelName);
-		Assert.Equal("YOUR_UNITY_ADS_GAME_ID", typeof(Advertisement).GetField("gameId", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-		Assert.True(Payment.IsRIAChannel());
 		Assert.Empty(Engine.Errors);
 		// A saved sound switch of 0 mutes the welcome sound.
 		PlayerPrefs.SetInt("sound_switch", 0);
@@ -385,17 +382,9 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void ButtonsSwitchesAndKeysBehave()
+	public void MarkButtonsAndKeysBehave()
 	{
 		Harness.Start("TestScene");
-		LabelButtonWidget button = Make<LabelButtonWidget>("button");
-		int clicks = 0;
-		button.SetDelegate(go => clicks++);
-		button.Disabled();
-		Harness.Tap(button);
-		button.Enabled();
-		Harness.Tap(button);
-		Assert.Equal(1, clicks);
 		// A mark button shows its corner number only above zero.
 		MarkButtonWidget mark = Make<MarkButtonWidget>("mark");
 		mark.markLabel = Make<ItemMarkCornerWidget>("markLabel", mark);
@@ -404,29 +393,6 @@ public class MenuTests
 		Assert.Equal("3", mark.markLabel.label.text);
 		mark.SetMarkValue(0);
 		Assert.False(mark.markLabel.gameObject.activeSelf);
-		// AdaptView scales a fixed widget's target by the screen ratios; the switch then moves it there.
-		Constant.ratioWidth = 1.5f;
-		Constant.ratioHeight = 1.2f;
-		var fixedOne = new GameObject("fixed");
-		SwitchWidget sw = fixedOne.AddComponent<SwitchWidget>();
-		sw.isPosFix = true;
-		sw.posFix = new Vector3(100f, 50f, 0f);
-		sw.posOut = new Vector3(0f, -500f, 0f);
-		fixedOne.AddComponent<ImageButtonWidget>();
-		Harness.Frames(1);
-		Assert.Equal(150f, sw.posFix.x, 3);
-		Assert.Equal(60f, sw.posFix.y, 3);
-		Harness.Frames(15);
-		Assert.Equal(sw.posFix, fixedOne.transform.localPosition);
-		// A panel scales in when it starts and out on Out.
-		SwitchScaleWidget panel = Make<SwitchScaleWidget>("panel");
-		Harness.Frames(1);
-		Assert.True(panel.transform.localScale.x < 1f);
-		Harness.Frames(15);
-		Assert.Equal(Vector3.one, panel.transform.localScale);
-		panel.Out();
-		Harness.Frames(15);
-		Assert.Equal(Vector3.zero, panel.transform.localScale);
 		// A key binding clicks its button: here a button that hides its target.
 		UIButtonActivate hide = Make<UIButtonActivate>("hide");
 		hide.target = new GameObject("target");

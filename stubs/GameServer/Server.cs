@@ -59,12 +59,6 @@ namespace GameServer
 			}) { IsBackground = true }.Start();
 		}
 
-		public void Stop()
-		{
-			listener.Stop();
-			listener.Close();
-		}
-
 		public static void Main(string[] args)
 		{
 			Server server = new Server(args.Length > 0 ? int.Parse(args[0]) : 5080);
