@@ -171,18 +171,20 @@ public class RaceManager : MonoBehaviour
 	{
 		List<WMCar> order = new List<WMCar>(cars);
 		order.RemoveRange(playerCount, cars.Length - playerCount);
-		order.Sort(delegate(WMCar a, WMCar b)
-		{
-			if (a.isRaceFinished != b.isRaceFinished)
-			{
-				return a.isRaceFinished ? -1 : 1;
-			}
-			return a.isRaceFinished ? a.totalTime.CompareTo(b.totalTime) : b.wayKnow.passDistance.CompareTo(a.wayKnow.passDistance);
-		});
+		order.Sort(CompareStanding);
 		for (int i = 0; i < order.Count; i++)
 		{
 			order[i].standing = i;
 		}
+	}
+
+	private static int CompareStanding(WMCar a, WMCar b)
+	{
+		if (a.isRaceFinished != b.isRaceFinished)
+		{
+			return a.isRaceFinished ? -1 : 1;
+		}
+		return a.isRaceFinished ? a.totalTime.CompareTo(b.totalTime) : b.wayKnow.passDistance.CompareTo(a.wayKnow.passDistance);
 	}
 
 	public void Finished()
@@ -237,13 +239,18 @@ public class RaceManager : MonoBehaviour
 		{
 			return;
 		}
-		int last = System.Array.FindIndex(cars, delegate(WMCar c) { return c.standing == playerCount - 1; });
+		int last = System.Array.FindIndex(cars, IsLast);
 		WMCar kicked = cars[last];
 		cars[last] = cars[playerCount - 1];
 		cars[playerCount - 1] = kicked;
 		playerCount--;
 		kicked.standing = playerCount;
 		kicked.OnKickout();
+	}
+
+	private bool IsLast(WMCar car)
+	{
+		return car.standing == playerCount - 1;
 	}
 
 	public void NewLap(int lap)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A race car. There is no physics engine, so the car moves itself: each FixedUpdate its speed
+/// A race car that moves itself along the road: each FixedUpdate its speed
 /// rises towards its top speed (a nitro adds to it), it heads along the road turned by its steer,
 /// the roadside keeps it within the road's width, and its race-way awareness follows it through
 /// the sections and laps. An opponent is a plain WMCar driven by DriverAuto.
