@@ -164,7 +164,9 @@ public class AbstractWidget : MonoBehaviour {
 			Vector3 targetScale = transform.localScale;
 			if (null == sw || false == sw.scaleAble)
 			{
-				transform.localScale = Vector3.Scale(transform.localScale, new Vector3(Constant.ratioChanged,Constant.ratioChanged,1));
+				// A widget scaled by width keeps that scale alone.
+				if (!needScaleByWidth)
+					transform.localScale = Vector3.Scale(transform.localScale, new Vector3(Constant.ratioChanged,Constant.ratioChanged,1));
 				targetScale = transform.localScale;
 			}
 			else

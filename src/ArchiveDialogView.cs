@@ -99,7 +99,8 @@ public class ArchiveDialogView : AbstractView {
 	
 	private void PreviousArchive(GameObject btn)
 	{
-	    indexArchive -= 3;
+	    // The last page, 7, goes back to 6, so paging keeps to 0, 3, 6 and 7.
+	    indexArchive -= indexArchive == 7 ? 1 : 3;
         if(indexArchive < 0)
         {
             indexArchive = 0;

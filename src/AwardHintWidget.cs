@@ -121,8 +121,8 @@ public class AwardHintWidget : AbstractWidget
 	 */
 	private void SetAwardSkillPoint(int skill)
 	{
-		// Uses text 115 and the current medal icon.
-		SetAwardSkillPoint(skill, 115, ArchiveInfoManager.GetCurrentArchivement().Icon);
+		// Uses the skill text 116 and the current medal icon.
+		SetAwardSkillPoint(skill, 116, ArchiveInfoManager.GetCurrentArchivement().Icon);
 	}
 
 	/**

@@ -102,6 +102,10 @@ public class NewItemLevelWidget : AbstractWidget
             {
                 imgSelected.gameObject.SetActive(true);
             }
+            else
+            {
+                imgSelected.gameObject.SetActive(false);
+            }
             imgForeground.spriteName = info.TrackInfo.TrackPic;
             // Chapter and level are shown counting from 1. For example, ChapterId 2 and Id 13
             // display as chapter 3, level 2.

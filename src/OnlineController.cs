@@ -307,19 +307,20 @@ public class OnlineController : MonoBehaviour
         else
         {
             // A reply that cannot be parsed into TypeResponse counts as SERVER_ERROR, not
-            // NETWORK_ERROR.
+            // NETWORK_ERROR; the callback runs outside the try, so its own errors are not taken for it.
+            TypeResponse response = default(TypeResponse);
+            Error code = Error.SUCCESS;
             try
             {
                 string str = Utils.ConvertBytes2String(www.bytes, true);
-                TypeResponse response;
                 response = fastJSON.JSON.ToObject<TypeResponse>(str, JSONParam);
-                FireCallback(request, response, Error.SUCCESS);
             }
             catch (Exception e)
             {
                 Debug.Log("JSON.ToObject Exception:" + e.Message);
-                FireCallback(request, null, Error.SERVER_ERROR);
+                code = Error.SERVER_ERROR;
             }
+            FireCallback(request, response, code);
         }
     }
 
@@ -482,8 +483,10 @@ public class OnlineController : MonoBehaviour
             callback(request, response, (int)errorCode);
             if (queueCallback != null)
             {
-                queueCallback();
+                // Cleared first, so a waiter that queues another keeps it.
+                Constant.VoidVoidDelegate waiter = queueCallback;
                 queueCallback = null;
+                waiter();
             }
         }
     }
@@ -563,7 +566,7 @@ public class OnlineController : MonoBehaviour
 
     /// <summary>
     /// Writes the compressed download to the upload path, unpacks it into the playback file, then
-    /// removes the compressed copy. Always returns true once the file is created.
+    /// removes the compressed copy. Returns false only when the file can't be created or written.
     /// </summary>
     bool WriteReplayFile(byte[] data,int length)
     {
@@ -580,9 +583,20 @@ public class OnlineController : MonoBehaviour
         {
             return false;
         }
-        fp.Write(data, 0, length);
-        fp.Flush();
-        fp.Close();
+        try
+        {
+            fp.Write(data, 0, length);
+            fp.Flush();
+        }
+        catch (IOException)
+        {
+            // A failed write (e.g. a full disk) is reported as a failed file.
+            return false;
+        }
+        finally
+        {
+            fp.Close();
+        }
         fp.Dispose();
 
         // The old playback file is removed before decompression writes the new one.

@@ -25,7 +25,7 @@ public class SensorStateDS : AbstractDriverState
 
     public override void Update(float currentTime)
     {
-        // currentTime here is the driver time, not reset on entering this state.
+        // currentTime is the time in this state: the driver's clock restarts at each switch.
         this.wmh1_0.driftStopTime = currentTime;
         if (currentTime > this.stopDuration)
         {

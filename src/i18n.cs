@@ -24,7 +24,6 @@ public static class i18n
 			currentLanguage=(int)LanguageEnum.Default;
 			break;
 		}
-		currentLanguage = (int)LanguageEnum.Default;
 	}
 	private static int currentLanguage=-1;
 	public static int CurrentLanguage

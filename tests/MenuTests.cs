@@ -46,6 +46,11 @@ public class MenuTests
 		PlayerPrefs.SetInt("sound_switch", 0);
 		Engine.LoadScene("WelcomeScene");
 		Assert.False(Engine.Find("sound").GetComponent<AudioSource>().enabled);
+		// A Chinese device gets the Chinese texts.
+		Application.systemLanguage = SystemLanguage.Chinese;
+		i18n.CurrentLanguage = -1;
+		Engine.LoadScene("WelcomeScene");
+		Assert.Equal(StringData.data[(int)i18n.LanguageEnum.Chinese, 44], Harness.Text("labelComp"));
 	}
 
 	[Fact]
@@ -158,8 +163,15 @@ public class MenuTests
 		Harness.Tap(help.btnClose);
 		Harness.Frames(15);
 		Assert.Null(Harness.Find<HelpView>());
-
+		// Closing runs the help's handler once.
 		int back = 0;
+		HelpController.Create(go => back++);
+		Harness.Frames(1);
+		Harness.Tap(Harness.Find<HelpView>().btnClose);
+		Harness.Frames(15);
+		Assert.Equal(1, back);
+
+		back = 0;
 		NewHelpController service = (NewHelpController)NewHelpController.Create(go => back++);
 		Harness.Frames(1);
 		NewHelpView view = service.GetComponent<NewHelpView>();
@@ -270,7 +282,7 @@ public class MenuTests
 		Assert.Equal(ArchiveInfoData.datas[9].ArchiveName, view.labelArchiveName[2].text);
 		Harness.Tap(view.btnPrevious);
 		Harness.Tap(view.btnIconRight);
-		Assert.Equal(string.Format(i18n.GetString(275), ArchiveInfoData.datas[6].ArchiveName), view.labelArchivement.text);
+		Assert.Equal(string.Format(i18n.GetString(275), ArchiveInfoData.datas[8].ArchiveName), view.labelArchivement.text);
 		Harness.Tap(view.btnCloseArchivement);
 		Harness.Frames(1);
 		Assert.Null(Harness.Find<ArchiveDialogView>());
@@ -433,7 +445,10 @@ public class MenuTests
 		swing.minAng = -10f;
 		swing.maxAng = 10f;
 		swing.accele = 100f;
+		GravityInputTip tip = Make<GravityInputTip>("tip");
 		Harness.Frames(50);
+		// The tilt tip rocks on: -30° to 30° in half a second, and back again.
+		Assert.Equal(332f, tip.transform.localEulerAngles.z, 0);
 		Assert.Equal(60f, wait.transform.localEulerAngles.z, 0);
 		Assert.Equal(90f, spin.transform.localEulerAngles.z, 0);
 		Assert.InRange(swing.transform.localEulerAngles.z > 180f ? swing.transform.localEulerAngles.z - 360f : swing.transform.localEulerAngles.z, -10f, 10f);
@@ -444,8 +459,13 @@ public class MenuTests
 		Constant.ratioHeight = 1f;
 		AdapterAloneScript alone = Make<AdapterAloneScript>("alone");
 		alone.transform.localPosition = new Vector3(100f, 100f, 5f);
+		// A widget scaled by width takes the width ratio alone.
+		Constant.ratioChanged = 0.75f;
+		AbstractWidget wide = Make<AbstractWidget>("wide");
+		wide.needScale = wide.needScaleByWidth = true;
 		Harness.Frames(1);
 		Assert.Equal(new Vector3(75f, 100f, 5f), alone.transform.localPosition);
+		Assert.Equal(new Vector3(0.75f, 0.75f, 1f), wide.transform.localScale);
 		Assert.Equal(1.777778f, cam.aspect);
 		// The refreshers show the saved amounts and hide the gift once it is got.
 		RefreshCoinN2o wallet = Make<RefreshCoinN2o>("wallet");

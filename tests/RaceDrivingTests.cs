@@ -64,6 +64,12 @@ public class RaceDrivingTests
 		}
 		Assert.True(aiDrifted);
 		Assert.True(race.cars[1].wayKnow.passDistance > 500f);
+		// A left drift held on swings out, back, and builds up again to its 40° target, as a right one does.
+		Harness.Until(() => hero.carSpeedKM > 90f);
+		Key(KeyCode.LeftArrow, true);
+		Key(KeyCode.D, true);
+		Harness.Frames(120);
+		Assert.True(hero.BodyRotationAngle < -40f);
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -9,7 +9,8 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; }
 		public static int targetFrameRate { get; set; }
-		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+		// The device's language: English, unless a test sets another.
+		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		// The device's data folder: the folder of the PlayerPrefs file.
 		public static string persistentDataPath { get { return System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(PlayerPrefs.FileName())); } }
 

@@ -123,6 +123,7 @@ namespace UnityEngine
 			pendingOp = null;
 			QuitRequested = false;
 			Application.loadedLevelName = null;
+			Application.systemLanguage = SystemLanguage.English;
 			frame = eofCount = 0;
 			gameTime = 0;
 			Random.rng = new System.Random(1);

@@ -23,6 +23,8 @@ namespace LzmaAlone.Properties {
 						} finally {
 							Monitor.Exit(m_SyncObject);
 						}
+					} else {
+						Monitor.Exit(m_SyncObject);
 					}
 				}
 				return m_Value;
