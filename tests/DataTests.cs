@@ -5,7 +5,7 @@ using Xunit;
 // Data managers, purchases and the expiry check, through the game's own code.
 public class DataTests
 {
-	// Job 16: every setter saves to PlayerPrefs at once, and LoadData (on the next start) reads the values back.
+	// Every setter saves to PlayerPrefs at once, and LoadData (on the next start) reads the values back.
 	[Fact]
 	public void SettingsAreSavedAndLoadedBack()
 	{
@@ -30,7 +30,7 @@ public class DataTests
 		Assert.True(LevelInfoManager.IsLevelLocked(0, 1));
 	}
 
-	// Job 16: a paint is bought with coins; short of coins nothing is taken and it stays locked.
+	// A paint is bought with coins; short of coins nothing is taken and it stays locked.
 	[Fact]
 	public void PaintIsBoughtWithCoins()
 	{
@@ -52,7 +52,7 @@ public class DataTests
 		Assert.Contains(red.GID, PaintInfoManager.GetUnlockedPaints());
 	}
 
-	// Job 10: the first gift pack from the main menu. Billing answers unpaid: nothing is granted. Once the test's
+	// The first gift pack from the main menu. Billing answers unpaid: nothing is granted. Once the test's
 	// own call makes the purchase succeed, coins and N2O are added, the toast shows and the gift button hides.
 	[Fact]
 	public void GiftPackIsGrantedOnlyWhenPaid()

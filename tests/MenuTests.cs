@@ -1,4 +1,4 @@
-// The boot and menu jobs (issue #3: jobs 1-9, 11-15) through the player's start, scenes, views and taps.
+// The boot and the menus, through the player's start, scenes, views and taps.
 using System;
 using System.IO;
 using System.Linq;
@@ -115,7 +115,7 @@ public class MenuTests
 		Assert.Equal(4, GameSettings.CountSigninContinue);
 	}
 
-	// Job 11: the video offer pays 300 coins only for a finished video; the desktop's video fails unless the test says.
+	// The video offer pays 300 coins only for a finished video; the desktop's video fails unless the test says.
 	[Fact]
 	public void VideoOfferPaysOnlyForAFinishedVideo()
 	{
@@ -254,7 +254,7 @@ public class MenuTests
 		Player.Program.Key(KeyCode.Escape);
 		Assert.Equal("c1:Truen", calls);
 		Assert.Null(Harness.Find<DialogController>());
-		// The exit dialog: back (job 4) opens it and cancels it; the quit button's confirm quits.
+		// The exit dialog: back opens it and cancels it; the quit button's confirm quits.
 		Player.Program.Key(KeyCode.Escape);
 		Assert.Equal(i18n.GetString(274), Harness.Find<DialogController>().labelMsg.text);
 		Player.Program.Key(KeyCode.Escape);

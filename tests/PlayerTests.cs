@@ -4,7 +4,7 @@ using Xunit;
 
 public class PlayerTests
 {
-	// The start job: the player, started on WelcomeScene, goes through the preload to the main menu and shows it.
+	// The start: the player, started on WelcomeScene, goes through the preload to the main menu and shows it.
 	[Fact]
 	public void WelcomeReachesMainMenu()
 	{

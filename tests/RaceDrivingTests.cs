@@ -1,4 +1,4 @@
-// The race's driving (issue 5 jobs 2, 3, 4, 9): the cars move themselves along the track, drift, burn nitro, count laps and crash.
+// The race's driving: the cars move themselves along the track, drift, burn nitro, count laps and crash.
 using System;
 using UnityEngine;
 using Xunit;
@@ -26,7 +26,7 @@ public class RaceDrivingTests
 		return car.wayKnow.posInfo.left >= 0.5f && car.wayKnow.posInfo.right >= 0.5f;
 	}
 
-	// Job 2 with its rule: the turn buttons steer; brake with a turn drifts only from 75 km/h on, through the drift states; the AI keeps to the road and drifts into the turns.
+	// The turn buttons steer; brake with a turn drifts only from 75 km/h on, through the drift states; the AI keeps to the road and drifts into the turns.
 	[Fact]
 	public void DrivingSteersAndDriftsAbove75()
 	{
@@ -73,7 +73,7 @@ public class RaceDrivingTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 3 with its rule: the stock nitro waits 5 s after GO, burns 5 s above top speed, then cools 5 s; the AI fires its own.
+	// The stock nitro waits 5 s after GO, burns 5 s above top speed, then cools 5 s; the AI fires its own.
 	[Fact]
 	public void NitroFiresFromStockWithItsCoolDown()
 	{
@@ -106,7 +106,7 @@ public class RaceDrivingTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 3: a pickup on the hero's lane is eaten by the hero, burns as its own nitro (after a random 1 to 5 s wait), and comes back after its time.
+	// A pickup on the hero's lane is eaten by the hero, burns as its own nitro (after a random 1 to 5 s wait), and comes back after its time.
 	[Fact]
 	public void PickupIsEatenAndComesBack()
 	{
@@ -137,7 +137,7 @@ public class RaceDrivingTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4: each lap is counted and timed; after the config's two laps the hero is handed to the autopilot and the result shows.
+	// Each lap is counted and timed; after the config's two laps the hero is handed to the autopilot and the result shows.
 	[Fact]
 	public void LapsCountAndTheRaceFinishes()
 	{
@@ -171,7 +171,7 @@ public class RaceDrivingTests
 		return collision;
 	}
 
-	// Job 9: a roadside hit turns the hero, slows it, counts once in 3 s, and plays the crash sound and fire; a hit on a car turns that car.
+	// A roadside hit turns the hero, slows it, counts once in 3 s, and plays the crash sound and fire; a hit on a car turns that car.
 	[Fact]
 	public void CollisionsTurnCountAndPlayCrashes()
 	{

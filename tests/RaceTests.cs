@@ -19,7 +19,7 @@ public class RaceTests
 		return RaceManager.instance;
 	}
 
-	// Job 1: a level tile starts its level: the track loads with the hero and the level's opponents, counts down
+	// A level tile starts its level: the track loads with the hero and the level's opponents, counts down
 	// 3-2-1-GO, then races.
 	[Fact]
 	public void LevelTileStartsCountdownThenRace()
@@ -49,7 +49,7 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 8 (and 6): the result shows the hero's place; retry (after the ad stand-in) gives the hero back its driver and
+	// The result shows the hero's place; retry (after the ad stand-in) gives the hero back its driver and
 	// runs the same race again; the replay saved at the finish plays back on the ghost frame by frame.
 	[Fact]
 	public void FinishShowsResultAndReplayPlaysIt()
@@ -82,7 +82,7 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4: in a knockout race each lap the leader completes puts the last racer out of the race and the minimap;
+	// In a knockout race each lap the leader completes puts the last racer out of the race and the minimap;
 	// a restart puts every racer back in the race on its own grid place.
 	[Fact]
 	public void KnockoutPutsTheLastOut()
@@ -102,7 +102,7 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 5: pause stops the race, resume goes on, restart puts every car back and counts down again, the music
+	// Pause stops the race, resume goes on, restart puts every car back and counts down again, the music
 	// switch is saved, quit goes back to the levels.
 	[Fact]
 	public void PauseResumeRestartQuit()
@@ -158,7 +158,7 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 7: the guide level's steps suspend the race and highlight their button; a press goes on; the level's
+	// The guide level's steps suspend the race and highlight their button; a press goes on; the level's
 	// guide flag is saved after the last step.
 	[Fact]
 	public void TutorialStepsWaitForTheirButton()
@@ -177,7 +177,7 @@ public class RaceTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 6: the result of a race, judged by NewResultController as the race manager hands it over.
+	// The result of a race, judged by NewResultController as the race manager hands it over.
 	static NewResultView Result(int level, int standing, float time, int finishedStatus = 0)
 	{
 		Harness.ToMenu();
