@@ -16,7 +16,7 @@ public class AbstractDriver
 		DS	// drift stop
 	}
 
-	protected internal WMH1 wmh1_0;
+	protected internal WMVehicle car;
 
 	protected internal WMRaceWayAwareness wayKnow;
 
@@ -30,13 +30,13 @@ public class AbstractDriver
 
 	internal AbstractDriverState[] states = new AbstractDriverState[6];
 
-	public AbstractDriver(WMH1 car, WMRaceWayAwareness wayKnow) : this(car, wayKnow, null)
+	public AbstractDriver(WMVehicle car, WMRaceWayAwareness wayKnow) : this(car, wayKnow, null)
 	{
 	}
 
-	public AbstractDriver(WMH1 car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput)
+	public AbstractDriver(WMVehicle car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput)
 	{
-		this.wmh1_0 = car;
+		this.car = car;
 		this.wayKnow = wayKnow;
 		this.userInput = userInput;
 	}

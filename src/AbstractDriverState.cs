@@ -5,7 +5,7 @@ public class AbstractDriverState
 {
 	protected AbstractDriver driver;
 
-	protected WMH1 wmh1_0;
+	protected WMVehicle car;
 
 	protected WMRaceWayAwareness wayKnow;
 
@@ -14,7 +14,7 @@ public class AbstractDriverState
 	public AbstractDriverState(AbstractDriver driver, AbstractDriver.DriverState state)
 	{
 		this.driver = driver;
-		this.wmh1_0 = driver.wmh1_0;
+		this.car = driver.car;
 		this.wayKnow = driver.wayKnow;
 		this.userInput = driver.userInput;
 		driver.states[(int)state] = this;

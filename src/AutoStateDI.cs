@@ -28,7 +28,7 @@ public class AutoStateDI : AbstractDriverState
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float nextSectionDirection, float arg2, float arg3)
     {
-        this.wmh1_0.StartDrift();
+        this.car.StartDrift();
         // Free space on the side the next section turns towards, as a fraction of road width; more
         // room gives a wider swing.
         float sideRatio = ((nextSectionDirection <= 0f) ? (base.posInfo.left / this.wayKnow.raceWay.RoadWidth) : (base.posInfo.right / this.wayKnow.raceWay.RoadWidth));
@@ -43,6 +43,6 @@ public class AutoStateDI : AbstractDriverState
 
     public override void Update(float currentTime)
     {
-        this.wmh1_0.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(currentTime, this.startAngle, this.angleChange, this.duration);
+        this.car.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(currentTime, this.startAngle, this.angleChange, this.duration);
     }
 }

@@ -21,13 +21,13 @@ public class AutoStateDS : AbstractDriverState
 
     public override void OnLeave(AbstractDriver.DriverState stateTo)
     {
-        this.wmh1_0.StopDrift();
+        this.car.StopDrift();
     }
 
     public override void Update(float currentTime)
     {
         // Per-frame decay, so the angle left depends on frame rate; after 3 frames about 34%
         // remains.
-        this.wmh1_0.BodyRotationAngle *= 0.7f;
+        this.car.BodyRotationAngle *= 0.7f;
     }
 }

@@ -36,7 +36,7 @@ public class AutoStateLF : AbstractDriverState
         }
 
         // Below this speed no lane change is started, so a slow car may run close to the edges.
-        if (this.wmh1_0.carSpeedKM <= 100f)
+        if (this.car.carSpeedKM <= 100f)
         {
             return false;
         }
@@ -82,7 +82,7 @@ public class AutoStateLF : AbstractDriverState
         // Time to cover the distance left before the drift point, shortened by a 0.6-0.9 factor so
         // the swerve ends first. Zero speed divides by zero; a drift point already passed gives a
         // negative duration.
-        return (((distance - this.driftTriggerDistance) / this.wmh1_0.carSpeedM) * UnityEngine.Random.Range(0.6f, 0.9f));
+        return (((distance - this.driftTriggerDistance) / this.car.carSpeedM) * UnityEngine.Random.Range(0.6f, 0.9f));
     }
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
@@ -101,6 +101,6 @@ public class AutoStateLF : AbstractDriverState
 
     public override void Update(float currentTime)
     {
-        this.wmh1_0.Steer(0f);
+        this.car.Steer(0f);
     }
 }

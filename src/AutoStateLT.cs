@@ -44,11 +44,11 @@ public class AutoStateLT : AbstractDriverState
         if (currentTime < this.rampTime)
         {
             // Steer takes a value scaled by turnSpeed, so angles are divided by it before use.
-            this.wmh1_0.Steer(Mathf.Lerp(0f, this.peakSteer, currentTime / this.rampTime) / this.wmh1_0.turnSpeed);
+            this.car.Steer(Mathf.Lerp(0f, this.peakSteer, currentTime / this.rampTime) / this.car.turnSpeed);
         }
         else if (currentTime < this.duration)
         {
-            this.wmh1_0.Steer(Mathf.Lerp(this.peakSteer, 0f, (currentTime - this.rampTime) / (this.duration - this.rampTime)) / this.wmh1_0.turnSpeed);
+            this.car.Steer(Mathf.Lerp(this.peakSteer, 0f, (currentTime - this.rampTime) / (this.duration - this.rampTime)) / this.car.turnSpeed);
         }
     }
 }

@@ -7,7 +7,7 @@ public class DriverAuto : AbstractDriver
 {
     private AutoStateLF lineFollowState;
 
-    public DriverAuto(WMH1 car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
+    public DriverAuto(WMVehicle car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
     {
         this.lineFollowState = new AutoStateLF(this);
         // The constructed states are not kept here, so the base class is expected to store them.
@@ -18,20 +18,20 @@ public class DriverAuto : AbstractDriver
         base.Switch2State(AbstractDriver.DriverState.LF, 0f, 0f, 0f);
     }
 
-    public void EscapeFollow(WMH1 follower)
+    public void EscapeFollow(WMVehicle follower)
     {
         this.lineFollowState.EnableFollowEscape(follower != null);
     }
 
-    public void FrontBlock(WMA1 target)
+    public void FrontBlock(WMRaceWayObject target)
     {
         // Avoidance only happens while line following, so a swerve or drift already running is not
         // interrupted.
         if (this.currentStateIndex == AbstractDriver.DriverState.LF)
         {
             float targetPassDistance = target.WayAwareness.passDistance;
-            float passDistance = this.wmh1_0.WayAwareness.passDistance;
-            float lateralOffset = target.WayAwareness.posInfo.left - this.wmh1_0.WayAwareness.posInfo.left;
+            float passDistance = this.car.WayAwareness.passDistance;
+            float lateralOffset = target.WayAwareness.posInfo.left - this.car.WayAwareness.posInfo.left;
             float turnDuration = 0.5f;
 
             // Doubled offset towards the other car's lateral position, over 0.5 s with 80% of the
@@ -40,13 +40,13 @@ public class DriverAuto : AbstractDriver
         }
     }
 
-    public void HitCar(WMA1 target)
+    public void HitCar(WMRaceWayObject target)
     {
         if (this.currentStateIndex == AbstractDriver.DriverState.LF)
         {
             float targetPassDistance = target.WayAwareness.passDistance;
-            float passDistance = this.wmh1_0.WayAwareness.passDistance;
-            float lateralOffset = target.WayAwareness.posInfo.left - this.wmh1_0.WayAwareness.posInfo.left;
+            float passDistance = this.car.WayAwareness.passDistance;
+            float lateralOffset = target.WayAwareness.posInfo.left - this.car.WayAwareness.posInfo.left;
             float turnDuration = 0.5f;
 
             base.Switch2State(AbstractDriver.DriverState.LT, lateralOffset * 2f, turnDuration, 0.8f);
@@ -58,7 +58,7 @@ public class DriverAuto : AbstractDriver
         float deltaTime = Time.deltaTime;
         this.currentTime += deltaTime;
         // Brake is cleared every frame; computer cars never brake here.
-        this.wmh1_0.carBrake = false;
+        this.car.carBrake = false;
 
         // Update runs only when Check left the state unchanged, so a freshly entered state waits a
         // frame.

@@ -16,7 +16,7 @@ public class DriverScreen : AbstractDriver
     private float stepChange;
     private float stepDuration;
 
-    public DriverScreen(WMH1 car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
+    public DriverScreen(WMVehicle car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
     {
         new ScreenStateLF(this);
         new ScreenStateDI(this);
@@ -37,7 +37,7 @@ public class DriverScreen : AbstractDriver
     public override void FixedUpdate()
     {
         // Body angle changes only once a drift has run past SMOOTH_STEP_TIME.
-        if (this.wmh1_0.driftState && (this.wmh1_0.driftTime > SMOOTH_STEP_TIME))
+        if (this.car.driftState && (this.car.driftTime > SMOOTH_STEP_TIME))
         {
             this.currentTime += UnityEngine.Time.deltaTime;
             if (this.currentStateHolder != null)
@@ -77,8 +77,8 @@ public class DriverScreen : AbstractDriver
 
     public override void Update()
     {
-        this.wmh1_0.Steer(base.userInput.CarSteer);
-        this.wmh1_0.carBrake = base.userInput.BrakeKey;
+        this.car.Steer(base.userInput.CarSteer);
+        this.car.carBrake = base.userInput.BrakeKey;
 
         if (this.currentStateHolder != null)
         {

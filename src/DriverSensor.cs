@@ -14,7 +14,7 @@ public class DriverSensor : AbstractDriver
     private float stableSteer;
     private float steadyTime;
 
-    public DriverSensor(WMH1 car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
+    public DriverSensor(WMVehicle car, WMRaceWayAwareness wayKnow, PE_IUserInput userInput) : base(car, wayKnow, userInput)
     {
         new SensorStateLF(this);
         new SensorStateDI(this);
@@ -35,7 +35,7 @@ public class DriverSensor : AbstractDriver
     public override void FixedUpdate()
     {
         // 0.1 matches STEER_SENSITIVE_TIME.
-        if (this.wmh1_0.driftState && (this.wmh1_0.driftTime > 0.1f))
+        if (this.car.driftState && (this.car.driftTime > 0.1f))
         {
             this.currentTime += UnityEngine.Time.deltaTime;
             if (this.currentStateHolder != null)
@@ -47,12 +47,12 @@ public class DriverSensor : AbstractDriver
 
     public override void Update()
     {
-        this.wmh1_0.Steer(base.userInput.CarSteer);
-        this.wmh1_0.carBrake = base.userInput.BrakeKey;
+        this.car.Steer(base.userInput.CarSteer);
+        this.car.carBrake = base.userInput.BrakeKey;
 
         // Steer counts as stable only after holding within 0.1 of lastSteer for over 0.1 s; any
         // bigger jump restarts the timer.
-        if (UnityEngine.Mathf.Abs(this.lastSteer - this.wmh1_0.carSteer) < 0.1f)
+        if (UnityEngine.Mathf.Abs(this.lastSteer - this.car.carSteer) < 0.1f)
         {
             this.steadyTime += UnityEngine.Time.deltaTime;
             if (this.steadyTime > 0.1f)
@@ -63,7 +63,7 @@ public class DriverSensor : AbstractDriver
         else
         {
             this.steadyTime = 0f;
-            this.lastSteer = this.wmh1_0.carSteer;
+            this.lastSteer = this.car.carSteer;
         }
 
         if (this.currentStateHolder != null)

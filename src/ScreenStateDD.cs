@@ -14,13 +14,13 @@ public class ScreenStateDD : ScreenStateD
         if (steerPressed != 0)
         {
             // Pressing against the slide, or with the angle at zero, restarts the drift entry.
-            if ((steerPressed * this.wmh1_0.BodyRotationAngle) <= 0f)
+            if ((steerPressed * this.car.BodyRotationAngle) <= 0f)
             {
                 base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
                 return true;
             }
             // Pressing the same way while under 40° re-enters DI to build the angle up again.
-            if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 40f)
+            if (Mathf.Abs(this.car.BodyRotationAngle) < 40f)
             {
                 base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
                 return true;
@@ -32,15 +32,15 @@ public class ScreenStateDD : ScreenStateD
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float decSpeed, float arg2, float arg3)
     {
         // The step points against the current angle, so the body swings back towards zero.
-        base.SetStepChangedInformation(-Mathf.Sign(base.wmh1_0.BodyRotationAngle) * decSpeed, 0.1f);
+        base.SetStepChangedInformation(-Mathf.Sign(base.car.BodyRotationAngle) * decSpeed, 0.1f);
     }
 
     public override void Update(float moveStep)
     {
-        this.wmh1_0.BodyRotationAngle += moveStep;
+        this.car.BodyRotationAngle += moveStep;
         
         // Matches DRIFT_STOP_ANGLE.
-        if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 10f)
+        if (Mathf.Abs(this.car.BodyRotationAngle) < 10f)
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }

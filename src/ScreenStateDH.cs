@@ -13,7 +13,7 @@ public class ScreenStateDH : ScreenStateD
 
         if (steerPressed != 0)
         {
-            if ((steerPressed * this.wmh1_0.BodyRotationAngle) < 0f)
+            if ((steerPressed * this.car.BodyRotationAngle) < 0f)
             {
                 base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
             }
@@ -34,6 +34,6 @@ public class ScreenStateDH : ScreenStateD
 
     public override void Update(float moveStep)
     {
-        this.wmh1_0.BodyRotationAngle += moveStep;
+        this.car.BodyRotationAngle += moveStep;
     }
 }

@@ -20,7 +20,7 @@ public class ScreenStateDI : ScreenStateD
         {
             // Released after a drift begun from line following, the angle is kept only while it is
             // 15° or less.
-            if (!this.enteredFromLine || (Mathf.Abs(this.wmh1_0.BodyRotationAngle) > 15f))
+            if (!this.enteredFromLine || (Mathf.Abs(this.car.BodyRotationAngle) > 15f))
             {
                 base.Switch2State(AbstractDriver.DriverState.DD, 0.5f, 0f, 0f);
                 return true;
@@ -36,12 +36,12 @@ public class ScreenStateDI : ScreenStateD
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
     {
-        this.wmh1_0.StartDrift();
+        this.car.StartDrift();
         // Read as the button direction, -1, 0 or +1; 0 gives target 0.
         this.steerDirection = base.userInput.CarSteerPressed;
 
         int direction = this.steerDirection;
-        this.startAngle = this.wmh1_0.BodyRotationAngle;
+        this.startAngle = this.car.BodyRotationAngle;
         this.targetAngle = direction * 40f;
         // Overshoot limit: target plus half the travel, capped at 80. From -40 to +40 it gives 80;
         // from 0 to 40 it gives 60.
@@ -65,18 +65,18 @@ public class ScreenStateDI : ScreenStateD
         // Large swings run until the overshoot limit, then decay through DD.
         if (this.angleLimit > 45f)
         {
-            if (Mathf.Abs(this.wmh1_0.BodyRotationAngle + moveStep) < this.angleLimit)
+            if (Mathf.Abs(this.car.BodyRotationAngle + moveStep) < this.angleLimit)
             {
-                this.wmh1_0.BodyRotationAngle += moveStep;
+                this.car.BodyRotationAngle += moveStep;
             }
             else
             {
                 base.Switch2State(AbstractDriver.DriverState.DD, 0.3f, 0f, 0f);
             }
         }
-        else if (Mathf.Abs(this.wmh1_0.BodyRotationAngle + moveStep) < Mathf.Abs(this.targetAngle))
+        else if (Mathf.Abs(this.car.BodyRotationAngle + moveStep) < Mathf.Abs(this.targetAngle))
         {
-            this.wmh1_0.BodyRotationAngle += moveStep;
+            this.car.BodyRotationAngle += moveStep;
         }
         else
         {

@@ -16,28 +16,28 @@ public class ScreenStateDS : ScreenStateD
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
     {
         // Timer restarts so the unwind always takes 0.4 s.
-        this.wmh1_0.driftStopTime = 0f;
-        this.startAngle = this.wmh1_0.BodyRotationAngle;
+        this.car.driftStopTime = 0f;
+        this.startAngle = this.car.BodyRotationAngle;
     }
 
     public override void OnLeave(AbstractDriver.DriverState stateTo)
     {
-        this.wmh1_0.StopDrift();
+        this.car.StopDrift();
         base.ResetStepChangedInformation();
     }
 
     public override void Update(float moveStep)
     {
         // Uses frame time while driven from FixedUpdate.
-        this.wmh1_0.driftStopTime += Time.deltaTime;
-        if (this.wmh1_0.driftStopTime >= 0.4f)
+        this.car.driftStopTime += Time.deltaTime;
+        if (this.car.driftStopTime >= 0.4f)
         {
             base.Switch2State(AbstractDriver.DriverState.LF, 0f, 0f, 0f);
         }
         else
         {
             // Linear unwind to zero over 0.4 s, DRIFT_STOP_TIME.
-            this.wmh1_0.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(this.wmh1_0.driftStopTime, this.startAngle, -this.startAngle, 0.4000000059604645);
+            this.car.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(this.car.driftStopTime, this.startAngle, -this.startAngle, 0.4000000059604645);
         }
     }
 }

@@ -13,7 +13,7 @@ public class SensorStateDD : AbstractDriverState
     {
         // Tilting opposite the slide: a small tilt ends the drift, 0.9 or more re-enters the
         // drift.
-        if ((steerTarget * this.wmh1_0.BodyRotationAngle) < 0f)
+        if ((steerTarget * this.car.BodyRotationAngle) < 0f)
         {
             if (Mathf.Abs(steerTarget) < 0.9f)
             {
@@ -31,9 +31,9 @@ public class SensorStateDD : AbstractDriverState
     {
         // Lerp by deltaTime approaches the target at a rate tied to frame time and never quite
         // reaches it.
-        this.wmh1_0.BodyRotationAngle = Mathf.Lerp(this.wmh1_0.BodyRotationAngle, this.wmh1_0.carSteer * 40f, Time.deltaTime);
+        this.car.BodyRotationAngle = Mathf.Lerp(this.car.BodyRotationAngle, this.car.carSteer * 40f, Time.deltaTime);
         // Switches to DH once the body is more than 1° short of the target.
-        if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < (Mathf.Abs(this.wmh1_0.carSteer * 40f) - 1f))
+        if (Mathf.Abs(this.car.BodyRotationAngle) < (Mathf.Abs(this.car.carSteer * 40f) - 1f))
         {
             base.Switch2State(AbstractDriver.DriverState.DH, 0f, 0f, 0f);
         }

@@ -9,11 +9,11 @@ public class SensorStateDH : AbstractDriverState
     public override bool Check(float steerTarget)
     {
         // Below 12° the drift ends whatever the tilt.
-        if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 12f)
+        if (Mathf.Abs(this.car.BodyRotationAngle) < 12f)
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }
-        else if ((steerTarget * this.wmh1_0.BodyRotationAngle) < 0f)
+        else if ((steerTarget * this.car.BodyRotationAngle) < 0f)
         {
             if (Mathf.Abs(steerTarget) < 0.9f)
             {
@@ -30,6 +30,6 @@ public class SensorStateDH : AbstractDriverState
     public override void Update(float currentTime)
     {
         // Eases 1.5 times faster than DD towards the same 40° target.
-        this.wmh1_0.BodyRotationAngle = Mathf.Lerp(this.wmh1_0.BodyRotationAngle, this.wmh1_0.carSteer * 40f, Time.deltaTime * 1.5f);
+        this.car.BodyRotationAngle = Mathf.Lerp(this.car.BodyRotationAngle, this.car.carSteer * 40f, Time.deltaTime * 1.5f);
     }
 }

@@ -14,7 +14,7 @@ public class SensorStateDI : AbstractDriverState
     public override bool Check(float steerTarget)
     {
         // Ends only with tilt under 0.3 and the body under 12° at once.
-        if ((Mathf.Abs(steerTarget) < 0.3f) && (Mathf.Abs(this.wmh1_0.BodyRotationAngle) < 12f))
+        if ((Mathf.Abs(steerTarget) < 0.3f) && (Mathf.Abs(this.car.BodyRotationAngle) < 12f))
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }
@@ -23,16 +23,16 @@ public class SensorStateDI : AbstractDriverState
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
     {
-        this.wmh1_0.StartDrift();
+        this.car.StartDrift();
     }
 
     public override void Update(float currentTime)
     {
-        this.targetAngle = this.wmh1_0.carSteer * 80f;
-        this.wmh1_0.BodyRotationAngle = Mathf.Lerp(this.wmh1_0.BodyRotationAngle, this.targetAngle, Time.deltaTime * 1.5f);
+        this.targetAngle = this.car.carSteer * 80f;
+        this.car.BodyRotationAngle = Mathf.Lerp(this.car.BodyRotationAngle, this.targetAngle, Time.deltaTime * 1.5f);
         // Within 1° of the target counts as reached; with steer near zero the target is tiny and
         // DD follows almost at once.
-        if (Mathf.Abs(this.wmh1_0.BodyRotationAngle) > (Mathf.Abs(this.targetAngle) - 1f))
+        if (Mathf.Abs(this.car.BodyRotationAngle) > (Mathf.Abs(this.targetAngle) - 1f))
         {
             base.Switch2State(AbstractDriver.DriverState.DD, 0f, 0f, 0f);
         }

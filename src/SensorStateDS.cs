@@ -11,8 +11,8 @@ public class SensorStateDS : AbstractDriverState
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)
     {
-        this.wmh1_0.driftStopTime = 0f;
-        this.startAngle = this.wmh1_0.BodyRotationAngle;
+        this.car.driftStopTime = 0f;
+        this.startAngle = this.car.BodyRotationAngle;
         // Unwind time scales with the angle: 12° takes 0.3 s, 24° takes 0.6 s. An angle of 0 gives
         // zero duration.
         this.stopDuration = (Mathf.Abs(this.startAngle) / 12f) * 0.3f;
@@ -20,13 +20,13 @@ public class SensorStateDS : AbstractDriverState
 
     public override void OnLeave(AbstractDriver.DriverState stateTo)
     {
-        this.wmh1_0.StopDrift();
+        this.car.StopDrift();
     }
 
     public override void Update(float currentTime)
     {
         // currentTime is the time in this state: the driver's clock restarts at each switch.
-        this.wmh1_0.driftStopTime = currentTime;
+        this.car.driftStopTime = currentTime;
         if (currentTime > this.stopDuration)
         {
             base.Switch2State(AbstractDriver.DriverState.LF, 0f, 0f, 0f);
@@ -34,7 +34,7 @@ public class SensorStateDS : AbstractDriverState
         else
         {
             // Linear unwind from startAngle to zero over stopDuration.
-            this.wmh1_0.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(currentTime, this.startAngle, -this.startAngle, this.stopDuration);
+            this.car.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(currentTime, this.startAngle, -this.startAngle, this.stopDuration);
         }
     }
 }

@@ -8,12 +8,12 @@ public class SensorStateLF : AbstractDriverState
 
     public override bool Check(float steerTarget)
     {
-        if (this.wmh1_0.carBrake)
+        if (this.car.carBrake)
         {
             // Tilt beyond 0.3 either way, with brake and at least 75 km/h, starts a drift.
-            if ((this.wmh1_0.carSteer > 0.3f) || (this.wmh1_0.carSteer < -0.3f))
+            if ((this.car.carSteer > 0.3f) || (this.car.carSteer < -0.3f))
             {
-                if (this.wmh1_0.carSpeedKM >= 75f)
+                if (this.car.carSpeedKM >= 75f)
                 {
                     base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
                     return true;

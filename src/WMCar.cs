@@ -7,7 +7,7 @@ using UnityEngine;
 /// the roadside keeps it within the road's width, and its race-way awareness follows it through
 /// the sections and laps. An opponent is a plain WMCar driven by DriverAuto.
 /// </summary>
-public class WMCar : WMH1
+public class WMCar : WMVehicle
 {
 	private const float BRAKE_DECEL = 60f;
 

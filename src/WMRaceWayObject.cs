@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Anything on the race way that knows where it is on the track.
 /// </summary>
-public class WMA1 : MonoBehaviour
+public class WMRaceWayObject : MonoBehaviour
 {
 	public WMRaceWayAwareness wayKnow;
 

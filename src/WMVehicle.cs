@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The controls and drift state of a car, as its driver and the driver states see them.
 /// </summary>
-public class WMH1 : WMA1
+public class WMVehicle : WMRaceWayObject
 {
 	public float carSpeedKM;
 
