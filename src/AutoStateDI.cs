@@ -31,7 +31,7 @@ public class AutoStateDI : AbstractDriverState
         this.car.StartDrift();
         // Free space on the side the next section turns towards, as a fraction of road width; more
         // room gives a wider swing.
-        float sideRatio = ((nextSectionDirection <= 0f) ? (base.posInfo.left / this.wayKnow.raceWay.RoadWidth) : (base.posInfo.right / this.wayKnow.raceWay.RoadWidth));
+        float sideRatio = nextSectionDirection <= 0f ? base.posInfo.left / this.wayKnow.raceWay.RoadWidth : base.posInfo.right / this.wayKnow.raceWay.RoadWidth;
         float angleScale = (UnityEngine.Random.value * sideRatio) + 0.5f;
         float timeScale = UnityEngine.Random.value + 0.5f;
         this.startAngle = 0f;

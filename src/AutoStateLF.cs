@@ -82,7 +82,7 @@ public class AutoStateLF : AbstractDriverState
         // Time to cover the distance left before the drift point, shortened by a 0.6-0.9 factor so
         // the swerve ends first. Zero speed divides by zero; a drift point already passed gives a
         // negative duration.
-        return (((distance - this.driftTriggerDistance) / this.car.carSpeedM) * UnityEngine.Random.Range(0.6f, 0.9f));
+        return (distance - this.driftTriggerDistance) / this.car.carSpeedM * UnityEngine.Random.Range(0.6f, 0.9f);
     }
 
     public override void OnEnter(AbstractDriver.DriverState stateFrom, float arg1, float arg2, float arg3)

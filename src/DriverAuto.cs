@@ -29,8 +29,6 @@ public class DriverAuto : AbstractDriver
         // interrupted.
         if (this.currentStateIndex == AbstractDriver.DriverState.LF)
         {
-            float targetPassDistance = target.WayAwareness.passDistance;
-            float passDistance = this.car.WayAwareness.passDistance;
             float lateralOffset = target.WayAwareness.posInfo.left - this.car.WayAwareness.posInfo.left;
             float turnDuration = 0.5f;
 
@@ -44,8 +42,6 @@ public class DriverAuto : AbstractDriver
     {
         if (this.currentStateIndex == AbstractDriver.DriverState.LF)
         {
-            float targetPassDistance = target.WayAwareness.passDistance;
-            float passDistance = this.car.WayAwareness.passDistance;
             float lateralOffset = target.WayAwareness.posInfo.left - this.car.WayAwareness.posInfo.left;
             float turnDuration = 0.5f;
 
@@ -55,8 +51,7 @@ public class DriverAuto : AbstractDriver
 
     public override void Update()
     {
-        float deltaTime = Time.deltaTime;
-        this.currentTime += deltaTime;
+        this.currentTime += Time.deltaTime;
         // Brake is cleared every frame; computer cars never brake here.
         this.car.carBrake = false;
 

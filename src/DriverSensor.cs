@@ -34,8 +34,7 @@ public class DriverSensor : AbstractDriver
 
     public override void FixedUpdate()
     {
-        // 0.1 matches STEER_SENSITIVE_TIME.
-        if (this.car.driftState && (this.car.driftTime > 0.1f))
+        if (this.car.driftState && (this.car.driftTime > STEER_SENSITIVE_TIME))
         {
             this.currentTime += UnityEngine.Time.deltaTime;
             if (this.currentStateHolder != null)
@@ -52,10 +51,10 @@ public class DriverSensor : AbstractDriver
 
         // Steer counts as stable only after holding within 0.1 of lastSteer for over 0.1 s; any
         // bigger jump restarts the timer.
-        if (UnityEngine.Mathf.Abs(this.lastSteer - this.car.carSteer) < 0.1f)
+        if (UnityEngine.Mathf.Abs(this.lastSteer - this.car.carSteer) < STEER_SENSITIVE_STEP)
         {
             this.steadyTime += UnityEngine.Time.deltaTime;
-            if (this.steadyTime > 0.1f)
+            if (this.steadyTime > STEER_SENSITIVE_TIME)
             {
                 this.stableSteer = this.lastSteer;
             }

@@ -35,22 +35,22 @@ public class KeyBoardController : MonoBehaviour
 		int count = ControlBtn.Length;
 		for (int i = 0; i < count; i++)
 		{
-			TestControlBtn test = ControlBtn[i];
-			if (Input.GetKeyDown(test.Key))
+			TestControlBtn control = ControlBtn[i];
+			if (Input.GetKeyDown(control.Key))
 			{
 			    	// Key-down from released gives Began; any further key-down before release
 			    	// gives Moved.
-			    	if (test.Phase == TouchPhase.Canceled)
-			        	test.Phase = TouchPhase.Began;
+			    	if (control.Phase == TouchPhase.Canceled)
+			        	control.Phase = TouchPhase.Began;
 			    	else
-			        	test.Phase = TouchPhase.Moved;
+			        	control.Phase = TouchPhase.Moved;
 			}
 			
 			// Checked after key-down, so a press and release in one frame ends Canceled.
-			if (Input.GetKeyUp(test.Key))
-			    test.Phase = TouchPhase.Canceled;
-			if (Input.GetKeyDown(test.Key) || Input.GetKeyUp(test.Key))
-			    test.Button.OnPress(test.Phase != TouchPhase.Canceled);
+			if (Input.GetKeyUp(control.Key))
+			    control.Phase = TouchPhase.Canceled;
+			if (Input.GetKeyDown(control.Key) || Input.GetKeyUp(control.Key))
+			    control.Button.OnPress(control.Phase != TouchPhase.Canceled);
 		}
 	}
 }

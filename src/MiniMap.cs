@@ -44,45 +44,45 @@ public class MiniMap : AbstractWidget
 
         mapTransform = transform;
 
-        UITexture sprite = GetComponent<UITexture>();
-        sprite.mainTexture = mapTexture;
-        sprite.width = mapTexture.width;
-        sprite.height = mapTexture.height;
+        UITexture mapWidget = GetComponent<UITexture>();
+        mapWidget.mainTexture = mapTexture;
+        mapWidget.width = mapTexture.width;
+        mapWidget.height = mapTexture.height;
 
         // Map pixels per world unit across the track width, after the border, e.g. width 210 with
         // offsets 50 + 50 gives 2.
-        texScale = (sprite.width - BORDER_PIXELS) / (res.leftOffset + res.rightOffset);
+        texScale = (mapWidget.width - BORDER_PIXELS) / (res.leftOffset + res.rightOffset);
         // 5 / texScale is 5 pixels, half of BORDER_PIXELS, converted to world units.
         centerPosition.x = -res.leftOffset - 5 / texScale;
-        centerPosition.y = res.topOffset - sprite.height / texScale + 5 / texScale;
+        centerPosition.y = res.topOffset - mapWidget.height / texScale + 5 / texScale;
 
         // The indicator array is sized by the starting player count. Update walks PlayerCount
         // instead.
         playerCount = RaceManager.GetStartPlayerCount();
 
-        GameObject newGameObject = null;
+        GameObject indicator = null;
         mapIndicator = new GameObject[playerCount];
 
         for (int i = 0; i < playerCount; i++)
         {
             if (rm.cars[i].IsAutoDriver)
             {
-                newGameObject = Instantiate(aiObjectPrefab) as GameObject;
+                indicator = Instantiate(aiObjectPrefab) as GameObject;
             }
             else
             {
-                newGameObject = Instantiate(heroObjectPrefab) as GameObject;
+                indicator = Instantiate(heroObjectPrefab) as GameObject;
             }
             
-            rm.cars[i].mapIndicator = newGameObject.transform;
+            rm.cars[i].mapIndicator = indicator.transform;
 
-            newGameObject.transform.parent = mapTransform;
+            indicator.transform.parent = mapTransform;
             // Reset under the map so that Update can place indicators through localPosition
             // relative to the map.
-            newGameObject.transform.localPosition = Vector3.zero;
-            newGameObject.transform.localEulerAngles = Vector3.zero;
-            newGameObject.transform.localScale = Vector3.one;
-            mapIndicator[i] = newGameObject;
+            indicator.transform.localPosition = Vector3.zero;
+            indicator.transform.localEulerAngles = Vector3.zero;
+            indicator.transform.localScale = Vector3.one;
+            mapIndicator[i] = indicator;
         }
     }
 

@@ -15,12 +15,12 @@ public class NitroBackground : MonoBehaviour
 	{
         // The texture scrolls 0.2 on the y axis every frame and wraps at 1, so it cycles every 5
         // frames whatever the frame rate.
-        Vector2 vector = material.mainTextureOffset;
+        Vector2 offset = material.mainTextureOffset;
 
-        vector.y += 0.2f;
+        offset.y += 0.2f;
 
-        if (vector.y >= 1.0f) { vector.y = 0.0f; }
+        if (offset.y >= 1.0f) { offset.y = 0.0f; }
 
-        material.mainTextureOffset = vector;
+        material.mainTextureOffset = offset;
 	}
 }

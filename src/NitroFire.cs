@@ -22,7 +22,7 @@ public class NitroFire : MonoBehaviour
 
     private Material material,materialFire2;
     [HideInInspector]
-    public Transform cameraTransform, t, p;
+    public Transform cameraTransform, fireTransform, parentTransform;
 
     Color orgColor;
     float orgAlpha;
@@ -36,8 +36,8 @@ public class NitroFire : MonoBehaviour
         material = gameObject.renderer.material;
 
         cameraTransform = RaceGhostManager.envCameraManager.GetCurrentCamera().transform;
-        t = transform;
-        p = t.parent;
+        fireTransform = transform;
+        parentTransform = fireTransform.parent;
         // The tint's starting alpha is saved so OnEnable can restore it after the fade has lowered
         // it.
         orgColor = material.GetColor(colorId);
@@ -93,30 +93,30 @@ public class NitroFire : MonoBehaviour
         {
             currentTime += Time.deltaTime;
 
-            Vector2 v = material.mainTextureOffset;
+            Vector2 offset = material.mainTextureOffset;
             // The offset steps through a 2x2 sprite sheet: x goes 0, 0.5, then wraps and y
             // advances by 0.5, so there are 4 frames per cycle.
-            v.x += 0.5f;
-            if (v.x >= 1.0f)
+            offset.x += 0.5f;
+            if (offset.x >= 1.0f)
             {
-                v.x = 0.0f;
-                v.y += 0.5f;
-                if (v.y >= 1.0f)
+                offset.x = 0.0f;
+                offset.y += 0.5f;
+                if (offset.y >= 1.0f)
                 {
-                    v.y = 0.0f;
+                    offset.y = 0.0f;
                 }
             }
-            material.mainTextureOffset = v;
+            material.mainTextureOffset = offset;
 
             if (cameraTransform != null)
             {
-                Vector3 v3 = p.InverseTransformPoint(cameraTransform.position);
-                // 57.29578 converts radians to degrees. The flame rolls around its local z axis to
-                // face the camera as seen in the parent's space.
-                float f = Mathf.Atan2(v3.x, v3.y) * 57.29578f;
-                v3 = t.localEulerAngles;
-                v3.z = -f;
-                t.localEulerAngles = v3;
+                Vector3 v3 = parentTransform.InverseTransformPoint(cameraTransform.position);
+                // The flame rolls around its local z axis to face the camera as seen in the parent's
+                // space.
+                float angle = Mathf.Atan2(v3.x, v3.y) * Mathf.Rad2Deg;
+                v3 = fireTransform.localEulerAngles;
+                v3.z = -angle;
+                fireTransform.localEulerAngles = v3;
             }
 
             if (currentTime > alphaTime)

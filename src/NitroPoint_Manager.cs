@@ -45,11 +45,11 @@ public class NitroPoint_Manager : MonoBehaviour
                     break;
             }
 
-            float h = RaceUtils.CaculateDistanceToCollider(position + Vector3.up * 50, -Vector3.up, 11, 200f);
+            float groundDistance = RaceUtils.CaculateDistanceToCollider(position + Vector3.up * 50, -Vector3.up, RaceConst.LAYER_ROAD, 200f);
 
             // A ray cast down from 50 above finds the ground, and the pickup is placed one unit
-            // above the hit point. For example, h = 50 puts it at +1.
-            position += Vector3.up * (51f - h);
+            // above the hit point. For example, a ground distance of 50 puts it at +1.
+            position += Vector3.up * (51f - groundDistance);
 
             go = (GameObject)Instantiate(prefab, position, Quaternion.LookRotation(posInfo.directionForward));
 
@@ -141,13 +141,13 @@ public class NitroPoint_Manager : MonoBehaviour
 
     public static NitroPoint_Manager Setup(RaceManager mgr)
     {
-        GameObject nitroPointsManager = (GameObject)Instantiate(mgr.prefabNitroPointsManager);
+        GameObject managerObject = (GameObject)Instantiate(mgr.prefabNitroPointsManager);
 
-        NitroPoint_Manager nitroPointManager = nitroPointsManager.GetComponent<NitroPoint_Manager>();
+        NitroPoint_Manager manager = managerObject.GetComponent<NitroPoint_Manager>();
 
-        nitroPointManager.raceMgr = mgr;
+        manager.raceMgr = mgr;
         
-        return nitroPointManager;
+        return manager;
     }
 
     // Use this for initialization
@@ -158,15 +158,14 @@ public class NitroPoint_Manager : MonoBehaviour
         // Side pickups sit at 35% of the drivable width, measured from the centre line.
         float offset = (way.RoadWidth - 2f * way.roadSideWidth) * 0.35f;
 
-        TrackInfo level = LevelInfoManager.GetSelectedLevelInfo().TrackInfo;
+        TrackInfo track = LevelInfoManager.GetSelectedLevelInfo().TrackInfo;
 
-        int [] points = level.N2OPoints;
-        string [] counts = level.N2OCounts;
+        int [] points = track.N2OPoints;
+        string [] locations = track.N2OCounts;
 
         WMSectionPositionInfo positionInfo = new WMSectionPositionInfo();
 
-        int n = points.Length;
-        for (int i = 0; i < n; i++)
+        for (int i = 0; i < points.Length; i++)
         {
             if(points[i] > 0)
             {
@@ -177,7 +176,7 @@ public class NitroPoint_Manager : MonoBehaviour
                     // not only this one.
                     break;
                 }
-                totalCount += CreateNitro(positionInfo, points[i], counts[i], prefabNitro, transform, offset);
+                totalCount += CreateNitro(positionInfo, points[i], locations[i], prefabNitro, transform, offset);
             }
         }
         // eatTimes is sized only after every pickup is created, so Eat or IsNitroPointExists must

@@ -22,11 +22,11 @@ public class Prop_Nitro : RandomProp
     /// </summary>
     protected override void FirePropImp()
     {
-        if (id == 2)
+        if (id == RaceConst.N2O_ID_BUY)
         {
             this.car.register.laps[this.car.currentLap].n2oFireCount++;
         }
-        else if (id == 1)
+        else if (id == RaceConst.N2O_ID_PICK)
         {
             this.car.register.laps[this.car.currentLap].n2oPickCount++;
         }

@@ -83,8 +83,8 @@ public class Prop_NitroDrift : RandomProp
     {
         // 250 units of drift give 3 seconds, so 125 units give 1.5 seconds; the total is capped at
         // 3.
-        this.totalprogressTime += driftLen * 3 / TOTAL_PROGRESS_TIEM_NEED;
-        this.totalprogressTime = this.totalprogressTime <= 3.0f ? this.totalprogressTime : 3.0f;
+        this.totalprogressTime += driftLen * RaceConst.N2O_DRIFT_FULLTIME / TOTAL_PROGRESS_TIEM_NEED;
+        this.totalprogressTime = this.totalprogressTime <= RaceConst.N2O_DRIFT_FULLTIME ? this.totalprogressTime : RaceConst.N2O_DRIFT_FULLTIME;
     }
 
     public override void Reset()
@@ -100,7 +100,7 @@ public class Prop_NitroDrift : RandomProp
     {
         if (this.currentProgress > 0)
         {
-            this.currentProgress = this.currentProgress - deltaTime;
+            this.currentProgress -= deltaTime;
             if (this.currentProgress < 0)
             {
                 this.EndProp();

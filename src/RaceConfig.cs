@@ -75,15 +75,13 @@ public class RaceConfig
         for (int i = 0; i < ais.aiList.Count; i++)
         {
             AIInfoMatch ai = ais.GetAIInfoMatchById(i);
-            RoleInfoMatch temp = new RoleInfoMatch();
-            temp.SetName(ais.aiList[i].aiName);
-            ai.SetRoleInfo(temp);
+            RoleInfoMatch role = new RoleInfoMatch();
+            role.SetName(ais.aiList[i].aiName);
+            ai.SetRoleInfo(role);
             aiList.Add(new VehicleInfo(ai, car));
         }
 
-        VehicleInfo[] ais2 = aiList.ToArray();
-
-        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, ais2);
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, aiList.ToArray());
     }
 
     /// <summary>
@@ -98,34 +96,32 @@ public class RaceConfig
             // Ids and car-info ids are numbered consecutively from fixed bases, one per opponent.
             int id = 441 + i;
             int carInfoId = 23442 + i;
-            int name = 0;
-            int sex = 8;
+            int levelId = 0;
+            int aiLevel = 8;
             int carId = CarInfoManager.GetCarIdByGID((int)pbBrand[i]);
             int paintId = (int)pbPaint[i];
-            int level = 0;
-            int score = -1;
-            string pilotStyle = "Lead";
-            int pilotSN = 3;
-            int pet = 0;
-            int resource = 0;
+            int aiGroup = 0;
+            int aiCompensate = -1;
+            string rhythmType = "Lead";
+            int aiRotate = 3;
+            int n2oAmount = 0;
+            int crush = 0;
 
-            int puls = 0;
-            int tempo = 0;
-            int lvlType = 0;
-            int use = 0;
+            int block = 0;
+            int unfollow = 0;
+            int maxSpeed = 0;
+            int accele = 0;
 
-            AIInfoMatch ai = new AIInfoMatch(id, carInfoId, name, sex, carId,
-                paintId, level, score, pilotSN, pet,
-                pilotStyle, resource, puls, tempo, lvlType, use);
-            RoleInfoMatch temp = new RoleInfoMatch();
-            temp.SetName((string)  pbName[i]);
-            ai.SetRoleInfo(temp);
+            AIInfoMatch ai = new AIInfoMatch(id, carInfoId, levelId, aiLevel, carId,
+                paintId, aiGroup, aiCompensate, aiRotate, n2oAmount,
+                rhythmType, crush, block, unfollow, maxSpeed, accele);
+            RoleInfoMatch role = new RoleInfoMatch();
+            role.SetName((string)  pbName[i]);
+            ai.SetRoleInfo(role);
             aiList.Add(new VehicleInfo(ai, car));
         }
 
-        VehicleInfo[] ais2 = aiList.ToArray();
-
-        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, ais2);
+        return new RaceConfig(info, info.RaceType.Id, info.RoundAmount, info.TrackInfo.ModelName, info.IsReverse ? RaceConst.RoadDirection.Reverse : RaceConst.RoadDirection.Positive, aiList.ToArray());
     }
 
     public bool IsRacingReverse()

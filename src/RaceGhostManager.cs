@@ -116,11 +116,11 @@ public static class RaceGhostManager
 	{
 		using (StreamWriter writer = new StreamWriter(Playback.Filepath))
 		{
-			writer.WriteLine(string.Join(" ", System.Array.ConvertAll(car.timeRecords, F)));
+			writer.WriteLine(string.Join(" ", System.Array.ConvertAll(car.timeRecords, FormatFloat)));
 			foreach (PBData d in frames)
 			{
-				writer.WriteLine(string.Join(" ", new string[] { F(d.CurrentTime), F(d.World.x), F(d.World.y), F(d.World.z),
-					F(d.Rotate.x), F(d.Rotate.y), F(d.Rotate.z), F(d.DriftAngle), F(d.CarSteer), F(d.CurrentSpeed),
+				writer.WriteLine(string.Join(" ", new string[] { FormatFloat(d.CurrentTime), FormatFloat(d.World.x), FormatFloat(d.World.y), FormatFloat(d.World.z),
+					FormatFloat(d.Rotate.x), FormatFloat(d.Rotate.y), FormatFloat(d.Rotate.z), FormatFloat(d.DriftAngle), FormatFloat(d.CarSteer), FormatFloat(d.CurrentSpeed),
 					d.CarBrake ? "1" : "0", d.IsDrift ? "1" : "0", d.FlagNitro.ToString(), d.Hide ? "1" : "0" }));
 			}
 		}
@@ -129,13 +129,13 @@ public static class RaceGhostManager
 	private static void Load()
 	{
 		string[] lines = File.ReadAllLines(Playback.Filepath);
-		float[] laps = System.Array.ConvertAll(lines[0].Split(' '), P);
+		float[] laps = System.Array.ConvertAll(lines[0].Split(' '), ParseFloat);
 		circleTimes = new float[System.Math.Max(RaceConst.MAX_CIRCLES, laps.Length)];
 		laps.CopyTo(circleTimes, 0);
 		frames.Clear();
 		for (int i = 1; i < lines.Length; i++)
 		{
-			float[] v = System.Array.ConvertAll(lines[i].Split(' '), P);
+			float[] v = System.Array.ConvertAll(lines[i].Split(' '), ParseFloat);
 			PBData d = new PBData();
 			d.CurrentTime = v[0];
 			d.World = new Vector3(v[1], v[2], v[3]);
@@ -151,12 +151,12 @@ public static class RaceGhostManager
 		}
 	}
 
-	private static string F(float f)
+	private static string FormatFloat(float f)
 	{
 		return f.ToString("R", CultureInfo.InvariantCulture);
 	}
 
-	private static float P(string s)
+	private static float ParseFloat(string s)
 	{
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}

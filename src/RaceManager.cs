@@ -211,7 +211,7 @@ public class RaceManager : MonoBehaviour
 		UpdateStandings();
 		LevelInfo info = levelConfig.info;
 		// A time-attack race is lost past the last of its time limits.
-		if (finishedStatus == RaceConst.RACE_FINISHED_SUCCESS && info.RaceType.Id == 1 && hero.totalTime > info.TimeLimitPassStandard[info.TimeLimitPassStandard.Length - 1])
+		if (finishedStatus == RaceConst.RACE_FINISHED_SUCCESS && info.RaceType.Id == RaceType.RANK_HARD && hero.totalTime > info.TimeLimitPassStandard[info.TimeLimitPassStandard.Length - 1])
 		{
 			finishedStatus = RaceConst.RACE_FINISHED_NOTIME;
 		}
@@ -235,7 +235,7 @@ public class RaceManager : MonoBehaviour
 	/// </summary>
 	public void OnPassLap(WMCar car)
 	{
-		if (levelConfig.info.RaceType.Id != 2 || car.standing != 0 || car.isRaceFinished || playerCount < 2 || status != RaceStatus.Racing)
+		if (levelConfig.info.RaceType.Id != RaceType.RANK_REALISTIC || car.standing != 0 || car.isRaceFinished || playerCount < 2 || status != RaceStatus.Racing)
 		{
 			return;
 		}
@@ -267,7 +267,7 @@ public class RaceManager : MonoBehaviour
 
 	public void OnHeroEvent(StrategyManager.HeroEvent evt)
 	{
-		raceUI.ShowShitMessage(evt);
+		raceUI.ShowHeroEventMessage(evt);
 	}
 
 	/// <summary>

@@ -44,7 +44,7 @@ public interface RaceUI
 
     void NewLap(int lap);
 	
-    void ShowShitMessage(StrategyManager.HeroEvent evt);
+    void ShowHeroEventMessage(StrategyManager.HeroEvent evt);
 	
     /// <summary>
     /// The handler is an NGUI delegate run for the flash.

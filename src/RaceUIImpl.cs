@@ -172,7 +172,7 @@ public class RaceUIImpl : MonoBehaviour, RaceUI, PE_IUserInput
 		labelLap.text = string.Format("{0}/{1}", lap + 1, RaceManager.levelConfig.circles);
 	}
 
-	public void ShowShitMessage(StrategyManager.HeroEvent evt)
+	public void ShowHeroEventMessage(StrategyManager.HeroEvent evt)
 	{
 		labelMessage.text = evt.ToString();
 	}

@@ -25,12 +25,11 @@ public class RaceUtils
 
     public static float CaculateDistanceToCollider(Vector3 origin, Vector3 direction, int layer, float reserved)
     {
-        float distance;
+        float distance = 0f;
         RaycastHit info = new RaycastHit();
         // Ray starts half a unit above the origin so it does not begin inside the ground.
         origin.y += 0.5f;
 
-        distance = 0f;
         // Only the given layer is hit, within 100 units; no hit returns 0, the same as a touching
         // hit.
         if (Physics.Raycast(origin, direction, out info, 100f, 1 << layer))
@@ -65,10 +64,9 @@ public class RaceUtils
 
     public static Vector3 RotatePointAroundPivot(Vector3 point, Vector3 pivot, Vector3 angles)
     {
-        Vector3 vector = point - pivot;
-        vector = Quaternion.Euler(angles) * vector;
-        point = vector + pivot;
-        return point;
+        Vector3 offset = point - pivot;
+        offset = Quaternion.Euler(angles) * offset;
+        return offset + pivot;
     }
     
     private static Transform ToTransform(Component component)

@@ -27,7 +27,7 @@ public class RandomProp
 		this.car = car;
 		this.currentProgress = 0f;
 		// The first fire waits firstTime, not coolTime.
-		this.currentCoolTime = (this.firstTime = firstTime);
+		this.currentCoolTime = this.firstTime = firstTime;
 		this.count = count;
 		this.progressTime = progressTime;
 		this.coolTime = coolTime;
@@ -37,12 +37,12 @@ public class RandomProp
 	public void Add(int addCount)
 	{
 		// Range with int arguments excludes the max, so the roll is 1 to 5.
-		int num = UnityEngine.Random.Range(1, 6);
+		int roll = UnityEngine.Random.Range(RaceConst.N2O_ADD_COOLTIME_MIN, RaceConst.N2O_ADD_COOLTIME_MAX);
 		this.count += addCount;
 		// Acts only while idle and only raises the cooldown: 2 with a roll of 4 becomes 4.
-		if (this.currentProgress <= 0f && this.currentCoolTime < (float)num)
+		if (this.currentProgress <= 0f && this.currentCoolTime < roll)
 		{
-			this.currentCoolTime = (float)num;
+			this.currentCoolTime = roll;
 		}
 	}
 

@@ -18,14 +18,13 @@ public class ReadyGo : MonoBehaviour
 	static ReadyGo()
 	{
 		// The index is the number shown: 0 is go, 1 to 3 are lights.
-		string[] unityStrings = new string[]
+		ReadyGo.countdowns = new string[]
 		{
 			"ico_light_go",
 			"light_1",
 			"light_2",
 			"light_3"
 		};
-		ReadyGo.countdowns = unityStrings;
 	}
 
 	public void Hide()
@@ -65,11 +64,11 @@ public class ReadyGo : MonoBehaviour
 	{
 		if (this.spriteChanged)
 		{
-			float num = Time.realtimeSinceStartup - this.lastTime;
-			if (num < 0.3f)
+			float elapsed = Time.realtimeSinceStartup - this.lastTime;
+			if (elapsed < 0.3f)
 			{
 				// Shrinks from 2 toward 1: at 0.3 s the scale is 0.7 × 0.7 × 2 = 0.98.
-				this.showScale.x = (this.showScale.y = (1f - num) * (1f - num) * 2f);
+				this.showScale.x = this.showScale.y = (1f - elapsed) * (1f - elapsed) * 2f;
 				this.sprite.cachedTransform.localScale = this.showScale;
 			}
 			else

@@ -19,8 +19,8 @@ public class ResponseAIInfo : ResponseQueryBase
 		}
 		int npcID = 441 + index;
 		int iconId = 23442 + index;
-		int index2 = 0;
-		int throttle = 8;
+		int levelId = 0;
+		int aiLevel = 8;
 		int nShowCarId = CarInfoManager.GetCarIdByGID(this.aiList[index].carId.Value);
 		int nShowPaintId = PaintInfoManager.GetPaintIdByGid(this.aiList[index].carPaint.Value);
 		// Index 3 gives group 1, compensate 0, rhythm Surpass and npcID 444.
@@ -32,11 +32,11 @@ public class ResponseAIInfo : ResponseQueryBase
 		int level = this.aiList[index].carLevel.Value;
 		int maxSpeed = CarInfoManager.GetCarMaxSpeed(nShowCarId, level);
 		int accelerate = CarInfoManager.GetCarAccele(nShowCarId, level);
-		AIInfoMatch aIInfoMatch = new AIInfoMatch(npcID, iconId, index2, throttle, nShowCarId, nShowPaintId, group, compensate, rotate, n2oCount, rhythmType, 0, 0, 0, maxSpeed, accelerate);
+		AIInfoMatch ai = new AIInfoMatch(npcID, iconId, levelId, aiLevel, nShowCarId, nShowPaintId, group, compensate, rotate, n2oCount, rhythmType, 0, 0, 0, maxSpeed, accelerate);
 		RoleInfoMatch roleInfoMatch = new RoleInfoMatch();
 		roleInfoMatch.SetName(this.aiList[index].aiName);
-		aIInfoMatch.SetRoleInfo(roleInfoMatch);
-		return aIInfoMatch;
+		ai.SetRoleInfo(roleInfoMatch);
+		return ai;
 	}
 
 	private int GetCompensate(int index)
@@ -80,11 +80,11 @@ public class ResponseAIInfo : ResponseQueryBase
 	private int GetRotate(int index)
 	{
 		// Integer division with a floor of 5: 7 crashes gives 7, and 12 or more gives 5.
-		int num = 10 - this.aiList[index].crashCount.Value / 2;
-		if (num < 5)
+		int rotate = 10 - this.aiList[index].crashCount.Value / 2;
+		if (rotate < 5)
 		{
-			num = 5;
+			rotate = 5;
 		}
-		return num;
+		return rotate;
 	}
 }

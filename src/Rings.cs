@@ -30,9 +30,8 @@ public class Rings : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 localScale = this.myTransform.localScale;
 		// Grows 1.5 times per frame, so the final size depends on frame rate.
-		this.myTransform.localScale = localScale * 1.5f;
+		this.myTransform.localScale = this.myTransform.localScale * 1.5f;
 		this.playTime += Time.deltaTime;
 		if (this.playTime > 0.5f)
 		{

@@ -14,6 +14,6 @@ public class ScreenStateD : AbstractDriverState
 
     protected void SetStepChangedInformation(float stepTo, float duration)
     {
-        ((DriverScreen) base.driver).SetStepChangedInformation(((stepTo * UnityEngine.Time.fixedDeltaTime) * 100f), duration);
+        ((DriverScreen) base.driver).SetStepChangedInformation(stepTo * UnityEngine.Time.fixedDeltaTime * 100f, duration);
     }
 }

@@ -39,8 +39,7 @@ public class ScreenStateDD : ScreenStateD
     {
         this.car.BodyRotationAngle += moveStep;
         
-        // Matches DRIFT_STOP_ANGLE.
-        if (Mathf.Abs(this.car.BodyRotationAngle) < 10f)
+        if (Mathf.Abs(this.car.BodyRotationAngle) < DriverScreen.DRIFT_STOP_ANGLE)
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }

@@ -45,7 +45,7 @@ public class ScreenStateDI : ScreenStateD
         this.targetAngle = direction * 40f;
         // Overshoot limit: target plus half the travel, capped at 80. From -40 to +40 it gives 80;
         // from 0 to 40 it gives 60.
-        this.angleLimit = Mathf.Min(80f, Mathf.Abs((this.targetAngle + ((this.targetAngle - this.startAngle) * 0.5f))));
+        this.angleLimit = Mathf.Min(80f, Mathf.Abs(this.targetAngle + (this.targetAngle - this.startAngle) * 0.5f));
 
         // Long swings use a faster step over 0.1 s; short ones a slower step over 0.5 s.
         if (Mathf.Abs(this.targetAngle - this.startAngle) > 30f)

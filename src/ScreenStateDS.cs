@@ -30,14 +30,14 @@ public class ScreenStateDS : ScreenStateD
     {
         // Uses frame time while driven from FixedUpdate.
         this.car.driftStopTime += Time.deltaTime;
-        if (this.car.driftStopTime >= 0.4f)
+        if (this.car.driftStopTime >= DriverScreen.DRIFT_STOP_TIME)
         {
             base.Switch2State(AbstractDriver.DriverState.LF, 0f, 0f, 0f);
         }
         else
         {
-            // Linear unwind to zero over 0.4 s, DRIFT_STOP_TIME.
-            this.car.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(this.car.driftStopTime, this.startAngle, -this.startAngle, 0.4000000059604645);
+            // Linear unwind to zero over DRIFT_STOP_TIME.
+            this.car.BodyRotationAngle = (float) PennerDoubleAnimation.Linear(this.car.driftStopTime, this.startAngle, -this.startAngle, DriverScreen.DRIFT_STOP_TIME);
         }
     }
 }

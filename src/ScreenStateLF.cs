@@ -9,7 +9,7 @@ public class ScreenStateLF : AbstractDriverState
         int steerPressed = base.userInput.CarSteerPressed;
 
         // Drift needs at least 75 km/h, a steer button and the brake together.
-        if (((this.car.carSpeedKM >= 75f) && (steerPressed != 0)) && this.car.carBrake)
+        if (this.car.carSpeedKM >= 75f && steerPressed != 0 && this.car.carBrake)
         {
             base.Switch2State(AbstractDriver.DriverState.DI, 0f, 0f, 0f);
             return true;

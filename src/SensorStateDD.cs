@@ -15,7 +15,7 @@ public class SensorStateDD : AbstractDriverState
         // drift.
         if ((steerTarget * this.car.BodyRotationAngle) < 0f)
         {
-            if (Mathf.Abs(steerTarget) < 0.9f)
+            if (Mathf.Abs(steerTarget) < DriverSensor.DRIFT_REVERSE_STEER)
             {
                 base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
             }

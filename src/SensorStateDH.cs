@@ -9,13 +9,13 @@ public class SensorStateDH : AbstractDriverState
     public override bool Check(float steerTarget)
     {
         // Below 12° the drift ends whatever the tilt.
-        if (Mathf.Abs(this.car.BodyRotationAngle) < 12f)
+        if (Mathf.Abs(this.car.BodyRotationAngle) < DriverSensor.DRIFT_STOP_ANGLE)
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }
         else if ((steerTarget * this.car.BodyRotationAngle) < 0f)
         {
-            if (Mathf.Abs(steerTarget) < 0.9f)
+            if (Mathf.Abs(steerTarget) < DriverSensor.DRIFT_REVERSE_STEER)
             {
                 base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
             }

@@ -14,7 +14,7 @@ public class SensorStateDI : AbstractDriverState
     public override bool Check(float steerTarget)
     {
         // Ends only with tilt under 0.3 and the body under 12° at once.
-        if ((Mathf.Abs(steerTarget) < 0.3f) && (Mathf.Abs(this.car.BodyRotationAngle) < 12f))
+        if (Mathf.Abs(steerTarget) < DriverSensor.DRIFT_STOP_STEER && Mathf.Abs(this.car.BodyRotationAngle) < DriverSensor.DRIFT_STOP_ANGLE)
         {
             base.Switch2State(AbstractDriver.DriverState.DS, 0f, 0f, 0f);
         }

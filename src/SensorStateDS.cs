@@ -15,7 +15,7 @@ public class SensorStateDS : AbstractDriverState
         this.startAngle = this.car.BodyRotationAngle;
         // Unwind time scales with the angle: 12° takes 0.3 s, 24° takes 0.6 s. An angle of 0 gives
         // zero duration.
-        this.stopDuration = (Mathf.Abs(this.startAngle) / 12f) * 0.3f;
+        this.stopDuration = Mathf.Abs(this.startAngle) / DriverSensor.DRIFT_STOP_ANGLE * DriverSensor.DRIFT_STOP_TIME;
     }
 
     public override void OnLeave(AbstractDriver.DriverState stateTo)

@@ -394,7 +394,7 @@ public class WMCar : WMVehicle
 		int circles = RaceManager.levelConfig.circles;
 		int lastReach = wayKnow.reachCounter;
 		int moved = wayKnow.UpdatePosition(carTransform.position);
-		currentLap = (wayKnow.currentLap = Math.Min(Math.Max(wayKnow.reachCounter, 0), circles - 1));
+		currentLap = wayKnow.currentLap = Math.Min(Math.Max(wayKnow.reachCounter, 0), circles - 1);
 		if (!isRaceFinished)
 		{
 			totalTime += Time.deltaTime;
@@ -420,7 +420,7 @@ public class WMCar : WMVehicle
 		}
 	}
 
-	protected virtual void OnWheelGrounded(Wheel w, int wheelCount, ref WheelHit wh)
+	protected virtual void OnWheelGrounded(Wheel w, int wheelIndex, ref WheelHit wh)
 	{
 	}
 
@@ -457,7 +457,7 @@ public class WMCar : WMVehicle
 	public virtual void OnKickout()
 	{
 		isRaceFinished = true;
-		if ((bool)mapIndicator)
+		if (mapIndicator)
 		{
 			mapIndicator.gameObject.SetActive(false);
 		}
@@ -603,7 +603,7 @@ public class WMCar : WMVehicle
 		standing = 0;
 		totalTime = 0f;
 		Array.Clear(timeRecords, 0, timeRecords.Length);
-		if ((bool)mapIndicator)
+		if (mapIndicator)
 		{
 			mapIndicator.gameObject.SetActive(true);
 		}

@@ -66,13 +66,13 @@ public class WMCar_Ghost : WMCar
 		}
 		// Finished laps take their times from the recording; the current lap gets the remainder,
 		// e.g. total 95 s with laps 40 and 41 leaves 14 s.
-		float num = 0f;
+		float finishedLapsTime = 0f;
 		for (int i = 0; i < currentLap; i++)
 		{
 			timeRecords[i] = RaceGhostManager.GetCircleTime(i);
-			num += timeRecords[i];
+			finishedLapsTime += timeRecords[i];
 		}
-		timeRecords[currentLap] = totalTime - num;
+		timeRecords[currentLap] = totalTime - finishedLapsTime;
 	}
 
 	protected override void CreateVisualObjects()
@@ -99,41 +99,41 @@ public class WMCar_Ghost : WMCar
 		WMSectionPositionInfo posInfo = wayKnow.posInfo;
 		// Walks contacts from last to first and stops at the first roadside hit, so one collision
 		// counts the roadside at most once.
-		for (int num = collInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collInfo.contacts[i].otherCollider.gameObject.layer;
 			// Layer 14 is handled as another car, layer 21 as the roadside; other layers are
 			// ignored.
-			if (layer == 14)
+			if (layer == RaceConst.LAYER_CAR)
 			{
-				if (carTransform.InverseTransformPoint(collInfo.contacts[num].point).x < 0f)
+				if (carTransform.InverseTransformPoint(collInfo.contacts[i].point).x < 0f)
 				{
-					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, -1f);
+					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, -1f);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, 1f);
+					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, 1f);
 				}
 				continue;
 			}
-			if (layer != 21)
+			if (layer != RaceConst.LAYER_ROADSIDE)
 			{
 				continue;
 			}
 			// Above 100 km/h a roadside hit keeps only 80% of the added velocity.
-			if (carSpeedKM > 100f)
+			if (carSpeedKM > RaceConst.CRASH_ROADSIDE_SPEED_MIN)
 			{
-				addVelocity *= 0.8f;
+				addVelocity *= RaceConst.CRASH_ROADSIDE_SPEED_DECAY;
 			}
 			if (posInfo.left < posInfo.right)
 			{
-				RotateBodyOnCrash(layer, 5f, collInfo.contacts[num].point);
+				RotateBodyOnCrash(layer, 5f, collInfo.contacts[i].point);
 			}
 			else
 			{
-				RotateBodyOnCrash(layer, -5f, collInfo.contacts[num].point);
+				RotateBodyOnCrash(layer, -5f, collInfo.contacts[i].point);
 			}
 			if (raceMgr.Status == RaceStatus.Racing || raceMgr.Status == RaceStatus.StopAfterGamePB)
 			{
@@ -168,7 +168,7 @@ public class WMCar_Ghost : WMCar
 	public override void OnKickout()
 	{
 		base.OnKickout();
-		raceMgr.Finished(2);
+		raceMgr.Finished(RaceConst.RACE_FINISHED_OUT);
 	}
 
 	protected override void OnNewLap(bool finished)
@@ -196,12 +196,12 @@ public class WMCar_Ghost : WMCar
 		}
 	}
 
-	protected override void OnWheelGrounded(Wheel w, int wheelCount, ref WheelHit wh)
+	protected override void OnWheelGrounded(Wheel w, int wheelIndex, ref WheelHit wh)
 	{
 		if (!skidmarks || !IsDrift)
 		{
 			w.lastSkidmark = -1;
-			if ((bool)sound)
+			if (sound)
 			{
 				sound.PlaySkid(false, 0f);
 			}
@@ -209,54 +209,54 @@ public class WMCar_Ghost : WMCar
 		}
 		// Skidmarks are laid at most about every 0.02 s per wheel; time in between is accumulated
 		// and spent on the next mark.
-		if (skidmarkTime[wheelCount] < 0.02 && w.lastSkidmark != -1)
+		if (skidmarkTime[wheelIndex] < 0.02 && w.lastSkidmark != -1)
 		{
-			skidmarkTime[wheelCount] += Time.deltaTime;
+			skidmarkTime[wheelIndex] += Time.deltaTime;
 			return;
 		}
-		float num = ((!(skidmarkTime[wheelCount] == 0f)) ? skidmarkTime[wheelCount] : Time.deltaTime);
-		num *= 0.5f;
-		skidmarkTime[wheelCount] = 0f;
+		float markTime = skidmarkTime[wheelIndex] != 0f ? skidmarkTime[wheelIndex] : Time.deltaTime;
+		markTime *= 0.5f;
+		skidmarkTime[wheelIndex] = 0f;
 		// Folds the body yaw to 0–180 degrees so a left or right drift gives the same strength.
-		float num2 = bodyTransform.localEulerAngles.y;
-		if (num2 > 180f)
+		float bodyYaw = bodyTransform.localEulerAngles.y;
+		if (bodyYaw > 180f)
 		{
-			num2 = 360f - num2;
+			bodyYaw = 360f - bodyYaw;
 		}
-		Vector3 vector = base.transform.TransformDirection(skidSmoke.localVelocity) + skidSmoke.worldVelocity;
+		Vector3 smokeVelocity = base.transform.TransformDirection(skidSmoke.localVelocity) + skidSmoke.worldVelocity;
 		if (!autoDrive && w.lastSkidmark != -1)
 		{
-			float num3 = Random.Range(skidSmoke.minEmission, skidSmoke.maxEmission);
-			float num4 = w.lastEmitTime * num3;
-			float num5 = Time.time * num3;
+			float emissionRate = Random.Range(skidSmoke.minEmission, skidSmoke.maxEmission);
+			float lastEmitStep = w.lastEmitTime * emissionRate;
+			float emitStep = Time.time * emissionRate;
 			// Emits one puff per emission step crossed since the last emit, spread along the path,
 			// so smoke density does not depend on frame rate; e.g. rate 20 from t=1.00 to 1.12
 			// gives ceil(22.4)-ceil(20)=3, and the loop runs 4 times.
-			int num6 = Mathf.CeilToInt(num5) - Mathf.CeilToInt(num4);
-			int num7 = Mathf.CeilToInt(num4);
-			for (int i = 0; i <= num6; i++)
+			int stepsCrossed = Mathf.CeilToInt(emitStep) - Mathf.CeilToInt(lastEmitStep);
+			int firstStep = Mathf.CeilToInt(lastEmitStep);
+			for (int i = 0; i <= stepsCrossed; i++)
 			{
-				float t = Mathf.InverseLerp(num4, num5, num7 + i);
-				skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, t) + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f)), vector + w.wheelVelo * 0.05f, Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(num2 * 0.1f, 0.8f, 1f), Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
+				float t = Mathf.InverseLerp(lastEmitStep, emitStep, firstStep + i);
+				skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, t) + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f)), smokeVelocity + w.wheelVelo * 0.05f, Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(bodyYaw * 0.1f, 0.8f, 1f), Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
 			}
 		}
 		else
 		{
-			skidSmoke.Emit(w.steerColumn.position + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f)), vector + w.wheelVelo * 0.05f, Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(num2 * 0.1f, 0.8f, 1f), Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
+			skidSmoke.Emit(w.steerColumn.position + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f), Random.Range(-0.1f, 0.1f)), smokeVelocity + w.wheelVelo * 0.05f, Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(bodyYaw * 0.1f, 0.8f, 1f), Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
 		}
 		w.lastEmitPosition = wh.point;
 		w.lastEmitTime = Time.time;
-		w.lastSkidmark = skidmarks.AddSkidMark(wh.point, wh.normal, num2 * 0.1f, w.lastSkidmark);
-		if ((bool)sound)
+		w.lastSkidmark = skidmarks.AddSkidMark(wh.point, wh.normal, bodyYaw * 0.1f, w.lastSkidmark);
+		if (sound)
 		{
-			sound.PlaySkid(true, Mathf.Clamp01(num2 * 0.1f));
+			sound.PlaySkid(true, Mathf.Clamp01(bodyYaw * 0.1f));
 		}
 	}
 
 	private void PlayCrashFire(Vector3 pos)
 	{
 		// Sparks are skipped on the fastest quality setting and below 60 km/h.
-		if (!QualityManager.IsFastest() && carSpeedKM > 60f)
+		if (!QualityManager.IsFastest() && carSpeedKM > RaceConst.CRASH_PLAYFIRE_SPEED_MIN)
 		{
 			pos.y = rightPosition.y;
 			crashEmitter.transform.localPosition = pos;
@@ -276,11 +276,11 @@ public class WMCar_Ghost : WMCar
 		standing = 0;
 		totalTime = 0f;
 		// Assumes timeRecords holds at least three laps.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < RaceConst.MAX_CIRCLES; i++)
 		{
 			timeRecords[i] = 0f;
 		}
-		if ((bool)mapIndicator)
+		if (mapIndicator)
 		{
 			mapIndicator.gameObject.SetActive(true);
 		}
@@ -290,7 +290,7 @@ public class WMCar_Ghost : WMCar
 		}
 		carBrakeState = false;
 		playbackTime = 0f;
-		if ((bool)crashEmitter)
+		if (crashEmitter)
 		{
 			crashEmitter.SetActive(false);
 			IsCrashFireOn = false;
@@ -303,7 +303,7 @@ public class WMCar_Ghost : WMCar
 		carRigidbody.useGravity = true;
 		carTransform.position = position;
 		carTransform.rotation = rotation;
-		if ((bool)mapIndicator)
+		if (mapIndicator)
 		{
 			mapIndicator.gameObject.SetActive(true);
 		}
@@ -315,7 +315,7 @@ public class WMCar_Ghost : WMCar
 		crashRoadSideTime = Time.time;
 		Vector3 pos = bodyTransform.InverseTransformPoint(point);
 		PlayCrashFire(pos);
-		if (layer == 14)
+		if (layer == RaceConst.LAYER_CAR)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR, 1f);
 		}
@@ -398,10 +398,10 @@ public class WMCar_Ghost : WMCar
 	{
 		// Each car gets its own copy of the shared crash prefab, attached to the body and turned
 		// to face backwards.
-		GameObject gameObject = Object.Instantiate(raceMgr.crashEmitter) as GameObject;
-		gameObject.transform.parent = bodyTransform;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-		crashEmitter = gameObject;
+		GameObject emitter = Object.Instantiate(raceMgr.crashEmitter) as GameObject;
+		emitter.transform.parent = bodyTransform;
+		emitter.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+		crashEmitter = emitter;
 		crashEmitterLight = crashEmitter.GetComponentInChildren<Light>().gameObject;
 		crashEmitter.SetActive(true);
 		crashParticleEmitters = crashEmitter.GetComponentsInChildren<ParticleEmitter>();

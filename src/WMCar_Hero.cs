@@ -75,48 +75,48 @@ public class WMCar_Hero : WMCar
 		if (IsDrift && driftNitro != null)
 		{
 			// Feeds drift nitro only the distance covered since the previous frame.
-			float newValue = wayKnow.passDistance - driftDistanceSetp;
+			float driftLen = wayKnow.passDistance - driftDistanceSetp;
 			driftDistanceSetp = wayKnow.passDistance;
-			driftNitro.RefreshProgressTime(newValue);
+			driftNitro.RefreshProgressTime(driftLen);
 		}
 	}
 
 	protected void OnCollisionEnter(Collision collInfo)
 	{
 		WMSectionPositionInfo posInfo = wayKnow.posInfo;
-		for (int num = collInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collInfo.contacts[num].otherCollider.gameObject.layer;
-			if (layer == 14)
+			int layer = collInfo.contacts[i].otherCollider.gameObject.layer;
+			if (layer == RaceConst.LAYER_CAR)
 			{
-				if (carTransform.InverseTransformPoint(collInfo.contacts[num].point).x < 0f)
+				if (carTransform.InverseTransformPoint(collInfo.contacts[i].point).x < 0f)
 				{
-					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, -1f);
+					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, -1f);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, 1f);
+					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, 1f);
 				}
 				raceMgr.OnHeroEvent(StrategyManager.HeroEvent.CrashAI);
 				continue;
 			}
-			if (layer != 21)
+			if (layer != RaceConst.LAYER_ROADSIDE)
 			{
 				continue;
 			}
-			if (carSpeedKM > 100f)
+			if (carSpeedKM > RaceConst.CRASH_ROADSIDE_SPEED_MIN)
 			{
-				addVelocity *= 0.8f;
+				addVelocity *= RaceConst.CRASH_ROADSIDE_SPEED_DECAY;
 			}
 			if (posInfo.left < posInfo.right)
 			{
-				RotateBodyOnCrash(layer, 5f, collInfo.contacts[num].point);
+				RotateBodyOnCrash(layer, 5f, collInfo.contacts[i].point);
 			}
 			else
 			{
-				RotateBodyOnCrash(layer, -5f, collInfo.contacts[num].point);
+				RotateBodyOnCrash(layer, -5f, collInfo.contacts[i].point);
 			}
 			raceMgr.OnHeroEvent(StrategyManager.HeroEvent.CrashRoadSide);
 			if (raceMgr.Status == RaceStatus.Racing)
@@ -174,14 +174,14 @@ public class WMCar_Hero : WMCar
 
 	protected override void OnFireNitro(int nitroID, bool fire)
 	{
-		if (!(raceMgr != null))
+		if (raceMgr == null)
 		{
 			return;
 		}
 		raceMgr.carCamera.OnHeroNitroFired(fire);
 		// Nitro ID 2 is the stocked nitro, 4 the drift nitro; any other ID only plays or stops the
 		// temporary nitro sound.
-		if (nitroID == 2)
+		if (nitroID == RaceConst.N2O_ID_BUY)
 		{
 			if (fire)
 			{
@@ -197,7 +197,7 @@ public class WMCar_Hero : WMCar
 			}
 			return;
 		}
-		if (nitroID == 4)
+		if (nitroID == RaceConst.N2O_ID_DRIFT)
 		{
 			if (fire)
 			{
@@ -245,7 +245,7 @@ public class WMCar_Hero : WMCar
 	public override void OnKickout()
 	{
 		base.OnKickout();
-		raceMgr.Finished(2);
+		raceMgr.Finished(RaceConst.RACE_FINISHED_OUT);
 	}
 
 	protected override void OnNewLap(bool finished)
@@ -281,7 +281,7 @@ public class WMCar_Hero : WMCar
 
 	private void PlayCrashFire(Vector3 pos)
 	{
-		if (!QualityManager.IsFastest() && carSpeedKM > 60f)
+		if (!QualityManager.IsFastest() && carSpeedKM > RaceConst.CRASH_PLAYFIRE_SPEED_MIN)
 		{
 			pos.y = rightPosition.y;
 			crashEmitter.transform.localPosition = pos;
@@ -298,7 +298,7 @@ public class WMCar_Hero : WMCar
 			carDriver = savedDriver;
 		}
 		base.Reset();
-		if ((bool)crashEmitter)
+		if (crashEmitter)
 		{
 			crashEmitter.SetActive(false);
 			IsCrashFireOn = false;
@@ -317,7 +317,7 @@ public class WMCar_Hero : WMCar
 		carTransform.RotateAround(localPos, carTransform.up, angle);
 		Vector3 pos = bodyTransform.InverseTransformPoint(point);
 		PlayCrashFire(pos);
-		if (layer == 14)
+		if (layer == RaceConst.LAYER_CAR)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR, 1f);
 		}
@@ -338,11 +338,10 @@ public class WMCar_Hero : WMCar
 	{
 		base.Setup(id, info, raceMgr, autoDrive);
 		SetupCrashFire();
-		GameObject gameObject = new GameObject("ViewPoint");
-		viewPoint = gameObject.transform;
+		viewPoint = new GameObject("ViewPoint").transform;
 		viewPoint.parent = carBody.parent;
-		Vector3 localPosition = (viewPoint.localEulerAngles = Vector3.zero);
-		viewPoint.localPosition = localPosition;
+		viewPoint.localEulerAngles = Vector3.zero;
+		viewPoint.localPosition = Vector3.zero;
 		SetupShadow();
 		nearFinishDistance = raceMgr.raceway.RoadLength - 200f;
 		isEnterSectionFinish = false;
@@ -351,10 +350,10 @@ public class WMCar_Hero : WMCar
 
 	protected void SetupCrashFire()
 	{
-		GameObject gameObject = Object.Instantiate(raceMgr.crashEmitter) as GameObject;
-		gameObject.transform.parent = bodyTransform;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-		crashEmitter = gameObject;
+		GameObject emitter = Object.Instantiate(raceMgr.crashEmitter) as GameObject;
+		emitter.transform.parent = bodyTransform;
+		emitter.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+		crashEmitter = emitter;
 		crashEmitterLight = crashEmitter.GetComponentInChildren<Light>().gameObject;
 		crashEmitter.SetActive(true);
 		crashParticleEmitters = crashEmitter.GetComponentsInChildren<ParticleEmitter>();

@@ -13,8 +13,8 @@ public class WMSectionLine : WMSection
         length = Vector3.Magnitude(StartPoint.position - EndPoint.position);
 		// left and right are measured from the section transform, so they stay in
 		// forward-direction terms even in reverse.
-		left = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, -CachedTransform.right, 21, 100);
-		right = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, CachedTransform.right, 21, 100);
+		left = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, -CachedTransform.right, RaceConst.LAYER_ROADSIDE, 100);
+		right = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, CachedTransform.right, RaceConst.LAYER_ROADSIDE, 100);
 		width = left + right;
 	}
 
@@ -42,11 +42,11 @@ public class WMSectionLine : WMSection
 
     public override bool GetSectionPositionInfo(Vector3 position, WMSectionPositionInfo info)
     {
-		Vector3 vt = CachedTransform.InverseTransformPoint(position);
+		Vector3 localPoint = CachedTransform.InverseTransformPoint(position);
 		if (!parent.racingReverse)
 		{
-			info.distance = vt.z;
-			info.right = -vt.x + right;
+			info.distance = localPoint.z;
+			info.right = -localPoint.x + right;
 			info.left = width - info.right;
 			info.directionForward = CachedTransform.forward;
 			info.directionRight = CachedTransform.right;
@@ -54,9 +54,9 @@ public class WMSectionLine : WMSection
 		else
 		{
 			// In reverse, distance counts back from the far end and left and right swap, so with
-			// length 50 and vt.z 10 the distance is 40.
-			info.distance = length - vt.z;
-			info.left = -vt.x + right;
+			// length 50 and localPoint.z 10 the distance is 40.
+			info.distance = length - localPoint.z;
+			info.left = -localPoint.x + right;
 			info.right = width - info.left;
 			info.directionForward = -CachedTransform.forward;
 			info.directionRight = -CachedTransform.right;

@@ -51,9 +51,9 @@ public class WMSectionManager : MonoBehaviour
 	public static WMSection[] GetSortedComponentsInChildren(GameObject root)
 	{
 		var list = new List<Component>(root.GetComponentsInChildren<WMSection>());
-		var list_list = list.ConvertAll<WMSection>(ConvertToSection);
-		list_list.Sort(CompareByName);
-		return list_list.ToArray();
+		var sorted = list.ConvertAll<WMSection>(ConvertToSection);
+		sorted.Sort(CompareByName);
+		return sorted.ToArray();
 	}
 	
 	/// <summary>

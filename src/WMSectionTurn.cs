@@ -41,8 +41,8 @@ public class WMSectionTurn : WMSection
         center.localPosition = tempPos;
 		
         //宽度
-		left = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, (CachedTransform.position - center.position), 21, 100);
-		right = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, (center.position - CachedTransform.position), 21, 100);
+		left = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, (CachedTransform.position - center.position), RaceConst.LAYER_ROADSIDE, 100);
+		right = RaceUtils.CaculateDistanceToCollider(CachedTransform.position, (center.position - CachedTransform.position), RaceConst.LAYER_ROADSIDE, 100);
 		width = left + right;
 		
         //方向
@@ -73,7 +73,7 @@ public class WMSectionTurn : WMSection
     public override bool GetSectionPositionInfo(float distance, WMSectionPositionInfo info)
     {
 	    //换算角度
-        float angle = distance / radius * 57.29578f;
+        float angle = distance / radius * Mathf.Rad2Deg;
         //逆时针
 	    if (!parent.racingReverse)
 	    {
@@ -107,17 +107,17 @@ public class WMSectionTurn : WMSection
                 info.distance = 0.01745329f * angle * radius;
             }
 
-            float temp = Vector3.Magnitude(point - center.position);
+            float distanceFromCenter = Vector3.Magnitude(point - center.position);
 		    // Distance from center minus the inner edge radius gives the width to the inner wall,
 		    // which is right or left by turn side.
 		    if (direction > 0)
 		    {
-		    	info.right = temp - (radius - width * 0.5f);
+		    	info.right = distanceFromCenter - (radius - width * 0.5f);
 		    	info.left = width - info.right;
 		    }
 		    else
 		    {
-		    	info.left = temp - (radius - width * 0.5f);
+		    	info.left = distanceFromCenter - (radius - width * 0.5f);
 		    	info.right = width - info.left;
 		    }
             
@@ -137,15 +137,15 @@ public class WMSectionTurn : WMSection
                 info.distance = 0.01745329f * angle * radius;
             }
 
-            float temp = Vector3.Magnitude(point - center.position);
+            float distanceFromCenter = Vector3.Magnitude(point - center.position);
 		    if (direction > 0)
 		    {
-		    	info.left = temp - (radius - width * 0.5f);
+		    	info.left = distanceFromCenter - (radius - width * 0.5f);
 		    	info.right = width - info.left;
 		    }
 		    else
 		    {
-		    	info.right = temp - (radius - width * 0.5f);
+		    	info.right = distanceFromCenter - (radius - width * 0.5f);
 		    	info.left = width - info.right;
 		    }
 
@@ -185,10 +185,10 @@ public class WMSectionTurn : WMSection
 
             //画起点和终点
             Gizmos.color = Color.green;
-            Vector3 temp = StartPoint.position - center.position;
-            Gizmos.DrawLine(center.position, center.position + temp.normalized * (radius + 0.5f * width));
-            temp = EndPoint.position - center.position;
-            Gizmos.DrawLine(center.position, center.position + temp.normalized * (radius + 0.5f * width));
+            Vector3 distanceFromCenter = StartPoint.position - center.position;
+            Gizmos.DrawLine(center.position, center.position + distanceFromCenter.normalized * (radius + 0.5f * width));
+            distanceFromCenter = EndPoint.position - center.position;
+            Gizmos.DrawLine(center.position, center.position + distanceFromCenter.normalized * (radius + 0.5f * width));
         }
     }
 }

@@ -5,6 +5,8 @@ namespace UnityEngine
 {
 	public struct Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
+
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
