@@ -105,24 +105,24 @@ public class AbstractController : MonoBehaviour
 
     /// <summary>
     /// Trailing null entries are dropped first; an empty list, or one holding only nulls, throws
-    /// because index num - 1 becomes negative.
+    /// because index count - 1 becomes negative.
     /// </summary>
     public void PopView()
     {
-        int num = this.viewList.Count;
-        if (num > 0)
+        int count = this.viewList.Count;
+        if (count > 0)
         {
-            while (null == this.viewList[num - 1])
+            while (null == this.viewList[count - 1])
             {
-                this.viewList.RemoveAt(num - 1);
-                num--;
+                this.viewList.RemoveAt(count - 1);
+                count--;
             }
         }
-        this.viewList[num - 1].Back(null);
+        this.viewList[count - 1].Back(null);
         // The bottom view is never removed, and a retained view stays on the stack after Back.
-        if ((num > 1) && !this.viewList[num - 1].IsRetain())
+        if ((count > 1) && !this.viewList[count - 1].IsRetain())
         {
-            this.viewList.RemoveAt(num - 1);
+            this.viewList.RemoveAt(count - 1);
         }
     }
 

@@ -126,7 +126,7 @@ public class ArchiveDialogView : AbstractView {
             else
             {
                 labelArchiveName[i].text = ArchiveInfoData.datas[indexArchive + i].ArchiveName;
-                labelSkillPoint[i].text = (ArchiveInfoData.datas[indexArchive + i].SkillPoint).ToString();
+                labelSkillPoint[i].text = ArchiveInfoData.datas[indexArchive + i].SkillPoint.ToString();
             }
         }
     }
@@ -144,11 +144,11 @@ public class ArchiveDialogView : AbstractView {
 		labelScoreHint.text = i18n.GetString(276);
 		// Below the last rank the next threshold is shown; at the last rank dashes appear unless
 		// the player already holds it.
-		if(archiveIndex + 1 < 10)
+		if(archiveIndex + 1 < ArchiveInfoData._ID_MAX)
 		{
             labelScore.text = string.Format(i18n.GetString(283), ArchiveInfoManager.SkillPoint, ArchiveInfoData.datas[archiveIndex + 1].SkillPoint);
 		}
-        else if (archiveIndex + 1 == 10 && ArchiveInfoManager.GetCurrentArchivement().Id != 9)
+        else if (archiveIndex + 1 == ArchiveInfoData._ID_MAX && ArchiveInfoManager.GetCurrentArchivement().Id != ArchiveInfoData.RANK_10)
         {
             labelScore.text = string.Format(i18n.GetString(283), ArchiveInfoManager.SkillPoint,"----------");
         }
@@ -162,11 +162,11 @@ public class ArchiveDialogView : AbstractView {
         labelWealth.text = string.Format(i18n.GetString(280), WealthLevelData.datas[wealthIndex].GetWealthName());
         labelWealthScore.text = i18n.GetString(281);
         // Wealth uses the same rule, with the next level's wealthBegin as the threshold.
-        if (wealthIndex + 1 < 10)
+        if (wealthIndex + 1 < WealthLevelData._ID_MAX)
         {
             labelWealthScoreValue.text = string.Format(i18n.GetString(283), WealthManager.Wealth, WealthLevelData.datas[wealthIndex + 1].wealthBegin);
         }
-        else if (wealthIndex + 1 == 10 && WealthManager.GetWealthLevel() != 9)
+        else if (wealthIndex + 1 == WealthLevelData._ID_MAX && WealthManager.GetWealthLevel() != WealthLevelData.FORTUNE_10)
         {
             labelWealthScoreValue.text = string.Format(i18n.GetString(283), WealthManager.Wealth, "------------");
         }

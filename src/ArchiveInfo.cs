@@ -71,9 +71,9 @@ public class ArchiveInfo
         get
         {
             // From id 4 on, all ranks share the large icon of entry 4.
-            if (mId >= 4)
+            if (mId >= ArchiveInfoData.RANK_5)
             {
-                return ArchiveInfoData.datas[4].Icon;
+                return ArchiveInfoData.datas[ArchiveInfoData.RANK_5].Icon;
             }
             return Icon;
         }

@@ -33,7 +33,7 @@ public class ArchivementView : AbstractView
 		// Creates an item for every rank except the last.
 		for (int i = ArchiveInfoData.RANK_1; i < ArchiveInfoData._ID_MAX-1; i++)
 		{
-			ItemArchivementWidget archivement = ItemArchivementWidget.Create(containerArchivement, i);
+			ItemArchivementWidget.Create(containerArchivement, i);
 		}
 				
 		// The bar is hidden at zero points.

@@ -156,10 +156,10 @@ public class AwardHintWidget : AbstractWidget
 			widgetCoins.SetActive(true);
 			widgetCoins.transform.localPosition = widgetSkill.transform.localPosition;
         }
-		else if (info.ChapterId == ArchiveInfoData._ID_MAX - 1)
+		else if (info.ChapterId == ChapterInfoData.CHAPTER_EXAM)
 		{
-            // The exam chapter shares the last rank's id. Its level offset from the first exam
-            // level plus one picks the medal icon, e.g. the second exam level shows rank index 2.
+            // In the exam chapter, the level offset from the first exam level plus one picks the
+            // medal icon, e.g. the second exam level shows rank index 2.
             int archiveId = info.Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id + 1;
 			SetModeDescription(383, 384);
 			SetAwardSkillPoint(info.CurrentMostSkillPoint, 116, ArchiveInfoData.datas[archiveId].Icon);

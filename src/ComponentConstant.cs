@@ -56,11 +56,11 @@ public static class ComponentConstant
 		return go.GetComponent<GiftDialogController>();
 	}
 
-	public static DialogController CreateInputDialog(CommonController cc, GameObject parent, AbstractController controller, string title, string msg, string name, string realName, string phone, bool b1, bool b2, bool b3, bool b4, int type, ComponentConstant.InputDialogDelegate handler)
+	public static DialogController CreateInputDialog(CommonController cc, GameObject parent, AbstractController controller, string title, string msg, string name, string realName, string phone, bool showName, bool showRealName, bool showPhone, bool cancelable, int type, ComponentConstant.InputDialogDelegate handler)
 	{
 		DialogController dialog = Load("Prefab/View/ViewInputDialog", parent, controller).GetComponent<DialogController>();
 		dialog.Init(cc, title, msg, null, null);
-		dialog.InitInput(name, realName, phone, b1, b2, b3, b4, type, handler);
+		dialog.InitInput(name, realName, phone, showName, showRealName, showPhone, cancelable, type, handler);
 		return dialog;
 	}
 

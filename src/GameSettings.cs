@@ -553,7 +553,7 @@ public class GameSettings {
 			// A device without a sensor reports zero acceleration; any non-zero reading turns
 			// gravity control on for the rest of the session, and it is never turned back off
 			// here.
-			if (!new Vector3(0, 0, 0).Equals(Input.acceleration))
+			if (!Vector3.zero.Equals(Input.acceleration))
 				gravitySensorEnable = true;
 		}
 	}
@@ -643,20 +643,20 @@ public class GameSettings {
 	/// </summary>
 	public static  string GetLevelPlayCountFormat(int levelId){
 		int count = GetLevelPlayCount(levelId);
-		int num = 0;
+		int shownCount = 0;
 		if(count <= 5){
-			num = count;
+			shownCount = count;
 		}
 		else if(count <= 10){
-			num = 10;
+			shownCount = 10;
 		}
 		else if(count <= 30){
-			num = 20;
+			shownCount = 20;
 		}
 		else{
-			num = 30;
+			shownCount = 30;
 		}
-		return Utils.FormatDoubleDigit(num);
+		return Utils.FormatDoubleDigit(shownCount);
 	}
 
 	/**
@@ -753,8 +753,8 @@ public class GameSettings {
 		PlayerPrefs.SetInt(Constant.GetKeyCarPaintIndex(info.Id), index);
 	}
 	
-	public static  void SetLevelFirstPass(int levelId, bool truth){
-		if(truth){
+	public static  void SetLevelFirstPass(int levelId, bool passed){
+		if(passed){
 			PlayerPrefs.SetInt(Constant.GetKeyLevelFirstPass(levelId), 1);
 		}
 		else{
@@ -765,8 +765,8 @@ public class GameSettings {
 	/**
 	 * Set whether the level is new unlock
 	 */
-	public static  void SetLevelNewUnlock(LevelInfo info, bool truth){
-		if(truth){
+	public static  void SetLevelNewUnlock(LevelInfo info, bool isNewUnlock){
+		if(isNewUnlock){
 			PlayerPrefs.SetInt(Constant.GetKeyLevelNewUnlock(info.Id), 1);
 		}
 		else{
@@ -806,7 +806,7 @@ public class GameSettings {
 		IndexExamPage--;
 		if (IndexExamPage < 0) {
 			// Wraps to the last exam page, the mirror of AddIndexExamPage.
-			IndexExamPage = (LevelInfoManager.GetExamChapter().LevelInfos.Count - 1);
+			IndexExamPage = LevelInfoManager.GetExamChapter().LevelInfos.Count - 1;
 		}
 	}
 

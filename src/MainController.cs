@@ -127,10 +127,10 @@ public class MainController : AbstractController
 		Debug.Log("get SignInDataTime");
 		// SignInDataTime must parse as a date or this throws. Both sides are compared by date, so
 		// a sign-in at 23:59 yesterday gives Days = 1 now.
-		TimeSpan dis = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime);
+		TimeSpan sinceLastSignIn = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime);
 
 		// isShowed blocks a second dialog until BackToMainView resets it.
-		if(dis.Days>0 && !isShowed && GameSettings.LoginDayCount > 0 )
+		if(sinceLastSignIn.Days>0 && !isShowed && GameSettings.LoginDayCount > 0 )
 		{
 			SignInController.ShowSignIn(this,BackToMainView);
 			isShowed = true;
@@ -370,7 +370,7 @@ public class MainController : AbstractController
         // Turned on as soon as any non-zero acceleration is read. Nothing here turns it off again.
         if (!GameSettings.GravitySensorEnable)
         {
-            if (!(new Vector3(0f, 0f, 0f).Equals(Input.acceleration)))
+            if (!Vector3.zero.Equals(Input.acceleration))
             {
                 GameSettings.GravitySensorEnable = true;
             }

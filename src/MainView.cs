@@ -55,19 +55,19 @@ public class MainView : AbstractView
 	/// </summary>
 	public void PlayBackgroundMusic()
 	{	
-		GameObject sbg = GameObject.FindGameObjectWithTag("SoundBackground");
-		if( null != sbg)
+		GameObject soundBackground = GameObject.FindGameObjectWithTag("SoundBackground");
+		if( null != soundBackground)
 		{
 			int switchType = GameSettings.MusicSwitch ;
 			switch(switchType)
 			{
-			case 0:
-				if(sbg.audio.isPlaying)
-					sbg.audio.Stop();
+			case Constant.SETTINGS_MUSIC_OFF:
+				if(soundBackground.audio.isPlaying)
+					soundBackground.audio.Stop();
 				break;
-			case 1:
-				if(!sbg.audio.isPlaying)
-					sbg.audio.Play();
+			case Constant.SETTINGS_MUSIC_ON:
+				if(!soundBackground.audio.isPlaying)
+					soundBackground.audio.Play();
 				break;
 			default:
 				break;
@@ -89,7 +89,7 @@ public class MainView : AbstractView
 		btnQuit.SetLabel(68);
 		
 		btnSetting.SetDelegate(delSetting);
-		btnSetting.SetLabel(255);
+		btnSetting.SetLabel(KEY.SETUP_TITLE);
 		
 		btnHelp.SetDelegate(delHelp);
 		
@@ -156,7 +156,7 @@ public class MainView : AbstractView
 
         // Video availability is checked only for non-zero languages. Language 0 keeps btnOnline as
         // set above.
-        if (i18n.CurrentLanguage != 0)
+        if (i18n.CurrentLanguage != R.Language.CHINESE)
         {
             logoSmall.SetActive(false);
             logoSmall2.SetActive(false);

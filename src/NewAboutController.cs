@@ -75,8 +75,8 @@ public class NewAboutController : AbstractController
     {
     }
 
-    private double time01 = 0;
-    private double time02 = 0;
+    private double lastTapMs = 0;
+    private double tapMs = 0;
     int clickCount = 0;
     /// <summary>
     /// This counts rapid taps. A tap within 500 ms of the previous one raises clickCount. A slower
@@ -84,12 +84,12 @@ public class NewAboutController : AbstractController
     /// </summary>
     void ShowHint(GameObject button)
     {
-        System.DateTime start = System.DateTime.Now;
+        System.DateTime now = System.DateTime.Now;
         // Building a TimeSpan from DateTime ticks turns the current time into absolute
         // milliseconds, so two taps can be compared by subtraction.
-        System.TimeSpan ts = new System.TimeSpan(start.Ticks);
-        time02 = ts.TotalMilliseconds;
-        if ((time02 - time01) < 500)
+        System.TimeSpan ts = new System.TimeSpan(now.Ticks);
+        tapMs = ts.TotalMilliseconds;
+        if ((tapMs - lastTapMs) < 500)
         {
             clickCount++;
         }
@@ -97,7 +97,7 @@ public class NewAboutController : AbstractController
         {
             clickCount = 0;
         }
-        time01 = time02;
+        lastTapMs = tapMs;
     }
 
 	void Start ()

@@ -59,7 +59,7 @@ public class NewAboutView : AbstractView
         btnBack.SetDelegate(delBack);
 
         // Any language other than index 0 hides all three contact buttons.
-        if (i18n.CurrentLanguage != 0)
+        if (i18n.CurrentLanguage != R.Language.CHINESE)
         {
             btnCallPhone.gameObject.SetActive(false);
             btnCopyQQ.gameObject.SetActive(false);

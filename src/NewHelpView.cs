@@ -39,7 +39,7 @@ public class NewHelpView : AbstractView
         btnCopyQQ.SetLabel(i18n.GetString(248));
         btnCopyQQGroup.SetLabel(i18n.GetString(250));
         btnFeedback.SetLabel(i18n.GetString(287));
-        btnConfirm.SetLabel(i18n.GetString(3));
+        btnConfirm.SetLabel(i18n.GetString(KEY.BASE_CONFIRM));
         labelTitle.text = i18n.GetString(67);
     }
 }

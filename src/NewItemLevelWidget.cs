@@ -33,14 +33,14 @@ public class NewItemLevelWidget : AbstractWidget
             // The tiles form a grid with three columns and rows 380 apart. On narrow screens the
             // columns are 620 apart; for example, index 5 goes to (620, -210). Otherwise they are
             // 540 apart, so index 5 goes to (540, -210).
-            obj.transform.localPosition = new Vector3(-620 + 620 * (index % 3), 170 - 380 * (int)(index / 3), 0f);
+            obj.transform.localPosition = new Vector3(-620 + 620 * (index % 3), 170 - 380 * (index / 3), 0f);
             // Dividing by ratioWidth (below 1) enlarges the tile to counter the narrower layout.
             obj.transform.localScale = parent.transform.localScale / Constant.ratioWidth;
             obj.transform.localEulerAngles = parent.transform.localEulerAngles;
         }
         else
         {
-            obj.transform.localPosition = new Vector3(-540 + 540 * (index % 3), 170 - 380 * (int)(index / 3), 0f);
+            obj.transform.localPosition = new Vector3(-540 + 540 * (index % 3), 170 - 380 * (index / 3), 0f);
             obj.transform.localScale = parent.transform.localScale;
             obj.transform.localEulerAngles = parent.transform.localEulerAngles;
         }

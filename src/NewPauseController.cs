@@ -28,7 +28,7 @@ public class NewPauseController : AbstractController
     {
         // Chapter 9 returns to the racing-select scene. Every other chapter returns to level
         // select.
-        if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == 9)
+        if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == ChapterInfoData.CHAPTER_EXAM)
         {
             SceneConstant.ShowCommonScene((int)SceneEnum.RacingSelecting);
         }

@@ -65,7 +65,7 @@ public class NewPauseView : AbstractView
         widgetMusicOff.gameObject.SetActive(!bMusicOn);
         if (bMusicOn)
         {
-            GameSettings.MusicSwitch = 1;
+            GameSettings.MusicSwitch = Constant.SETTINGS_MUSIC_ON;
         }
         else
         {
@@ -73,7 +73,7 @@ public class NewPauseView : AbstractView
             {
                 soundBackground.audio.Stop();
             }
-            GameSettings.MusicSwitch = 0;
+            GameSettings.MusicSwitch = Constant.SETTINGS_MUSIC_OFF;
         }
     }
 
@@ -110,19 +110,19 @@ public class NewPauseView : AbstractView
         widgetMusicOff.SetDelegate(new UIEventListener.VoidDelegate(MusicChange));
         widgetSoundOn.SetDelegate(new UIEventListener.VoidDelegate(SoundChange));
         widgetSoundOff.SetDelegate(new UIEventListener.VoidDelegate(SoundChange));
-        labelBackgroundMusic.text = i18n.GetString(258);
-        labelSound.text = i18n.GetString(259);
+        labelBackgroundMusic.text = i18n.GetString(KEY.SETUP_MUSIC);
+        labelSound.text = i18n.GetString(KEY.SETUP_SOUND);
         labelTitle.text = i18n.GetString(2);
         // Each on and off widget carries both the "on" and "off" labels (264 and 265), so the text
         // reads the same whichever widget is visible.
-        labelBgMusicOnOn.text = i18n.GetString(264);
-        labelBgMusicOnOff.text = i18n.GetString(265);
-        labelBgMusicOffOn.text = i18n.GetString(264);
-        labelBgMusicOffOff.text = i18n.GetString(265);
-        labelSoundOnOn.text = i18n.GetString(264);
-        labelSoundOnOff.text = i18n.GetString(265);
-        labelSoundOffOn.text = i18n.GetString(264);
-        labelSoundOffOff.text = i18n.GetString(265);
+        labelBgMusicOnOn.text = i18n.GetString(KEY.BASE_SWITCH_ON);
+        labelBgMusicOnOff.text = i18n.GetString(KEY.BASE_SWITCH_OFF);
+        labelBgMusicOffOn.text = i18n.GetString(KEY.BASE_SWITCH_ON);
+        labelBgMusicOffOff.text = i18n.GetString(KEY.BASE_SWITCH_OFF);
+        labelSoundOnOn.text = i18n.GetString(KEY.BASE_SWITCH_ON);
+        labelSoundOnOff.text = i18n.GetString(KEY.BASE_SWITCH_OFF);
+        labelSoundOffOn.text = i18n.GetString(KEY.BASE_SWITCH_ON);
+        labelSoundOffOff.text = i18n.GetString(KEY.BASE_SWITCH_OFF);
         // Init runs last, so the on/off widgets are shown only after their handlers and labels are
         // set.
         Init();

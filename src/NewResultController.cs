@@ -57,12 +57,12 @@ public class NewResultController : AbstractController
             UMengConstant.OnEvent("Crash", string.Format("{0}_Crash_{1}", levelInfo.GID, string.Format("{0:D2}", hero.TotalCrashRoadCount)));
         }
         //GID_GS
-        if (GameSettings.ControlWay == 0)
+        if (GameSettings.ControlWay == (int)GameSettings.ControlWayEnum.GRAVITY)
         {
             UMengConstant.OnEvent("Drive", string.Format("{0}_GS", levelInfo.GID));
         }
         //GID_TS
-        else if (GameSettings.ControlWay == 1)
+        else if (GameSettings.ControlWay == (int)GameSettings.ControlWayEnum.KEY)
         {
             UMengConstant.OnEvent("Drive", string.Format("{0}_TS", levelInfo.GID));
         }
@@ -116,7 +116,7 @@ public class NewResultController : AbstractController
         int medalCount = 0;//默认获取圣杯物品个数为0
         switch (levelInfo.RaceType.Id)
         {
-            case 0://赛道第一
+            case RaceType.RANK_NORMAL://赛道第一
 
                 if (hero.standing < 3)//若在4个用户玩家中胜出
                 {
@@ -134,9 +134,9 @@ public class NewResultController : AbstractController
                 }
                 break;
 
-            case 1://计时挑战
+            case RaceType.RANK_HARD://计时挑战
 
-                if (hero.finishedStatus == 0)//若在指定时间内完成比赛
+                if (hero.finishedStatus == RaceConst.RACE_FINISHED_SUCCESS)//若在指定时间内完成比赛
                 {
                     isPass = true;//标识为通过
                     if (levelInfo.ChapterId != 9)//如果不是考试关卡
@@ -165,9 +165,9 @@ public class NewResultController : AbstractController
                 }
                 break;
 
-            case 2://障碍赛
+            case RaceType.RANK_REALISTIC://障碍赛
 
-                if (hero.finishedStatus == 0 && hero.standing < 2)//若没有跨区域且胜出
+                if (hero.finishedStatus == RaceConst.RACE_FINISHED_SUCCESS && hero.standing < 2)//若没有跨区域且胜出
                 {
                     isPass = true;//标识为通过
                     if (levelInfo.ChapterId != 9)//如果不是考试关卡
@@ -241,7 +241,7 @@ public class NewResultController : AbstractController
     private void OnMatchRecodeUploaded(object req, object res, int error)
     {
         ResponseAwardRankRecode answer = (ResponseAwardRankRecode)res;
-        if (error == 0 && answer.status == 0)
+        if (error == Constant.ERROR_OK && answer.status == Constant.ERROR_OK)
             OnlineController.Instance.UploadRecodeFile(null, answer.recordPath);
     }
 
@@ -282,10 +282,10 @@ public class NewResultController : AbstractController
     }
     public static AbstractController Create(RaceRegister[] registers)
     {
-        GameObject resultPrefab = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/View/NewViewResult"));
-        resultPrefab.GetComponent<NewResultController>().Init(registers);
+        GameObject resultObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/View/NewViewResult"));
+        resultObject.GetComponent<NewResultController>().Init(registers);
 
-        return resultPrefab.GetComponent<NewResultController>();
+        return resultObject.GetComponent<NewResultController>();
     }
 
     private void Init(RaceRegister[] registers)

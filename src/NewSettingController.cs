@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class NewSettingController : AbstractController
 {
-    NewSettingView pauseView;
+    NewSettingView settingView;
 
     static UIEventListener.VoidDelegate delUpdateUI;
 	
 	
     void Awake()
     {
-        pauseView = GetComponent<NewSettingView>();
-        pauseView.delClose = new UIEventListener.VoidDelegate(Close);
+        settingView = GetComponent<NewSettingView>();
+        settingView.delClose = new UIEventListener.VoidDelegate(Close);
     }
 
     public override void Back(GameObject button)
@@ -20,7 +20,7 @@ public class NewSettingController : AbstractController
 
     void Close(GameObject obj)
     {
-        pauseView.panel.Out();
+        settingView.panel.Out();
         // The 0.2 second delay lets the panel's Out animation play before the view is removed.
         Invoke("CloseInvoke", 0.2f);
     }

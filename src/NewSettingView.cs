@@ -56,11 +56,11 @@ public class NewSettingView : AbstractView
         
         if (bGravityOn)
         {
-            GameSettings.ControlWay = 0;
+            GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.GRAVITY;
         }
         else
         {
-            GameSettings.ControlWay = 1;
+            GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
         }
     }
 
@@ -87,7 +87,7 @@ public class NewSettingView : AbstractView
         {
             bMusicOn = false;
         }
-        if (GameSettings.ControlWay == 0)
+        if (GameSettings.ControlWay == (int)GameSettings.ControlWayEnum.GRAVITY)
         {
             bGravityOn = true;
         }
@@ -155,7 +155,7 @@ public class NewSettingView : AbstractView
                 soundBackground.GetComponent<TweenVolume>().enabled = true;
                 soundBackground.audio.Play();
             }
-            GameSettings.MusicSwitch = 1;
+            GameSettings.MusicSwitch = Constant.SETTINGS_MUSIC_ON;
         }
         else
         {
@@ -163,7 +163,7 @@ public class NewSettingView : AbstractView
             {
                 soundBackground.audio.Stop();
             }
-            GameSettings.MusicSwitch = 0;
+            GameSettings.MusicSwitch = Constant.SETTINGS_MUSIC_OFF;
         }
     }
 

@@ -108,13 +108,13 @@ public class NewTitleBarInfoWidget : AbstractWidget
     /// </summary>
     public static void UpdateDataAfterGetReward()
     {
-        GameObject[] go = GameObject.FindGameObjectsWithTag("TitleBarInfo");
-        if (go != null && go.Length > 0)
+        GameObject[] bars = GameObject.FindGameObjectsWithTag("TitleBarInfo");
+        if (bars != null && bars.Length > 0)
         {
-            foreach (GameObject tempGo in go)
+            foreach (GameObject bar in bars)
             {
-                if (tempGo.GetComponent<NewTitleBarInfoWidget>() != null)
-                    tempGo.GetComponent<NewTitleBarInfoWidget>().UpdateData(null);
+                if (bar.GetComponent<NewTitleBarInfoWidget>() != null)
+                    bar.GetComponent<NewTitleBarInfoWidget>().UpdateData(null);
             }
         }
     }

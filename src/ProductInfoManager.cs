@@ -25,8 +25,7 @@ public class ProductInfoManager
             productInfoList = new ArrayList();
         }
 
-        ProductInfo temp = new ProductInfo(pid, pWord, pAmount, pCurCode, name, desc);
-        productInfoList.Add(temp);
+        productInfoList.Add(new ProductInfo(pid, pWord, pAmount, pCurCode, name, desc));
     }
 
     public static ProductInfoManager GetInstance()
@@ -46,11 +45,11 @@ public class ProductInfoManager
     {
         if (productInfoList != null)
         {
-            foreach (ProductInfo temp in productInfoList)
+            foreach (ProductInfo product in productInfoList)
             {
-                if (temp != null && temp.ProductId.Equals(pid))
+                if (product != null && product.ProductId.Equals(pid))
                 {
-                    return temp;
+                    return product;
                 }
             }
         }

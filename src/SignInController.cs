@@ -25,8 +25,8 @@ public class SignInController : AbstractController
 
 	void Awake()
 	{
-		TimeSpan dis = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime).Date;
-		day = dis.Days == 1 ? GameSettings.CountSigninContinue + 1 : 1;
+		TimeSpan sinceLastSignIn = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime).Date;
+		day = sinceLastSignIn.Days == 1 ? GameSettings.CountSigninContinue + 1 : 1;
 		reward = 200 * Math.Min(day, 7);
 		labelDay.text = day.ToString();
 		labelReward.text = reward.ToString();

@@ -60,9 +60,8 @@ public class WealthDataProvider : TableDataProvider
 		SetColData(2, wealthName);
 		SetColData(3, FormatLargeNumber(userInfo.wealth));
 		SetColData(4, atlasAvatar, "Avatar_9", userInfo.car);
-		int? num = userInfo.paint;
 		// Paint value 1000 shows a localized label instead of the number.
-		if (((num.GetValueOrDefault() == 1000) ? new bool?(num.HasValue) : null) == true)
+		if (userInfo.paint == OnlineSettings.MAX_PAINT_COUNT)
 		{
 			SetColData(5, i18n.GetString(326));
 		}

@@ -29,7 +29,7 @@ public class WealthManager
 	public static WealthLevel GetCurrentWealth()
 	{
 		int wealthLevel = GetWealthLevel();
-		if (wealthLevel < 0 || wealthLevel >= 10)
+		if (wealthLevel < 0 || wealthLevel >= WealthLevelData.datas.Length)
 		{
 			return WealthLevelData.datas[0];
 		}
@@ -38,11 +38,11 @@ public class WealthManager
 
 	public static int GetGoodWealthByGID(int GID)
 	{
-		for (int num = WealthInfoData.datas.Length - 1; num >= 0; num--)
+		for (int i = WealthInfoData.datas.Length - 1; i >= 0; i--)
 		{
-			if (WealthInfoData.datas[num].GID == GID)
+			if (WealthInfoData.datas[i].GID == GID)
 			{
-				return WealthInfoData.datas[num].wealth;
+				return WealthInfoData.datas[i].wealth;
 			}
 		}
 		return 0;
@@ -50,11 +50,11 @@ public class WealthManager
 
 	public static int GetGoodWealthByGoodID(int goodID)
 	{
-		for (int num = WealthInfoData.datas.Length - 1; num >= 0; num--)
+		for (int i = WealthInfoData.datas.Length - 1; i >= 0; i--)
 		{
-			if (WealthInfoData.datas[num].goodID == goodID)
+			if (WealthInfoData.datas[i].goodID == goodID)
 			{
-				return WealthInfoData.datas[num].wealth;
+				return WealthInfoData.datas[i].wealth;
 			}
 		}
 		return 0;
@@ -74,11 +74,11 @@ public class WealthManager
 	{
 		// Returns the highest tier whose threshold is reached; negative wealth falls back to tier
 		// 0.
-		for (int num = 9; num >= 0; num--)
+		for (int i = WealthLevelData.datas.Length - 1; i >= 0; i--)
 		{
-			if (wealth >= WealthLevelData.datas[num].wealthBegin)
+			if (wealth >= WealthLevelData.datas[i].wealthBegin)
 			{
-				return WealthLevelData.datas[num].id;
+				return WealthLevelData.datas[i].id;
 			}
 		}
 		return 0;
@@ -88,10 +88,10 @@ public class WealthManager
 	{
 		// Sum of coins and nitro times their per-unit wealth plus unlocked cars and paints; e.g.
 		// 500 coins and 2 nitro give 500*1 + 2*2000 = 4500 before cars.
-		int num = GameSettings.CountCoin * GetGoodWealthByGoodID(0);
-		num += GameSettings.CountN2O * GetGoodWealthByGoodID(3);
-		num += CarInfoManager.GetUnlockCarsWealth();
-		num += PaintInfoManager.GetUnlockedPaintsWealth();
-		Wealth = num;
+		int total = GameSettings.CountCoin * GetGoodWealthByGoodID(0);
+		total += GameSettings.CountN2O * GetGoodWealthByGoodID(3);
+		total += CarInfoManager.GetUnlockCarsWealth();
+		total += PaintInfoManager.GetUnlockedPaintsWealth();
+		Wealth = total;
 	}
 }

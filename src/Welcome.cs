@@ -33,15 +33,15 @@ public class Welcome : MonoBehaviour
 	
 		// Screens wider than 16:9 keep full width and scale height, e.g. 2400x1080 gives
 		// ratioHeight 0.8; narrower ones scale width, e.g. 1440x1080 gives ratioWidth 0.75.
-		if(1080.0f/Screen.height > 1920.0f/Screen.width)
+		if(RaceConst.DESIGN_SCREEN_HEIGHT/Screen.height > RaceConst.DESIGN_SCREEN_WIDTH/Screen.width)
 		{
 			Constant.ratioWidth=1.0f;
-			Constant.ratioHeight=(1920.0f*Screen.height)/(1080.0f*Screen.width);
+			Constant.ratioHeight=(RaceConst.DESIGN_SCREEN_WIDTH*Screen.height)/(RaceConst.DESIGN_SCREEN_HEIGHT*Screen.width);
 			Constant.ratioChanged=Constant.ratioHeight;
 		}
 		else
 		{
-			Constant.ratioWidth=(1080.0f*Screen.width)/(1920.0f*Screen.height);
+			Constant.ratioWidth=(RaceConst.DESIGN_SCREEN_HEIGHT*Screen.width)/(RaceConst.DESIGN_SCREEN_WIDTH*Screen.height);
 			Constant.ratioHeight=1.0f;
 			Constant.ratioChanged=Constant.ratioWidth;
 		}
