@@ -245,7 +245,7 @@ public class AwardRankController : AbstractController
 	 */
 	protected void OnRequestCallback(object request, object response, int error)
 	{
-		ResponseAIInfo rSession = response as ResponseAIInfo;	//获取所有信息  
+		ResponseAIInfo aiInfoResponse = response as ResponseAIInfo;	//获取所有信息  
 		rankView.SetWatting(false, string.Empty);	//进入比赛取消等待  
 		if (awardRankView != null)
 		{
@@ -255,14 +255,14 @@ public class AwardRankController : AbstractController
 		{ 
 			OnlineController.Instance.ShowErrorMessage(error, gameObject, DoGetMatchStartInfo);	
 		}
-		else if (error == Constant.ERROR_OK && rSession.status.Value != Constant.ERROR_OK)
+		else if (error == Constant.ERROR_OK && aiInfoResponse.status.Value != Constant.ERROR_OK)
 		{		
 
-			OnlineController.Instance.ShowErrorMessage(rSession.status.Value, gameObject);
+			OnlineController.Instance.ShowErrorMessage(aiInfoResponse.status.Value, gameObject);
 		}
 		else
 		{  
-			AwardRankManager.CurrentAIInfo = rSession;
+			AwardRankManager.CurrentAIInfo = aiInfoResponse;
 			// The fee is taken only after a successful response, never on a failed request.
 			DeductFeeForMatch();
             ShowCarSelect(null);

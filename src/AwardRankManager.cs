@@ -47,10 +47,10 @@ public class AwardRankManager
 		// Without a stored user id, the call that also updates the user is used.
 		if (OnlineSettings.GetIntProperty("OL_USERID") == null)
 		{
-			OnlineController.Instance.ListAwardRankUpdate(OnRequestCallback2);
+			OnlineController.Instance.ListAwardRankUpdate(OnAwardRankUpdateListed);
 		}else
 		{
-			OnlineController.Instance.ListAwardRank(OnRequestCallback1);
+			OnlineController.Instance.ListAwardRank(OnAwardRankListed);
 		}
 	}
 
@@ -129,7 +129,7 @@ public class AwardRankManager
 	/// <summary>
     /// 网络请求返回 0
 	/// </summary>
-	protected void OnRequestCallback1(object request, object response, int error)
+	protected void OnAwardRankListed(object request, object response, int error)
 	{
 		this.response = response as ResponseAwardRank;        
 		if (this.response != null && this.response.matchList != null && this.response.matchList.Count != 0)
@@ -162,7 +162,7 @@ public class AwardRankManager
 	/// <summary>
     /// 更新用户金币后网络请求返回 1
 	/// </summary>
-	protected void OnRequestCallback2(object request, object response, int error)
+	protected void OnAwardRankUpdateListed(object request, object response, int error)
 	{
 		if (response != null)
 		{

@@ -32,8 +32,8 @@ public static class CompressAndDecompress
 		{
 			byte[] properties = new byte[5];
 			byte[] length = new byte[8];
-			input.Read(properties, 0, 5);
-			input.Read(length, 0, 8);
+			input.Read(properties, 0, properties.Length);
+			input.Read(length, 0, length.Length);
 			new LzmaStream(properties, input, input.Length - 13, BitConverter.ToInt64(length, 0)).CopyTo(output);
 		}
 	}

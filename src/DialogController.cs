@@ -101,8 +101,8 @@ public class DialogController : AbstractController
 
 	private static void OnAwardInfoUploaded(object req, object res, int error)
 	{
-		int code = error != 0 ? error : ((ResponseQueryBase)res).status ?? 0;
-		if (code != 0)
+		int code = error != Constant.ERROR_OK ? error : ((ResponseQueryBase)res).status ?? Constant.ERROR_OK;
+		if (code != Constant.ERROR_OK)
 		{
 			OnlineController.Instance.ShowErrorMessage(code, awardParent);
 		}

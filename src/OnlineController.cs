@@ -196,8 +196,8 @@ public class OnlineController : MonoBehaviour
             }
             else
             {
-                bool s = WriteReplayFile(www.bytes, www.size);
-                if (!s)
+                bool written = WriteReplayFile(www.bytes, www.size);
+                if (!written)
                     FireCallback(null, null, Error.SERVER_ERROR);
                 else
                     FireCallback(null, null, Error.SUCCESS);
@@ -424,9 +424,9 @@ public class OnlineController : MonoBehaviour
     }
 
     /// <summary>
-    /// The result of an award-rank race; recode is the race time in seconds, sent in hundredths.
+    /// The result of an award-rank race; raceTime is in seconds, sent in hundredths.
     /// </summary>
-    public void UploadMatchRecode(Constant.VoidObjectDelegate onRequestCallback, int n2oCount, int crashCount, float recode)
+    public void UploadMatchRecode(Constant.VoidObjectDelegate onRequestCallback, int n2oCount, int crashCount, float raceTime)
     {
         RequestUploadAwardRankRecode request = new RequestUploadAwardRankRecode();
         request.matchId = AwardRankManager.CurrentEntity.matchId;
@@ -438,7 +438,7 @@ public class OnlineController : MonoBehaviour
         request.carId = CarInfoManager.GetCurrentCarInfo().GID;
         request.n2oCount = n2oCount;
         request.crashCount = crashCount;
-        request.matchTime = (int)(recode * 100);
+        request.matchTime = (int)(raceTime * 100);
         StartCoroutine(RequestServerEnumerator<ResponseAwardRankRecode>(InterfaceEnum.matchFinish, request, onRequestCallback));
     }
 
@@ -560,7 +560,7 @@ public class OnlineController : MonoBehaviour
 		}
 		else
 		{
-        	ComponentConstant.CreateDialog((CommonController)null, parent, null, title, msg, confirm, cancel).SetDepth(3);
+        	ComponentConstant.CreateDialog(null, parent, null, title, msg, confirm, cancel).SetDepth(3);
 		}
     }
 
@@ -570,23 +570,23 @@ public class OnlineController : MonoBehaviour
     /// </summary>
     bool WriteReplayFile(byte[] data,int length)
     {
-        System.IO.Stream fp = null;
+        System.IO.Stream stream = null;
         //write original recode b file
-        FileInfo originalRecodeB = new FileInfo(Playback.UploadPath);
+        FileInfo compressedFile = new FileInfo(Playback.UploadPath);
         // Any old file is deleted first so Create starts from an empty file.
-        if (originalRecodeB.Exists)
+        if (compressedFile.Exists)
         {
-            originalRecodeB.Delete();
+            compressedFile.Delete();
         }
-        fp = originalRecodeB.Create();
-        if (fp == null)
+        stream = compressedFile.Create();
+        if (stream == null)
         {
             return false;
         }
         try
         {
-            fp.Write(data, 0, length);
-            fp.Flush();
+            stream.Write(data, 0, length);
+            stream.Flush();
         }
         catch (IOException)
         {
@@ -595,21 +595,21 @@ public class OnlineController : MonoBehaviour
         }
         finally
         {
-            fp.Close();
+            stream.Close();
         }
-        fp.Dispose();
+        stream.Dispose();
 
         // The old playback file is removed before decompression writes the new one.
-        FileInfo originalRecodeBB = new FileInfo(Playback.Filepath);
-        if (originalRecodeBB.Exists)
+        FileInfo oldFile = new FileInfo(Playback.Filepath);
+        if (oldFile.Exists)
         {
-            originalRecodeBB.Delete();
+            oldFile.Delete();
         }
         CompressAndDecompress.DecompressFileLZMA(Playback.UploadPath, Playback.Filepath);
-        originalRecodeBB = new FileInfo(Playback.UploadPath);
-        if (originalRecodeBB.Exists)
+        oldFile = new FileInfo(Playback.UploadPath);
+        if (oldFile.Exists)
         {
-            originalRecodeBB.Delete();
+            oldFile.Delete();
         }
         return true;
     }

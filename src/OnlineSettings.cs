@@ -62,8 +62,8 @@ public class OnlineSettings
     /// </summary>
     public static bool IsBlackUser()
     {
-        int? v = GetIntProperty(KEY_USER_STATUS);
-        return v == -1;
+        int? status = GetIntProperty(KEY_USER_STATUS);
+        return status == -1;
     }
 
     /// <summary>

@@ -152,14 +152,12 @@ public class RequestUserUpdate
 		{
 			return false;
 		}
-		int num = 0;
-		while (num < arr1.Length)
+		for (int i = 0; i < arr1.Length; i++)
 		{
-			if (arr1[num] != arr2[num])
+			if (arr1[i] != arr2[i])
 			{
 				return false;
 			}
-			num++;
 		}
 		return true;
 	}
@@ -191,7 +189,7 @@ public class RequestUserUpdate
 	{
 		if (!this.coinCount.HasValue || this.coinCount.Value != newCoinCount)
 		{
-			this.coinCount = new int?(newCoinCount);
+			this.coinCount = newCoinCount;
 		}
 		else
 		{
@@ -204,7 +202,7 @@ public class RequestUserUpdate
 	{
 		if (!this.examPassCount.HasValue || this.examPassCount.Value != newPassCount)
 		{
-			this.examPassCount = new int?(newPassCount);
+			this.examPassCount = newPassCount;
 		}
 		else
 		{
@@ -233,7 +231,7 @@ public class RequestUserUpdate
 	{
 		if (!this.icon.HasValue || this.icon.Value != newIcon)
 		{
-			this.icon = new int?(newIcon);
+			this.icon = newIcon;
 		}
 		else
 		{
@@ -285,7 +283,7 @@ public class RequestUserUpdate
 	{
 		if (!this.n2oCount.HasValue || this.n2oCount.Value != newN2OCount)
 		{
-			this.n2oCount = new int?(newN2OCount);
+			this.n2oCount = newN2OCount;
 		}
 		else
 		{
@@ -324,7 +322,7 @@ public class RequestUserUpdate
 	{
 		if (!this.skillPoint.HasValue || this.skillPoint.Value != newSkillPoint)
 		{
-			this.skillPoint = new int?(newSkillPoint);
+			this.skillPoint = newSkillPoint;
 		}
 		else
 		{
@@ -350,7 +348,7 @@ public class RequestUserUpdate
 	{
 		if (!this.starCount.HasValue || this.starCount.Value != newStarCount)
 		{
-			this.starCount = new int?(newStarCount);
+			this.starCount = newStarCount;
 		}
 		else
 		{
@@ -392,7 +390,7 @@ public class RequestUserUpdate
 	{
 		if (!this.ver.HasValue || this.ver.Value != newVer)
 		{
-			this.ver = new int?(newVer);
+			this.ver = newVer;
 		}
 		else
 		{
@@ -405,7 +403,7 @@ public class RequestUserUpdate
 	{
 		if (!this.wealth.HasValue || this.wealth.Value != newWealth)
 		{
-			this.wealth = new int?(newWealth);
+			this.wealth = newWealth;
 		}
 		else
 		{
@@ -424,12 +422,12 @@ public class RequestUserUpdate
 		{
 			return null;
 		}
-		string text = arr.Length > 0 ? arr[0].ToString() : "";
+		string joined = arr.Length > 0 ? arr[0].ToString() : "";
 		for (int i = 1; i < arr.Length; i++)
 		{
-			text = text + "," + arr[i];
+			joined += "," + arr[i];
 		}
-		return text;
+		return joined;
 	}
 
 	/// <summary>
@@ -492,15 +490,12 @@ public class RequestUserUpdate
 		{
 			return null;
 		}
-		string[] array = data.Split(new char[]
+		string[] parts = data.Split(',');
+		int[] ids = new int[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			','
-		});
-		int[] array2 = new int[array.Length];
-		for (int i = 0; i < array.Length; i++)
-		{
-			array2[i] = int.Parse(array[i]);
+			ids[i] = int.Parse(parts[i]);
 		}
-		return array2;
+		return ids;
 	}
 }
