@@ -20,19 +20,19 @@ public class RefreshCarAndPaint : MonoBehaviour
 			this.carController.BuyCarSuccess(null);
 		}
 		// Set when any paint in any group is still locked.
-		bool flag = false;
+		bool anyPaintLocked = false;
 		for (int i = 0; i < PaintInfoData.datas.Length; i++)
 		{
 			for (int j = 0; j < PaintInfoData.datas[i].Length; j++)
 			{
 				if (PaintInfoData.datas[i][j].IsLocked)
 				{
-					flag = true;
+					anyPaintLocked = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!anyPaintLocked)
 		{
 			this.carView.UnlockAllPaintSuccess(null);
 		}

@@ -335,7 +335,7 @@ public class RequestUserUpdate
 	{
 		if (!this.smsPay.HasValue || this.smsPay.Value != newSMSPay)
 		{
-			this.smsPay = new int?(newSMSPay);
+			this.smsPay = newSMSPay;
 		}
 		else
 		{
@@ -361,7 +361,7 @@ public class RequestUserUpdate
 	{
 		if (!this.thirdPay.HasValue || this.thirdPay.Value != newThirdPay)
 		{
-			this.thirdPay = new int?(newThirdPay);
+			this.thirdPay = newThirdPay;
 		}
 		else
 		{
