@@ -23,8 +23,7 @@ public class HelpView : AbstractView
 		// Joins every question and answer into one label, each on its own line, in array order.
 		for (int i = 0; i < HelpInfoData.datas.Length; ++i)
 		{
-			string temp = labelHint.text;
-			labelHint.text = string.Format("{0}{1}\n{2}\n", temp, i18n.GetString( HelpInfoData.datas[i].TxtQuestionId ), i18n.GetString( HelpInfoData.datas[i].TxtAnswerId ));
+			labelHint.text = string.Format("{0}{1}\n{2}\n", labelHint.text, i18n.GetString( HelpInfoData.datas[i].TxtQuestionId ), i18n.GetString( HelpInfoData.datas[i].TxtAnswerId ));
 		}
 	}
 

@@ -58,8 +58,7 @@ public class MainView : AbstractView
 		GameObject soundBackground = GameObject.FindGameObjectWithTag("SoundBackground");
 		if( null != soundBackground)
 		{
-			int switchType = GameSettings.MusicSwitch ;
-			switch(switchType)
+			switch(GameSettings.MusicSwitch)
 			{
 			case Constant.SETTINGS_MUSIC_OFF:
 				if(soundBackground.audio.isPlaying)
@@ -173,8 +172,7 @@ public class MainView : AbstractView
 	/// </summary>
 	public void UpdateBtnVideo()
 	{
-		bool Hasvideo = PlatformUtil.Instance.QX_HasVideo();
-		if (Hasvideo)
+		if (PlatformUtil.Instance.QX_HasVideo())
 		{
 			btnOnline.gameObject.SetActive(true);
 			btnOnline.SetDelegate(delOnline);

@@ -187,7 +187,7 @@ public class NewTitleBarInfoWidget : AbstractWidget
         List<ShopInfo> shopList = ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_COIN.ToString());
         for (int i = 0; i < shopList.Count; i++)
         {
-            ItemNewStoreGoodsWidget go = ItemNewStoreGoodsWidget.Create(parentController, containerCoinShopItems, shopList[i], i, new UIEventListener.VoidDelegate(BuySuccess));
+            ItemNewStoreGoodsWidget.Create(parentController, containerCoinShopItems, shopList[i], i, new UIEventListener.VoidDelegate(BuySuccess));
         }
         this.btnCloseCoinShop.SetDelegate(new UIEventListener.VoidDelegate(HideCoinStore));
         this.btnCoin.SetDelegate(new UIEventListener.VoidDelegate(ShowCoinStore));
@@ -201,7 +201,7 @@ public class NewTitleBarInfoWidget : AbstractWidget
         List<ShopInfo> shopList = ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_N2O.ToString());
         for (int i = 0; i < shopList.Count; i++)
         {
-            ItemNewStoreGoodsWidget go = ItemNewStoreGoodsWidget.Create(parentController, containerN2OShopItems, shopList[i], i, new UIEventListener.VoidDelegate(BuySuccess));
+            ItemNewStoreGoodsWidget.Create(parentController, containerN2OShopItems, shopList[i], i, new UIEventListener.VoidDelegate(BuySuccess));
         }
         this.btnCloseN2OShop.SetDelegate(new UIEventListener.VoidDelegate(HideN2OStore));
         this.btnN2O.SetDelegate(new UIEventListener.VoidDelegate(ShowN2OStore));

@@ -88,7 +88,6 @@ public class NitroPoint_Manager : MonoBehaviour
 
     char GetPointLocation(char loc)
     {
-        WMRaceWay way = raceMgr.raceway;
         if (RaceManager.levelConfig.IsRacingReverse())
         {
             if (loc == 'L')
